@@ -1,0 +1,14 @@
+using Dahomey.Cbor.Serialization;
+
+namespace Common.Cbor.ModelConfiguration
+{
+    /// <summary>
+    /// Lets a type supply its own encoding and decoding. The reader and writer are passed by ref
+    /// because they are structs that advance their position as they go.
+    /// </summary>
+    public interface ICustomCborConfiguration<TEntity> : ICustomCborConfiguration
+    {
+        TEntity Deserialize(ref CborReader cborReader);
+        void Serialize(ref CborWriter writer, TEntity target);
+    }
+}

@@ -1,0 +1,16 @@
+namespace Common.Iso18013.SessionManagers.Reader
+{
+    public class MdlReadConfigurationOptions
+    {
+        public readonly MdlReadDebugOptions DebugOptions;
+
+        /// <summary>
+        /// Debug options are optional. When none are passed, DebugOptions stays null for the life
+        /// of the object.
+        /// </summary>
+        public MdlReadConfigurationOptions(MdlReadDebugOptions debugOptions = null)
+        {
+            DebugOptions = debugOptions;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+namespace GarviRex.Common.Unified.Features.Aamva.DataCodes;
+
+/// <summary>
+/// Values follow declaration order, so add new codes only at the end if the numbers are persisted.
+/// </summary>
+public enum DataCodeType
+{
+    DAQ,
+    DCS,
+    DDE,
+    DAC,
+    DDF,
+    DAD,
+    DDG,
+    DCA,
+    DCB,
+    DCD,
+    DBD,
+    DBB,
+    DBA,
+    DBC,
+    DAU,
+    DAY,
+    DAG,
+    DAI,
+    DAJ,
+    DAK,
+    DCF,
+    DCG,
+    DAH,
+    DCU,
+    DCJ,
+    DCK,
+    DDA,
+    DDB,
+    DDD,
+    DAW,
+    DDH,
+    DDJ,
+    DDK,
+    DDL,
+    ZLA,
+    ZLB,
+    ZLC,
+    ZLD,
+    ZLE,
+    ZLF,
+    ZLG,
+    ZLH,
+    ZLI
+}

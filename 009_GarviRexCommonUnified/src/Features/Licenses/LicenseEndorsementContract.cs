@@ -1,0 +1,22 @@
+using System;
+
+namespace GarviRex.Common.Unified.Features.Licenses
+{
+    public class LicenseEndorsementContract
+    {
+        /// <summary>
+        /// The value will be a valid License Endorsement Code.
+        /// </summary>
+        public string Code { get; set; }
+
+        /// <summary>
+        /// The begin date is an optional element. When not specified "1900-01-01" is returned as the date.
+        /// </summary>
+        public DateTime BeginDate { get; set; }
+
+        /// <summary>
+        /// The end date is an optional element. When not specified "1900-01-01" is returned as the date.
+        /// </summary>
+        public DateTime EndDate { get; set; }
+    }
+}

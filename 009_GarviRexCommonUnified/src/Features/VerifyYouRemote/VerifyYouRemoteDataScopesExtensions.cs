@@ -1,0 +1,64 @@
+namespace GarviRex.Common.Unified.Features.VerifyYouRemote
+{
+    public static class VerifyYouRemoteDataScopesExtensions
+    {
+        /// <summary>
+        /// A null scope set counts as holding every flag, so a missing choice grants all. HasFlag
+        /// with a combined value needs all of its bits present.
+        /// </summary>
+        public static bool HasFlagOrIsNull(this VerifyYouRemoteDataScopes? potentialDataScopes, VerifyYouRemoteDataScopes dataScopes)
+        {
+            return potentialDataScopes.HasValue && potentialDataScopes.Value.HasFlag(dataScopes) || !potentialDataScopes.HasValue;
+        }
+        /// <summary>
+        /// Unlike HasFlagOrIsNull, a null scope set here grants nothing.
+        /// </summary>
+        public static bool HasFlagOrIsFalseNull(this VerifyYouRemoteDataScopes? potentialDataScopes, VerifyYouRemoteDataScopes dataScopes)
+        {
+            return potentialDataScopes.HasValue && potentialDataScopes.Value.HasFlag(dataScopes);
+        }
+
+        /// <summary>
+        /// Only single flags have a name. A combination of flags, or an unlisted value, gives an
+        /// empty string.
+        /// </summary>
+        public static string DisplayName(this VerifyYouRemoteDataScopes flags)
+        {
+            switch (flags)
+            {
+                case VerifyYouRemoteDataScopes.FrontPortrait:   
+                    return "portrait";
+                case VerifyYouRemoteDataScopes.Name:
+                    return "name";
+                case VerifyYouRemoteDataScopes.LicenseStatus:
+                    return "license status";
+                case VerifyYouRemoteDataScopes.LicenseNumber:
+                    return "license #";
+                case VerifyYouRemoteDataScopes.DateOfIssue:
+                    return "license issue date";
+                case VerifyYouRemoteDataScopes.DateOfBirth:
+                    return "date of birth";
+                case VerifyYouRemoteDataScopes.Address:
+                    return "address";
+                case VerifyYouRemoteDataScopes.LicenseClass:
+                    return "license class";
+                case VerifyYouRemoteDataScopes.Sex:
+                    return "sex";
+                case VerifyYouRemoteDataScopes.AuditNumber:
+                    return "audit #";
+                case VerifyYouRemoteDataScopes.Signature:
+                    return "signature";
+                case VerifyYouRemoteDataScopes.CoarseAge:
+                    return "coarse age";
+                case VerifyYouRemoteDataScopes.VaccinationStatus:
+                    return "vaccination status";
+                case VerifyYouRemoteDataScopes.VaccinationDate:
+                    return "vaccination date";
+                case VerifyYouRemoteDataScopes.LicenseExpirationDate:
+                    return "license expiration date";
+                default:
+                    return string.Empty;
+            }
+        }
+    }
+}

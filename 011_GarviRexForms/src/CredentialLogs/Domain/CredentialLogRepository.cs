@@ -1,0 +1,60 @@
+using GarviRex.Forms.Credentials.Configuration;
+using GarviRex.Forms.PresentationLogs.Domain;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GarviRex.Forms.CredentialLogs.Domain
+{
+    /// <summary>
+    /// SQLite access for the credential history log, using the shared connection.
+    /// </summary>
+    public class CredentialLogRepository : ICredentialLogRepository, IDisposable
+    {
+        private readonly ISQLiteService sqliteService;
+
+        public CredentialLogRepository(ISQLiteService sqliteService)
+        {
+            this.sqliteService = sqliteService;
+        }
+
+        public async Task<List<CredentialLog>> GetCollection()
+        {
+            var db = await sqliteService.GetDatabase();
+            var result = await db.Table<CredentialLog>().ToListAsync().ConfigureAwait(false);
+
+            return result;
+        }
+
+        public async Task Create(CredentialLog model)
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.InsertAsync(model).ConfigureAwait(false);
+        }
+
+        public async Task Delete(CredentialLog model)
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.DeleteAsync(model).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// Removes every log entry of any credential type.
+        /// </summary>
+        public async Task Clear()
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.DeleteAllAsync<CredentialLog>().ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// async void: callers cannot await it, and closing the shared connection also affects the
+        /// other repositories.
+        /// </summary>
+        public async void Dispose()
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.CloseAsync().ConfigureAwait(false);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using GarviRex.Forms.Credentials.Configuration;
+using GarviRex.Common.Unified.Features.Credentials;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GarviRex.Forms.Credentials.Domain
+{
+    /// <summary>
+    /// SQLite access for cached credentials, always going through the shared connection from
+    /// ISQLiteService.
+    /// </summary>
+    public class CredentialRepository : ICredentialRepository, IDisposable
+    {
+        private readonly ISQLiteService sqliteService;
+
+        public CredentialRepository(ISQLiteService sqliteService)
+        {
+            this.sqliteService = sqliteService;
+        }
+
+        /// <summary>
+        /// Matches on both reference id and type; returns null when no row matches.
+        /// </summary>
+        public async Task<CredentialCacheModel> Get(Guid referenceId, CredentialType type)
+        {
+            var db = await sqliteService.GetDatabase();
+            return await db.Table<CredentialCacheModel>().FirstOrDefaultAsync(x => x.ReferenceId == referenceId && x.Type == type);
+        }
+
+        public async Task<List<CredentialCacheModel>> GetCollection()
+        {
+            var db = await sqliteService.GetDatabase();
+            var result = await db.Table<CredentialCacheModel>().ToListAsync().ConfigureAwait(false);
+
+            return result;
+        }
+
+        public async Task<List<CredentialCacheModel>> GetCollectionByType(CredentialType type)
+        {
+            var db = await sqliteService.GetDatabase();
+            var result = await db.Table<CredentialCacheModel>().Where(x => x.Type == type).ToListAsync().ConfigureAwait(false);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Id auto-increments, so inserting the same credential twice gives two rows.
+        /// </summary>
+        public async Task Create(CredentialCacheModel model)
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.InsertAsync(model).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// Matches by primary key Id, so the model must come from the table, not be newly built.
+        /// </summary>
+        public async Task Update(CredentialCacheModel model)
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.UpdateAsync(model).ConfigureAwait(false);
+        }
+
+        public async Task Delete(CredentialCacheModel model)
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.DeleteAsync(model).ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// async void: the close is not awaited by callers, and an exception here is not observed
+        /// by them. The connection is shared, so closing it also affects other repositories.
+        /// </summary>
+        public async void Dispose()
+        {
+            var db = await sqliteService.GetDatabase();
+            await db.CloseAsync().ConfigureAwait(false);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace GarviRex.Forms.Effects;
+
+public class RemoveRippleOnPressedEffect : RoutingEffect
+{
+    /// <summary>
+    /// The id must match the platform project's ResolutionGroupName plus ExportEffect name, or no
+    /// platform effect is attached.
+    /// </summary>
+    public RemoveRippleOnPressedEffect() : base($"GarviRex.{nameof(RemoveRippleOnPressedEffect)}")
+    {
+    }
+}

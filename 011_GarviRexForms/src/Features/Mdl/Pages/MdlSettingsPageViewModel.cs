@@ -1,0 +1,257 @@
+using GarviRex.Forms.Configuration;
+using GarviRex.Forms.Features.Mdl.Models;
+using GarviRex.Forms.Features.Mdl.Services;
+using GarviRex.Forms.Features.Shared;
+using GarviRex.Forms.Helpers;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms;
+
+namespace GarviRex.Forms.Features.Mdl.Pages;
+
+public class MdlSettingsPageViewModel : BasePageViewModel
+{
+    private readonly IMdlOptions mdlOptions;
+
+    private ModeOption modeOption;
+
+    public ICommand ApplySettingsCommand { get; set; }
+    public ICommand ApplyDefaultsCommand { get; set; }
+
+    private Common.Iso18013.Crypto.KnownCurve selectedDeviceKeyCurve;
+    private KeyMode selectedDeviceKeyMode;
+
+    private Common.Iso18013.Crypto.KnownCurve selectedSessionKeyCurve;
+
+    private BooleanOption selectedDebugDoubleSignValue;
+    private BooleanOption selectedDebugCheckIdentValue;
+    private BooleanOption selectedDebugAllowInsecureKeysValue;
+
+    /// <summary>
+    /// Backing fields are loaded directly, so the stored values are shown as they are, without
+    /// passing through SetModes.
+    /// </summary>
+    public MdlSettingsPageViewModel(IMdlOptions mdlOptions) : base()
+    {
+        this.mdlOptions = mdlOptions;
+
+        modeOption = mdlOptions.SelectedModeOption;
+        selectedDeviceKeyMode = mdlOptions.SelectedDeviceKeyMode;
+        selectedDeviceKeyCurve = mdlOptions.SelectedDeviceKeyCurve;
+        selectedSessionKeyCurve = mdlOptions.SelectedSessionKeyCurve;
+        selectedDebugDoubleSignValue = mdlOptions.SelectedDebugDoubleSign;
+        selectedDebugCheckIdentValue = mdlOptions.SelectedDebugCheckIdent;
+        selectedDebugAllowInsecureKeysValue = mdlOptions.SelectedDebugAllowInsecureKeys;
+
+        ApplySettingsCommand = new AsyncCommand(ApplySettings);
+        ApplyDefaultsCommand = new AsyncCommand(ApplyDefaults);
+    }
+
+    public List<ModeOption> ModeOptions => this.mdlOptions.ModeOptions;
+    public List<KeyMode> DeviceKeyModes => this.mdlOptions.DeviceKeyModes;
+    public List<Common.Iso18013.Crypto.KnownCurve> DeviceKeyCurves => this.mdlOptions.DeviceKeyCurves;
+    public List<BooleanOption> BooleanOptions => this.mdlOptions.BooleanOptions;
+    public List<Common.Iso18013.Crypto.KnownCurve> SessionKeyCurves => this.mdlOptions.SessionKeyCurves;
+
+    public ModeOption ModeOption
+    {
+        get => modeOption;
+        set
+        {
+            modeOption = value;
+
+            OnPropertyChanged(nameof(ModeOption));
+        }
+    }
+
+    public KeyMode SelectedDeviceKeyMode
+    {
+        get => selectedDeviceKeyMode;
+        set
+        {
+            selectedDeviceKeyMode = value;
+
+            SetModes(nameof(SelectedDeviceKeyMode));
+        }
+    }
+
+    public Common.Iso18013.Crypto.KnownCurve SelectedDeviceKeyCurve
+    {
+        get => selectedDeviceKeyCurve;
+        set
+        {
+            selectedDeviceKeyCurve = value;
+
+            SetModes(nameof(SelectedDeviceKeyCurve));
+        }
+    }
+
+    public Common.Iso18013.Crypto.KnownCurve SelectedSessionKeyCurve
+    {
+        get => selectedSessionKeyCurve;
+        set
+        {
+            selectedSessionKeyCurve = value;
+
+            SetModes(nameof(SelectedSessionKeyCurve));
+        }
+    }
+
+    public BooleanOption SelectedDebugDoubleSignValue
+    {
+        get => selectedDebugDoubleSignValue;
+        set
+        {
+            selectedDebugDoubleSignValue = value;
+
+            OnPropertyChanged(nameof(SelectedDebugDoubleSignValue));
+        }
+    }
+
+    public BooleanOption SelectedDebugCheckIdentValue
+    {
+        get => selectedDebugCheckIdentValue;
+        set
+        {
+            selectedDebugCheckIdentValue = value;
+
+            OnPropertyChanged(nameof(SelectedDebugCheckIdentValue));
+        }
+    }
+
+    public BooleanOption SelectedDebugAllowInsecureKeysValue
+    {
+        get => selectedDebugAllowInsecureKeysValue;
+        set
+        {
+            selectedDebugAllowInsecureKeysValue = value;
+
+            OnPropertyChanged(nameof(SelectedDebugAllowInsecureKeysValue));
+        }
+    }
+
+    private async Task ApplySettings()
+    {
+        var confirmation = await DialogService.ShowConfirm("Confirmation", "Are you sure you want to save these settings?", "Confirm", "Cancel");
+        // On cancel nothing is saved and the page stays open.
+        if (!confirmation) return;
+
+        UpdateSettingsState();
+
+        CloseSettings();
+    }
+
+    private async Task ApplyDefaults()
+    {
+        var confirmation = await DialogService.ShowConfirm("Confirmation", "Are you sure you want to revert to the default settings?", "Confirm", "Cancel");
+        if (!confirmation) return;
+
+        // Index 0 is taken as the default, so each of these lists must be non-empty. The setters
+        // are used here so that SetModes still keeps the key choices consistent.
+        ModeOption = mdlOptions.ModeOptions[0];
+        SelectedDeviceKeyMode = mdlOptions.DeviceKeyModes[0];
+        SelectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+        SelectedSessionKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+        SelectedDebugDoubleSignValue = mdlOptions.BooleanOptions[0];
+        SelectedDebugCheckIdentValue = mdlOptions.BooleanOptions[0];
+        SelectedDebugAllowInsecureKeysValue = mdlOptions.BooleanOptions[0];
+
+        UpdateSettingsState();
+
+        CloseSettings();
+    }
+
+    private void CloseSettings()
+    {
+        // Navigation happens only if some subscriber listens for this exact message string.
+        MessagingCenter.Send(App.MessageCenterSubscriber, "NavigateToMdlDownload");
+    }
+
+    private void SetModes(string propChanged)
+    {
+        // Both flags describe the device curve as it was when this method was entered. A curve
+        // that is replaced further down is not checked again.
+        var supportsKeyAgreement = (selectedDeviceKeyCurve.V1CurvePurpose & Common.Iso18013.Crypto.KnownCurveFeatures.IsKeyAgreement) != 0;
+        var supportsSigning = (selectedDeviceKeyCurve.V1CurvePurpose & (Common.Iso18013.Crypto.KnownCurveFeatures.IsSigning | Common.Iso18013.Crypto.KnownCurveFeatures.IsSigningWithPreHashed)) != 0;
+
+        // These literals must match the nameof values passed by the setters. If a property is
+        // renamed without updating its literal, its branch silently stops running.
+        if ("SelectedDeviceKeyCurve" == propChanged)
+        {
+            // A curve that can only do key agreement cannot stay in the issuer-auth signing mode,
+            // so the mode moves to key agreement. The reverse case is handled next.
+            if (supportsKeyAgreement && !supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth)
+            {
+                // Single throws unless DeviceKeyModes holds exactly one mode with this option.
+                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth);
+            }
+
+            if (!supportsKeyAgreement && supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            {
+                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth);
+            }
+
+            // In key-agreement mode the device key and the session key share one curve, so the
+            // session curve follows the device curve.
+            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            {
+                selectedSessionKeyCurve = selectedDeviceKeyCurve;
+            }
+        }
+
+        if ("SelectedDeviceKeyMode" == propChanged)
+        {
+            // A mode that the current curve cannot serve resets the curve to P256 instead of
+            // changing the mode back.
+            if (!supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth)
+            {
+                selectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+            }
+
+            if (!supportsKeyAgreement && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            {
+                selectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+            }
+
+            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            {
+                selectedSessionKeyCurve = selectedDeviceKeyCurve;
+            }
+        }
+
+        if ("SelectedSessionKeyCurve" == propChanged)
+        {
+            // The same shared-curve rule applied from the other side: picking a session curve in
+            // key-agreement mode moves the device curve with it.
+            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            {
+                selectedDeviceKeyCurve = selectedSessionKeyCurve;
+            }
+        }
+
+        // Backing fields are written directly above so that the setters do not call SetModes
+        // again. All three properties are raised because any of them may have changed.
+        OnPropertyChanged(nameof(SelectedDeviceKeyCurve));
+        OnPropertyChanged(nameof(SelectedDeviceKeyMode));
+        OnPropertyChanged(nameof(SelectedSessionKeyCurve));
+    }
+
+    private void UpdateSettingsState()
+    {
+        // Only names and flag values are stored, not the option objects, so a reader of this state
+        // has to match them back by name.
+        App.MdlSettingsState = new MdlSettingsState()
+        {
+            BleModeOption = modeOption.DisplayName,
+            SelectedDeviceKeyCurve = selectedDeviceKeyCurve.FriendlyName,
+            DeviceKeyMode = selectedDeviceKeyMode.FriendlyName,
+            SelectedSessionKeyCurve = selectedSessionKeyCurve.FriendlyName,
+            DebugDoubleSignValue = selectedDebugDoubleSignValue.Value,
+            DebugCheckIdent = selectedDebugCheckIdentValue.Value,
+            DebugAllowInsecureKeys = selectedDebugAllowInsecureKeysValue.Value
+        };
+    }
+}

@@ -1,0 +1,15 @@
+using Common.Iso18013;
+using GarviRex.Forms.Credentials.Domain;
+
+using GarviRex.Forms.Version;
+
+namespace GarviRex.Forms.Features.Mdl.Services
+{
+    /// <summary>
+    /// Turns a cached credential into an mDL provision.
+    /// </summary>
+    public interface IMdlMapperService
+    {
+        MdlProvision MapCredentialToMdl(CredentialCacheModel model);
+    }
+}

@@ -1,0 +1,45 @@
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace GarviRex.Forms.Features.Shared;
+
+public abstract class RefreshPageViewModel : BaseViewModel
+{
+    protected RefreshPageViewModel()
+    {
+        // Command invokes Execute with no parameter, so refreshes never take an argument.
+        RefreshCommand = new Command(Execute);
+    }
+        
+    public ICommand RefreshCommand { get; }
+        
+    private bool isRefreshing;
+    public bool IsRefreshing
+    {
+        get => isRefreshing;
+        set
+        {
+            isRefreshing = value;
+            OnPropertyChanged(nameof(IsRefreshing));
+        }
+    }
+
+    protected abstract Task ExecuteRefreshCommand();
+
+    /// <summary>
+    /// The IsRefreshing check drops a refresh started while one is running. If
+    /// ExecuteRefreshCommand throws, IsRefreshing stays true and later refreshes are ignored.
+    /// </summary>
+    private async void Execute()
+    {
+        if (IsRefreshing)
+        {
+            return;
+        }
+
+        IsRefreshing = true;
+        await ExecuteRefreshCommand();
+        IsRefreshing = false;
+    }
+}

@@ -1,0 +1,19 @@
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+
+namespace GarviRex.Forms.Features.WildLife
+{
+    /// <summary>
+    /// Actions for the wildlife licence, each reporting its outcome as a WildlifeResult.
+    /// </summary>
+    public interface IWildlifeService
+    {
+        Task<WildlifeResult> OpenSmsMessage();
+        /// <summary>
+        /// The only synchronous action here.
+        /// </summary>
+        WildlifeResult OpenPhoneDialer();
+        Task<WildlifeResult> OpenTagsUrl();
+        Task<WildlifeResult> OpenDashboardUrl();
+    }
+}

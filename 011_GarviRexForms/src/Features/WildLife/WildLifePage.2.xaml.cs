@@ -1,0 +1,38 @@
+using Torvevik.Core.Shared.Extensions;
+using GarviRex.Common;
+using GarviRex.Forms.AppLinks;
+using GarviRex.Forms.Features.CheckOut;
+using GarviRex.Forms.Features.Dashboard;
+using GarviRex.Forms.Features.WildLife.Views;
+using GarviRex.Forms.Features.WildLife.Views.CredentialSelection;
+using GarviRex.Forms.Features.WildLife.Views.Dcql.Failed;
+using GarviRex.Forms.Features.WildLife.Views.Dcql.Menu;
+using GarviRex.Forms.Features.WildLife.Views.Dcql.Success;
+using GarviRex.Forms.Features.WildLife.Views.Revoked;
+using GarviRex.Forms.Features.WildLife.Views.VerifierBlocked;
+using GarviRex.Forms.ObveTia.Features.Wildlife.Verification.Views.Accepted;
+using GarviRex.Forms.ObveTia.Features.Wildlife.Verification.Views.Failed;
+using GarviRex.Forms.Helpers.TinyIoC;
+using GarviRex.Forms.Services.Configuration;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace GarviRex.Forms.Features.WildLife
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WildLifePage : BaseContentPage, IUriNavigatablePage
+    {
+        /// <summary>
+        /// The page gets its view model from the caller rather than building one, so the caller
+        /// decides which WildLifePageViewModel instance and state the group list shows.
+        /// </summary>
+        public WildLifePage(WildLifePageViewModel vm)
+        {
+            InitializeComponent();
+            // Set after InitializeComponent so the compiled XAML bindings, including the
+            // RelativeSource lookups of AutoExpand, resolve against this view model once it is
+            // assigned.
+            BindingContext = vm;
+        }
+    }
+}

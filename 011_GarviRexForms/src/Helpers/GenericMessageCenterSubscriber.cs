@@ -1,0 +1,9 @@
+namespace GarviRex.Forms.Helpers
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class GenericMessageCenterSubscriber
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Net.Http;
+using GarviRex.Common.Unified.Features.Licenses;
+using GarviRex.Forms.Configuration;
+using GarviRex.Forms.Features.Licenses.Api;
+using GarviRex.Forms.Features.Users.Api.Request;
+using GarviRex.Forms.Features.Users.Api.Response;
+using GarviRex.Forms.Helpers;
+using GarviRex.Forms.Helpers.Rest;
+using GarviRex.Forms.Network.Connectivity;
+using Plugin.Media;
+using Plugin.Media.Abstractions;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using HttpRequestResult = GarviRex.Forms.Helpers.Rest.HttpRequestResult;
+using ReportPayload = GarviRex.Forms.Features.Users.Api.ReportPayload;
+
+namespace GarviRex.Forms.Network
+{
+    /// <summary>
+    /// Adds nothing to BaseApiService. The client arrives as a Lazy, so IApiClient is built only
+    /// when its Value is first read.
+    /// </summary>
+    public class ApiService : BaseApiService<IApiClient>
+    {
+        public ApiService(
+            Lazy<IApiClient> apiClient) : base(apiClient)
+        {
+        }
+    }
+}
