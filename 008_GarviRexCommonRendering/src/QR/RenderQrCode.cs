@@ -280,7 +280,7 @@ namespace GarviRex.Common.Rendering.QR
 
 		private static QRCode GetProtoQrCode(string contents, ErrorCorrectionLevel errorCorrectionLevel)
 		{
-			return Encoder.encode(contents, errorCorrectionLevel);
+			return ZXing.QrCode.Internal.Encoder.encode(contents, errorCorrectionLevel);
 		}
 
 		/// <summary>
