@@ -726,7 +726,7 @@ namespace Common.Cbor.Deserialization
                     // 1.5 gives one and a half seconds after the epoch.
                     return DateTimeOffset.FromUnixTimeSeconds((long)fh).AddSeconds(fh - (long)fh);
                 case CborDataItemType.Double:
-                    var f = reader.ReadSingle();
+                    var f = reader.ReadDouble();
                     return DateTimeOffset.FromUnixTimeSeconds((long)f).AddSeconds(f - (long)f);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(keyType), keyType, null);

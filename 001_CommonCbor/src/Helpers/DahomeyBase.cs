@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Common.Cbor.ModelConfiguration;
+using Dahomey.Cbor.Serialization;
+using Dahomey.Cbor.Util;
 
 // ReSharper disable once CheckNamespace
 
@@ -96,7 +99,12 @@ namespace Common.Cbor.Helpers
                     {
                         try
                         {
-                            foreach (var memberCborConfigurationPair in entityCborConfiguration.CborConfigurations)
+                            IEnumerable<KeyValuePair<MemberInfo, MemberCborConfiguration>> members = entityCborConfiguration.CborConfigurations;
+                            // Sorted maps write their keys in the bytewise order of the keys'
+                            // encodings (RFC 8949 section 4.2.1), for example 1, -1, -2, -3.
+                            if (entityCborConfiguration.SortedKeys)
+                                members = members.OrderBy(x => EncodeKey(x.Value.KeyValue), Comparer<byte[]>.Create((a, b) => a.AsSpan().SequenceCompareTo(b)));
+                            foreach (var memberCborConfigurationPair in members)
                             {
                                 var memberCborConfiguration = memberCborConfigurationPair.Value;
                                 if (memberCborConfiguration.KeyValue == null)
@@ -123,6 +131,26 @@ namespace Common.Cbor.Helpers
                 // fail, since GetMemberConfig reads this dictionary.
                 entityCborConfiguration.CborConfigurations = null;
             }
+        }
+
+        private static byte[] EncodeKey(object key)
+        {
+            using var buffer = new ByteBufferWriter();
+            var writer = new CborWriter(buffer);
+            switch (key)
+            {
+                case ulong unsignedKey:
+                    writer.WriteUInt64(unsignedKey);
+                    break;
+                case long signedKey:
+                    writer.WriteInt64(signedKey);
+                    break;
+                case string stringKey:
+                    writer.WriteString(stringKey);
+                    break;
+            }
+
+            return buffer.WrittenSpan.ToArray();
         }
     }
 }

@@ -6,6 +6,10 @@ namespace Common.Cbor.ModelConfiguration
     public enum CborCompositionType
     {
         Array,
-        Map
+        Map,
+        List,
+        FlatMap,
+        SortedMap,
+        Dictionary
     }
 }

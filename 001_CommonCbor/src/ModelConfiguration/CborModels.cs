@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Dahomey.Cbor;
-using Dahomey.Cbor.ObjectModel;
 using Dahomey.Cbor.Serialization;
 using Common.Cbor.ModelConfiguration;
 

@@ -15,8 +15,12 @@ namespace Common.Cbor.ModelConfiguration
         public EntityCborConfiguration(Type targetType, CborCompositionType compositionType)
         {
             TargetType = targetType;
-            CompositionType = compositionType;
-            AddAttributeConfigs(targetType, compositionType);
+            // List is laid out as an array; FlatMap, SortedMap and Dictionary as maps, SortedMap
+            // with its keys in canonical order.
+            CompositionType = compositionType == CborCompositionType.List ? CborCompositionType.Array
+                : compositionType == CborCompositionType.Array ? compositionType : CborCompositionType.Map;
+            SortedKeys = compositionType == CborCompositionType.SortedMap;
+            AddAttributeConfigs(targetType, CompositionType);
         }
 
         private void AddAttributeConfigs(Type targetType, CborCompositionType cborCompositionType)
@@ -50,6 +54,7 @@ namespace Common.Cbor.ModelConfiguration
 
         public System.Type TargetType { get; }
         public CborCompositionType CompositionType { get; }
+        public bool SortedKeys { get; }
         
         public Dictionary<MemberInfo, MemberCborConfiguration> CborConfigurations { get; set; } = new Dictionary<MemberInfo, MemberCborConfiguration>();
         public Dictionary<object, MemberCborConfiguration> MapDictionary { get; } = new Dictionary<object, MemberCborConfiguration>();

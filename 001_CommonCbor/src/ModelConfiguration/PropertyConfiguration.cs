@@ -62,13 +62,13 @@ namespace Common.Cbor.ModelConfiguration
         }
 
         /// <summary>
-        /// asNull is only recorded when the member is made required; IsOptional leaves any earlier
-        /// AsNull value unchanged.
+        /// IsRequired(false) makes the member optional. A required member also takes null in an
+        /// array composition (AsNull); IsOptional leaves any earlier AsNull value unchanged.
         /// </summary>
-        public PropertyConfiguration<TEntity, TProp> IsRequired(bool asNull = false)
+        public PropertyConfiguration<TEntity, TProp> IsRequired(bool isRequired = true)
         {
-            GetMemberConfig(info.MemberInfo).IsRequired = true;
-            GetMemberConfig(info.MemberInfo).AsNull = asNull;
+            GetMemberConfig(info.MemberInfo).IsRequired = isRequired;
+            GetMemberConfig(info.MemberInfo).AsNull = isRequired;
             return this;
         }
 
