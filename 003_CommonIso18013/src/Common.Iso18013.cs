@@ -32,6 +32,10 @@ namespace Common . Iso18013 . OfflineRetrieval . Request
 		public Dictionary < string , bool > MdlDataElements
 		{ get ; set ; } = new Dictionary < string , bool >
 		();
+
+		[MapKey("org.iso.18013.5.1.aamva", false) ]
+		public Dictionary < string , bool > AamvaDataElements
+		{ get ; set ; }
 	}
 
 	public class NameSpacesCborConfig : IEntityCborConfiguration < NameSpaces >
@@ -198,7 +202,7 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 			return coseSign1 . Sign ( documentSignerKey , cborSerializer ) ;
 		}
 		public void SetDigestsFor ( IssuerSignedItems issuerSigned ,
-				ICborSerializer cborSerializer )
+				ICborSerializer cborSerializer , string nameSpace = KnownNameSpaces . IsoMdl )
 		{
 			// The algorithm is fixed here because every digest below is computed with SHA-256,
 			// whatever the signing key uses.
@@ -206,9 +210,10 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 			// SignedItemBytes is rebuilt from empty so that entry i always pairs with
 			// SignedItems[i]; VerifyMdlDigests relies on that index pairing.
 			issuerSigned . SignedItemBytes . Clear () ;
-			for ( var i = 0 ; i < issuerSigned . SignedItems . Count ; i ++ )
+			var signedItems = issuerSigned . SignedItems . ToList () ;
+			for ( var i = 0 ; i < signedItems . Count ; i ++ )
 			{
-				var item = issuerSigned . SignedItems [ i ] ;
+				var item = signedItems [ i ] ;
 				var itemBytes = cborSerializer . Serialize (
 						new DoubleEncodedCborBytes ( cborSerializer
 							. Serialize ( item ) ) ) ;
@@ -216,18 +221,18 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 				using ( var hasher = SHA256 . Create () )
 				{
 					var digest = hasher . ComputeHash ( itemBytes ) ;
-					// Digests are only ever written under this one namespace, and entries already
-					// in ValueDigests are kept, so ids from earlier calls survive alongside new
+					// Digests are written under the given namespace, and entries already in
+					// ValueDigests are kept, so ids from earlier calls survive alongside new
 					// ones.
-					if ( ! ValueDigests . ContainsKey ( "org.iso.18013.5.1" ) )
+					if ( ! ValueDigests . ContainsKey ( nameSpace ) )
 					{
-						ValueDigests [ "org.iso.18013.5.1" ] = new
+						ValueDigests [ nameSpace ] = new
 							Dictionary < uint , byte [] >
 							();
 					}
 					// Items sharing a DigestId overwrite each other, and the last one in list
 					// order wins.
-					ValueDigests [ "org.iso.18013.5.1" ] [ item . DigestId ]
+					ValueDigests [ nameSpace ] [ item . DigestId ]
 					= digest ;
 				}
 			}
@@ -236,9 +241,10 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 				ICborSerializer cborSerializer )
 		{
 			var success = true ;
-			for ( var i = 0 ; i < issuerSigned . SignedItems . Count ; i ++ )
+			var signedItems = issuerSigned . SignedItems . ToList () ;
+			for ( var i = 0 ; i < signedItems . Count ; i ++ )
 			{
-				var item = issuerSigned . SignedItems [ i ] ;
+				var item = signedItems [ i ] ;
 				// SignedItemBytes needs at least as many entries as SignedItems, or indexing
 				// throws; each stored entry is wrapped and encoded once more before hashing.
 				byte [] rawBytes = cborSerializer . Serialize (
@@ -250,7 +256,7 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 			}
 			return success ;
 		}
-		private bool VerifyDigestFor ( IssuerSignedItem signedItem ,
+		private bool VerifyDigestFor ( IIssuerSignedItem signedItem ,
 				byte [] rawBytes )
 		{
 			// A missing namespace or DigestId throws KeyNotFoundException instead of returning

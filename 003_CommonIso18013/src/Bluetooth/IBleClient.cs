@@ -10,13 +10,13 @@ namespace Common.Iso18013.Bluetooth
     public interface IBleClient
     {
         /// <summary>
-        /// onValidateConnection is awaited before onConnected; its bool result decides whether the
+        /// OnValidateConnection is awaited before OnConnect; its bool result decides whether the
         /// connection proceeds.
         /// </summary>
         Task ConnectToServiceAsync(
             GattClientConfiguration clientConfiguration,
-            Func<Task<bool>> onValidateConnection,
-            Func<Task> onConnected
+            Func<Task<bool>> OnValidateConnection,
+            Func<Task> OnConnect
         );
         Task DisconnectFromServiceAsync();
         Task StopScanningAsync();

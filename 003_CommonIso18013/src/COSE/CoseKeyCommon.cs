@@ -7,6 +7,15 @@ namespace Common.Iso18013.COSE
     public abstract class CoseKeyCommon
     {
         /// <summary>
+        /// COSE key types (kty, map key 1).
+        /// </summary>
+        public enum KeyTypeIdentifier
+        {
+            OKP = 1,
+            EC2 = 2
+        }
+
+        /// <summary>
         /// Kept as object because a decoded key type may be any integer type or a string.
         /// </summary>
         public object KeyType { get; set; }

@@ -191,13 +191,13 @@ namespace Common.Iso18013.Certificates
             return bcCertificate.SerialNumber.ToByteArray();
         }
 
-        public DateTimeOffset GetValidFromUtc()
+        public DateTimeOffset GetNotBeforeUtc()
         {
             // NotBefore is normalised to UTC, so the zero offset matches the stored instant.
             return new DateTimeOffset(bcCertificate.NotBefore.ToUniversalTime(), TimeSpan.Zero);
         }
 
-        public DateTimeOffset GetExpirationUtc()
+        public DateTimeOffset GetNotAfterUtc()
         {
             return new DateTimeOffset(bcCertificate.NotAfter.ToUniversalTime(), TimeSpan.Zero);
         }
@@ -206,6 +206,10 @@ namespace Common.Iso18013.Certificates
         {
             return bcCertificate.GetCrlUrls();
         }
+
+        public string GetIssuerAlternativeNameUrl() => bcCertificate.GetIssuerAlternativeNameUrl();
+
+        public bool HasExtendedKeyUsageOid(string oid) => bcCertificate.GetExtendedKeyUsage()?.Contains(oid) == true;
 
         public bool VerifyData(byte[] data, byte[] signature)
         {

@@ -153,6 +153,9 @@ public sealed class InMemoryIssuingAuthorityTrustProvider : IIssuingAuthorityTru
         result.AuthorityCert = authority;
         result.IsTestOnly = authorityConfig.IsTestOnly;
         result.AuthorityFriendlyName = authorityConfig.AuthorityFriendlyName;
+        result.AuthorityInfo = new TrustAuthorityInfo(authority.ExportCert(), authorityBc, authorityConfig.CanIssueMdls,
+            authorityConfig.CanIssueReaders, authorityConfig.AuthorityFriendlyName, authorityConfig.IsTestOnly,
+            authority.GetSubjectKeyIdentifier(), authority.GetNameInfo());
 
         // Check if date is valid for intermediary
         if (now < authorityBc.NotBefore || now > authorityBc.NotAfter)

@@ -98,13 +98,17 @@ public sealed class MsCertificateHelper: ICertificateHelper
     /// NotBefore and NotAfter are local times; converting to UTC before pairing with a zero offset
     /// keeps the instant correct.
     /// </summary>
-    public DateTimeOffset GetValidFromUtc() => new DateTimeOffset(certificate.NotBefore.ToUniversalTime(), TimeSpan.Zero);
-    public DateTimeOffset GetExpirationUtc() => new DateTimeOffset(certificate.NotAfter.ToUniversalTime(), TimeSpan.Zero);
+    public DateTimeOffset GetNotBeforeUtc() => new DateTimeOffset(certificate.NotBefore.ToUniversalTime(), TimeSpan.Zero);
+    public DateTimeOffset GetNotAfterUtc() => new DateTimeOffset(certificate.NotAfter.ToUniversalTime(), TimeSpan.Zero);
 
     public string[] GetCrlUrls()
     {
         return GetBcCertificate().GetCrlUrls();
     }
+
+    public string GetIssuerAlternativeNameUrl() => GetBcCertificate().GetIssuerAlternativeNameUrl();
+
+    public bool HasExtendedKeyUsageOid(string oid) => GetBcCertificate().GetExtendedKeyUsage()?.Contains(oid) == true;
 
     public byte[] SignData(byte[] body)
     {

@@ -12,5 +12,10 @@ namespace Common.Iso18013.Certificates
         /// </summary>
         Undetermined,
         Revoked,
+        None,
+        NotTrusted = Invalid,
+        UnknownIssuer = UnknownIssuingAuthority,
+        FailedToCheckIfRevoked = Undetermined,
+        CertificateRevoked = Revoked,
     }
 }

@@ -15,5 +15,9 @@ namespace Common.Iso18013.Certificates
         public ICertificateHelper AuthorityCert { get; set; }
         public string AuthorityFriendlyName { get; set; }
         public ICertificateHelper TargetCert { get; set; }
+        /// <summary>
+        /// The trusted authority that issued TargetCert; null when no trusted authority was found.
+        /// </summary>
+        public TrustAuthorityInfo AuthorityInfo { get; set; }
     }
 }

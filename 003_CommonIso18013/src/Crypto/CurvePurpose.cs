@@ -13,6 +13,9 @@ namespace Common.Iso18013.Crypto
         ECDH = 0b0010,
         ECDSA = 0b0100,
         EdDSA = 0b1000,
-        DSA = ECDSA | EdDSA
+        DSA = ECDSA | EdDSA,
+        KeyAgreement = ECDH,
+        SigningEcdsa = ECDSA,
+        SigningEd = EdDSA
     }
 }

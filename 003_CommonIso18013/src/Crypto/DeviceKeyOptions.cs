@@ -5,6 +5,6 @@ namespace Common.Iso18013.Crypto
     /// </summary>
     public enum DeviceKeyOptions
     {
-        Default, KeyAgreement, Sign
+        Default, KeyAgreement, Sign, Signature = Sign
     }
 }

@@ -16,6 +16,6 @@ namespace Common.Iso18013.Engagement
             builder.Property(x => x.AppVersion).HasStringKey("com.garvirex.appversion");
         }
 
-        public CborCompositionType CompositionType => CborCompositionType.Array;
+        public CborCompositionType CompositionType => CborCompositionType.Map;
     }
 }

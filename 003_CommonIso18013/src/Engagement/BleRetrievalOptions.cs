@@ -15,7 +15,7 @@ namespace Common.Iso18013.Engagement
 
     public class BleOptionsCborConfig : IEntityCborConfiguration<BleOptions>
     {
-        public CborCompositionType CompositionType => CborCompositionType.Array;
+        public CborCompositionType CompositionType => CborCompositionType.Map;
 
         public void Configure(EntityConfigurationBuilder<BleOptions> builder)
         {

@@ -13,7 +13,7 @@ namespace Common.Iso18013.Engagement
 
     public class DeviceEngagementCborConfig : IEntityCborConfiguration<DeviceEngagement>
     {
-        public CborCompositionType CompositionType => CborCompositionType.Array;
+        public CborCompositionType CompositionType => CborCompositionType.Map;
 
         public void Configure(EntityConfigurationBuilder<DeviceEngagement> builder)
         {

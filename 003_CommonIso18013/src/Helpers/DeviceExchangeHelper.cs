@@ -46,7 +46,7 @@ namespace Common.Iso18013.Helpers
             { "mgmt_lastupdate", "Management Last Update"}
         };
 
-        public static string ToQrCodeString(byte[] serializedDeviceEngagement)
+        public static string ToQrCodeString(this byte[] serializedDeviceEngagement)
         {
             return "mdoc:" + Base64UrlEncoder.Encode(serializedDeviceEngagement);
         }

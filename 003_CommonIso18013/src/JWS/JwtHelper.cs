@@ -36,7 +36,7 @@ namespace Common.Iso18013.JWS
         public static string EncodeAndSignX5cJwt<T>(T payload, ICertificateHelper certificate, JsonSerializerSettings settings = null)
         {
             var certBytes = certificate.ExportCert();
-            var alg = GetAlg(certificate.SignatureAlgorithmOid);
+            var alg = GetAlg(certificate.GetBcCertificate().SigAlgOid);
 
             var header = new Header { x5c = certBytes, alg = alg, typ = "JWT" };
 

@@ -1,4 +1,3 @@
-using Common.Iso18013.PayloadWrappers.NdefDeviceRetrieval;
 using System.Threading.Tasks;
 #nullable enable
 

@@ -182,6 +182,20 @@ namespace Common.Iso18013.OfflineRetrieval
 
         #endregion
 
+        #region AAMVA Data Elements
+
+        [HasType(typeof(List<DomesticDrivingPrivilege>))]
+        [HumanizedDescription("U.S.A. License Class", LicenseInformation + 5)]
+        [AllowedNamespaces(KnownNameSpaces.AamvaMdl)]
+        public const string DomesticDrivingPrivileges = "domestic_driving_privileges";
+
+        [HasType(typeof(string))]
+        [HumanizedDescription("DHS Compliance", LicenseInformation + 6)]
+        [AllowedNamespaces(KnownNameSpaces.AamvaMdl)]
+        public const string DhsCompliance = "DHS_compliance";
+
+        #endregion
+
         /// <summary>
         /// Entries follow GetFields order, which reflection does not guarantee, so callers should
         /// order by SortOrder rather than by position.
@@ -193,11 +207,20 @@ namespace Common.Iso18013.OfflineRetrieval
                 Key = (string)x.GetValue(null),
                 DataType = x.GetCustomAttribute<HasTypeAttribute>().Type,
                 HumanizedDescription = x.GetCustomAttribute<HumanizedDescriptionAttribute>().HumanizedDescription,
-                SortOrder = x.GetCustomAttribute<HumanizedDescriptionAttribute>().SortOrder
+                SortOrder = x.GetCustomAttribute<HumanizedDescriptionAttribute>().SortOrder,
+                AllowedNamespaces = x.GetCustomAttribute<AllowedNamespacesAttribute>()?.AllowedNamespaces ?? new[] { KnownNameSpaces.IsoMdl }
             }).ToArray());
+            IsoElements = new ReadOnlyCollection<KnownDataElementConfig>(All.Where(x => x.AllowedNamespaces.Contains(KnownNameSpaces.IsoMdl)).ToArray());
+            AamvaElements = new ReadOnlyCollection<KnownDataElementConfig>(All.Where(x => x.AllowedNamespaces.Contains(KnownNameSpaces.AamvaMdl)).ToArray());
         }
 
         public static ReadOnlyCollection<KnownDataElementConfig> All { get; }
+
+        /// <summary>
+        /// The elements of each namespace; an element without AllowedNamespaces belongs to the ISO one.
+        /// </summary>
+        public static ReadOnlyCollection<KnownDataElementConfig> IsoElements { get; }
+        public static ReadOnlyCollection<KnownDataElementConfig> AamvaElements { get; }
 
         /// <summary>
         /// Builds the key for an age-over element. Keeping i within 1..99 means it always formats
@@ -239,5 +262,6 @@ namespace Common.Iso18013.OfflineRetrieval
         /// everywhere.
         /// </summary>
         public int SortOrder { get; set; }
+        public string[] AllowedNamespaces { get; internal set; }
     }
 }

@@ -23,6 +23,6 @@ namespace Common.Iso18013.SessionManagers
 
     public enum SessionCommunicationState
     {
-        Idle, Connecting, Connected, WaitingOnUs, WaitingOnThem, Closing, Closed
+        Idle, Connecting, Connected, WaitingOnUs, WaitingOnThem, Closing, Closed, None = Idle
     }
 }

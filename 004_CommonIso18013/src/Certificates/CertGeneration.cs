@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using Common.Iso18013.Crypto;
-using Common.Iso18013.Dates;
 using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.CryptoPro;
 using Org.BouncyCastle.Asn1.Nist;
 using Org.BouncyCastle.Asn1.Sec;
-using Org.BouncyCastle.Asn1.Teletrust;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Asn1.X9;
 using Org.BouncyCastle.Crypto;
@@ -352,7 +350,7 @@ namespace Common.Iso18013.Certificates
 
             // Weierstrass curves are looked up by OID; OKP curves are matched to one of four fixed
             // generators.
-            if (curve.CurveStorage == CurveStorage.WeierstrassKey)
+            if (curve.CurveStorage == CurveStorage.EC2)
             {
                 var ecGen = new ECKeyPairGenerator();
                 ecGen.Init(new ECKeyGenerationParameters(new DerObjectIdentifier(curve.Oid), random));

@@ -8,7 +8,7 @@ namespace Common.Iso18013.Util
     /// </summary>
     public static class HexUtil
     {
-        public static string BytesAsString(byte[] bytes)
+        public static string BytesAsString(this byte[] bytes)
         {
             // BitConverter gives dash-separated uppercase pairs, e.g. {0x0A, 0xFF} becomes
             // "0A-FF".

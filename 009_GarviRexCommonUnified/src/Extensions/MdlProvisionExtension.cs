@@ -1,16 +1,11 @@
 using System;
 using System.Linq;
 using GarviRex.Common.Unified.Features.Credentials;
-using Common.Iso18013.COSE.SpruceIdExtensions;
 using Common.Iso18013.Crypto;
-using Common.Iso18013.DataModel.Requests;
-using Common.Iso18013.Keys;
 using Common.Cbor.Deserialization;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.Utilities;
-using Common.Utilities.Exceptions;
-using GarviRex.Common.Unified.Features.Credentials.ECDA;
 using Common.Iso18013.COSE;
 
 namespace GarviRex.Common.Unified.Extensions

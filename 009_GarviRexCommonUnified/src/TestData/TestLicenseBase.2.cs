@@ -1,6 +1,5 @@
 using System;
 using GarviRex.Common.Unified.Features.Licenses;
-using GarviRex.Common.Unified.Features.Securities;
 
 namespace GarviRex.Common.Unified.TestData;
 

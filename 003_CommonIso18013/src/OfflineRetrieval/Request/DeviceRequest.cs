@@ -1,5 +1,7 @@
 using Common.Cbor;
 using Common.Cbor.ModelConfiguration;
+using Common.Cbor.Serialization;
+using Common.Cbor.Deserialization;
 using Common.Iso18013.Certificates;
 using Common.Iso18013.COSE;
 using Common.Iso18013.Crypto;

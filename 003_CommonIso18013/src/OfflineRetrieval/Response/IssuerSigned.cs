@@ -44,9 +44,10 @@ namespace Common.Iso18013.OfflineRetrieval.Response
                 ShuffleAllSignedItems(random);
                 digestList = GetRandomDigestList(random);
                 // assign digest ids and random values
-                for (int i = 0; i < NameSpaces.MdlDataElements.SignedItems.Count; i++)
+                var signedItems = NameSpaces.MdlDataElements.SignedItems.Concat(NameSpaces.AamvaDataElements?.SignedItems ?? Enumerable.Empty<IIssuerSignedItem>()).ToList();
+                for (int i = 0; i < signedItems.Count; i++)
                 {
-                    var item = NameSpaces.MdlDataElements.SignedItems[i];
+                    var item = signedItems[i];
                     item.DigestId = digestList[i];
                     // Fresh 32 random bytes per item, so an item's digest changes between signings
                     // even when its value does not.
@@ -65,8 +66,8 @@ namespace Common.Iso18013.OfflineRetrieval.Response
                 DocType = "org.iso.18013.5.1.mDL",
                 ValidityInfo = new ValidityInfo()
                 {
-                    ValidFrom = documentSignerCert.GetValidFromUtc(),
-                    ValidUntil = documentSignerCert.GetExpirationUtc()
+                    ValidFrom = documentSignerCert.GetNotBeforeUtc(),
+                    ValidUntil = documentSignerCert.GetNotAfterUtc()
                 }
             };
             // guard against signing time being before valid from
@@ -76,6 +77,7 @@ namespace Common.Iso18013.OfflineRetrieval.Response
             mso.ValidityInfo.Signed = signedTime;
             // calculate and set digests for items to be signed
             mso.SetDigestsFor(NameSpaces.MdlDataElements, serializer); // sets prop in MobileSecurityObject object
+            if (NameSpaces.AamvaDataElements != null) mso.SetDigestsFor(NameSpaces.AamvaDataElements, serializer, KnownNameSpaces.AamvaMdl);
 
             // The MSO is encoded once and then wrapped as embedded CBOR bytes. That wrapped
             // encoding, including the digests set above, is the COSE payload.
@@ -117,14 +119,8 @@ namespace Common.Iso18013.OfflineRetrieval.Response
         private void ShuffleAllSignedItems(RNGCryptoServiceProvider random)
         {
             // re-order items for signing randomly
-            NameSpaces.MdlDataElements.SignedItems = NameSpaces.MdlDataElements.SignedItems
-                .OrderBy(x => 
-                { 
-                    byte[] rnd = new byte[4]; 
-                    random.GetBytes(rnd, 0, rnd.Length); 
-                    return BitConverter.ToUInt32(rnd, 0); 
-                })
-                .ToList();
+            NameSpaces.MdlDataElements.Shuffle();
+            NameSpaces.AamvaDataElements?.Shuffle();
         }
     }
 
@@ -147,7 +143,10 @@ namespace Common.Iso18013.OfflineRetrieval.Response
         /// [+] IssuerSignedItemBytes
         /// </summary>
         [MapKey("org.iso.18013.5.1", false)]
-        public IssuerSignedItems MdlDataElements { get; set; } = new IssuerSignedItems();
+        public IsoIssuerSignedItems MdlDataElements { get; set; } = new IsoIssuerSignedItems();
+
+        [MapKey("org.iso.18013.5.1.aamva", false)]
+        public AamvaIssuerSignedItems AamvaDataElements { get; set; }
     }
 
     public class IssuerNameSpacesCborConfig : IEntityCborConfiguration<IssuerNameSpaces>
@@ -164,10 +163,14 @@ namespace Common.Iso18013.OfflineRetrieval.Response
         }
     }
 
-    public class IssuerSignedItems
+    /// <summary>
+    /// The signed items of one namespace; IsoIssuerSignedItems and AamvaIssuerSignedItems hold them.
+    /// </summary>
+    public abstract class IssuerSignedItems
     {
-        public List<IssuerSignedItem> SignedItems { get; set; }
+        public abstract IEnumerable<IIssuerSignedItem> SignedItems { get; }
         public List<byte[]> SignedItemBytes { get; } = new List<byte[]>();
+        public abstract void Shuffle();
     }
 
 }

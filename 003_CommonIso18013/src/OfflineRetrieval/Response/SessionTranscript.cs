@@ -1,4 +1,3 @@
-using Common.Iso18013.OfflineRetrieval.Engagement;
 using Common.Cbor;
 using Common.Cbor.ModelConfiguration;
 

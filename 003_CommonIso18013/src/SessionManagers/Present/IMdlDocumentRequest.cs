@@ -1,5 +1,6 @@
 using Common.Iso18013.Certificates;
 using Common.Iso18013.OfflineRetrieval.Request;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -21,9 +22,10 @@ namespace Common.Iso18013.SessionManagers.Present
 		/// </summary>
 		bool? ReaderAuthVerified { get; }
 		/// <summary>
-		/// Send the response for this document request
+		/// Send the response for this document request, limited to the approved element keys
+		/// (null sends every requested element)
 		/// </summary>
-		Task SendResponse(CancellationToken cancellationToken);
+		Task SendResponse(CancellationToken cancellationToken, List<string> approvedKeys);
 		/// <summary>
 		/// If this document request and the requested mdoc data can't be valid, this stops the session so that there's no indeterminate downloading of unauthorized data
 		/// </summary>

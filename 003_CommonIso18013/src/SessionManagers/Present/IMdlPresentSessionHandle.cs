@@ -23,12 +23,14 @@ namespace Common.Iso18013.SessionManagers.Present
 
     /// <summary>
     /// Selects which Bluetooth roles the holder offers. CentralModeOnly and PeripheralModeOnly
-    /// limit engagement to one role, while BothModes lets the verifier choose.
+    /// limit engagement to one role, while Both lets the verifier choose.
     /// </summary>
     public enum MdlPresentBleTransportOptions
     {
-        BothModes,
+        Both,
         CentralModeOnly,
-        PeripheralModeOnly
+        PeripheralModeOnly,
+        CentralClientOnly = CentralModeOnly,
+        PeripheralServerOnly = PeripheralModeOnly
     }
 }

@@ -149,7 +149,7 @@ namespace Common.Iso18013.SessionManagers.Present
             // hold.
             using(var bcCertificateHelper = new BcCertificateHelper(issuerSigned.IssuerAuth.Unprotected[33]))
             {
-                if (bcCertificateHelper.GetExpirationUtc() < now)
+                if (bcCertificateHelper.GetNotAfterUtc() < now)
 		{
                     return false;
 		}

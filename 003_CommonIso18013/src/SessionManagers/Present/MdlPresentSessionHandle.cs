@@ -405,18 +405,23 @@ namespace Common.Iso18013.SessionManagers.Present
                     resultTask.TrySetException(e);
                 }
             };
-            var documentRequest = new MdlDocumentRequest(async cancellationToken =>
+            var documentRequest = new MdlDocumentRequest(async (cancellationToken, approvedKeys) =>
                 {
                     try {
                         // Requested elements are merged across all doc requests, and only
-                        // issuer-signed items whose identifier was requested are returned. For
+                        // issuer-signed items whose identifier was requested (and approved, unless
+                        // approvedKeys is null) are returned. For
                         // example, a request for family_name and age_over_18 against configured
                         // family_name and given_name returns family_name alone. Requested elements
                         // with no configured item are silently omitted.
                         var requestedProperties = deserializedOfflineRequest.DocRequests.SelectMany(
                             y => y.ItemsRequest.Namespaces.MdlDataElements.Select(z=> z)).ToArray();
-                        var responseIssuerSignedItems = this.config.IssuerSigned.NameSpaces.MdlDataElements.SignedItems.Where(x =>
-                            requestedProperties.Any(y => y.Key == x.ElementIdentifier)).ToList();
+                        var responseIssuerSignedItems = this.config.IssuerSigned.NameSpaces.MdlDataElements.Values.Where(x =>
+                            requestedProperties.Any(y => y.Key == x.ElementIdentifier) && (approvedKeys == null || approvedKeys.Contains(x.ElementIdentifier))).ToList();
+                        var requestedAamvaProperties = deserializedOfflineRequest.DocRequests.SelectMany(
+                            y => y.ItemsRequest.Namespaces.AamvaDataElements ?? new Dictionary<string, bool>()).ToArray();
+                        var responseAamvaItems = this.config.IssuerSigned.NameSpaces.AamvaDataElements?.Values.Where(x =>
+                            requestedAamvaProperties.Any(y => y.Key == x.ElementIdentifier) && (approvedKeys == null || approvedKeys.Contains(x.ElementIdentifier))).ToList();
 
                         var deviceResponse = new DeviceResponse()
                         {
@@ -434,10 +439,11 @@ namespace Common.Iso18013.SessionManagers.Present
                                         IssuerAuth = this.config.IssuerSigned.IssuerAuth,
                                         NameSpaces = new IssuerNameSpaces
                                         {
-                                            MdlDataElements = new IssuerSignedItems
+                                            MdlDataElements = new IsoIssuerSignedItems
                                             {
-                                                SignedItems = responseIssuerSignedItems
-                                            }
+                                                Values = responseIssuerSignedItems
+                                            },
+                                            AamvaDataElements = responseAamvaItems?.Any() == true ? new AamvaIssuerSignedItems { Values = responseAamvaItems } : null
                                         }
                                     }
                                 }
@@ -563,10 +569,10 @@ namespace Common.Iso18013.SessionManagers.Present
 
         private class MdlDocumentRequest : IMdlDocumentRequest
         {
-            private readonly Func<CancellationToken, Task> sendResponse;
+            private readonly Func<CancellationToken, List<string>, Task> sendResponse;
             private readonly Func<Task> sendRejection;
 
-            public MdlDocumentRequest(Func<CancellationToken, Task> sendResponse, Func<Task> sendRejection)
+            public MdlDocumentRequest(Func<CancellationToken, List<string>, Task> sendResponse, Func<Task> sendRejection)
             {
                 this.sendResponse = sendResponse;
                 this.sendRejection = sendRejection;
@@ -576,9 +582,9 @@ namespace Common.Iso18013.SessionManagers.Present
             public TrustResult ReaderAuthTrust { get; internal set; }
             public bool? ReaderAuthVerified { get; internal set; }
 
-            public Task SendResponse(CancellationToken cancellationToken)
+            public Task SendResponse(CancellationToken cancellationToken, List<string> approvedKeys)
             {
-                return this.sendResponse(cancellationToken);
+                return this.sendResponse(cancellationToken, approvedKeys);
             }
 
             public Task RejectAndClose()

@@ -65,6 +65,9 @@ namespace Common.Iso18013.SessionManagers.Reader
     {
         MsoSignatureInvalid,
         MsoDigestsInvalid,
-        DeviceAuthInvalid
+        DeviceAuthInvalid,
+        DocumentSigningFailed = MsoSignatureInvalid,
+        TamperedDocument = MsoDigestsInvalid,
+        InvalidMacOrSignature = DeviceAuthInvalid
     }
 }

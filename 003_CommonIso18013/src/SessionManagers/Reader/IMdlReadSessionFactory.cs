@@ -17,7 +17,7 @@ namespace Common.Iso18013.SessionManagers.Reader
         /// This invocation is idempotent. Call this once and later if you want to reduce memory consumption by clearning cached content.
         /// </summary>
         /// <param name="mdlReadConfigurationOptions">Configuration settings</param>
-        Task<bool> Configure(MdlReadConfigurationOptions mdlReadConfigurationOptions);
+        Task<bool> Configure(IMdlReadConfigurationOptions mdlReadConfigurationOptions);
 
         /// <summary>
         /// Begin a read engage session. After starting, share the initialization data from the presentation device using NfcTagRead or QrCodeRead on the returned handle as appropriate.

@@ -1,8 +1,8 @@
 namespace Common.Iso18013.SessionManagers.Reader
 {
-    public class MdlReadConfigurationOptions
+    public class MdlReadConfigurationOptions : IMdlReadConfigurationOptions
     {
-        public readonly MdlReadDebugOptions DebugOptions;
+        public MdlReadDebugOptions DebugOptions { get; }
 
         /// <summary>
         /// Debug options are optional. When none are passed, DebugOptions stays null for the life

@@ -23,7 +23,7 @@ namespace Common.Iso18013.SessionManagers.Reader
         private readonly ICborDeserializer deserializer;
         private readonly IBleTransportProvider bleTransportProvider;
         private readonly IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider;
-        private readonly MdlReadConfigurationOptions currentConfig;
+        private readonly IMdlReadConfigurationOptions currentConfig;
         private readonly BleOptions bleOptions;
         private readonly DeviceEngagement deserializedEngagement;
         private readonly SessionTranscript sessionTranscript;
@@ -37,7 +37,7 @@ namespace Common.Iso18013.SessionManagers.Reader
             ICborDeserializer deserializer,
             IBleTransportProvider bleTransportProvider,
             IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider,
-            MdlReadConfigurationOptions currentConfig,
+            IMdlReadConfigurationOptions currentConfig,
             ICollection<MdlSupportedMode> mdlSupportedModes,
             BleOptions bleOptions,
             DeviceEngagement deserializedEngagement,

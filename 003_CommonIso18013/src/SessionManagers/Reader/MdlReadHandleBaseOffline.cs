@@ -29,7 +29,7 @@ public abstract class MdlReadHandleBaseOffline : IMdlReadHandle, IAsyncDisposabl
     private readonly ICborSerializer serializer;
     private readonly ICborDeserializer deserializer;
     private readonly IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider;
-    private readonly MdlReadConfigurationOptions currentConfig;
+    private readonly IMdlReadConfigurationOptions currentConfig;
     private readonly SessionTranscript sessionTranscript;
     private readonly ICurveKeys readerKey;
     private readonly OfflineEncryptedSession encryptedChannel;
@@ -38,7 +38,7 @@ public abstract class MdlReadHandleBaseOffline : IMdlReadHandle, IAsyncDisposabl
     private ISessionCommunicationChannel sessionCommunicationChannel;
     private TaskCompletionSource<ReadResponse> outstandingTask;
 
-    protected MdlReadHandleBaseOffline(ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, MdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey)
+    protected MdlReadHandleBaseOffline(ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, IMdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey)
     {
         this.serializer = serializer;
         this.deserializer = deserializer;
@@ -134,7 +134,7 @@ public abstract class MdlReadHandleBaseOffline : IMdlReadHandle, IAsyncDisposabl
                 var verified = pkiCoseSign1.Verify(pkiSigner.CurveKeys, deserializer, serializer);
                 if (!verified)
                 {
-                    authenticityFailures.Add(AuthenticityFailures.DeviceAuthInvalid);
+                    authenticityFailures.Add(AuthenticityFailures.MsoSignatureInvalid);
                 }
 
                 // The payload carries the MSO as embedded CBOR, so it is decoded twice.

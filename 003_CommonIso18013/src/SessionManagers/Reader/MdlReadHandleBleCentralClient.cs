@@ -21,7 +21,7 @@ public sealed class MdlReadHandleBleCentralClient : MdlReadHandleBaseOffline
     private readonly ICborSerializer serializer;
     private readonly DeviceEngagement deserializedEngagement;
 
-    public MdlReadHandleBleCentralClient(IBleServer bleServer, BleOptions bleOptions, ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, MdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey) : base(serializer, deserializer, issuingAuthorityTrustProvider, currentConfig, deserializedEngagement, sessionTranscript, readerKey)
+    public MdlReadHandleBleCentralClient(IBleServer bleServer, BleOptions bleOptions, ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, IMdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey) : base(serializer, deserializer, issuingAuthorityTrustProvider, currentConfig, deserializedEngagement, sessionTranscript, readerKey)
     {
         this.bleServer = bleServer;
         this.bleOptions = bleOptions;

@@ -20,7 +20,7 @@ public sealed class MdlReadHandleBlePeripheralServer : MdlReadHandleBaseOffline
     private readonly BleOptions bleOptions;
     private readonly ICborSerializer serializer;
 
-    public MdlReadHandleBlePeripheralServer(IBleClient bleClient, BleOptions bleOptions, ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, MdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey) :
+    public MdlReadHandleBlePeripheralServer(IBleClient bleClient, BleOptions bleOptions, ICborSerializer serializer, ICborDeserializer deserializer, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, IMdlReadConfigurationOptions currentConfig, DeviceEngagement deserializedEngagement, SessionTranscript sessionTranscript, ICurveKeys readerKey) :
         base(serializer, deserializer, issuingAuthorityTrustProvider, currentConfig, deserializedEngagement, sessionTranscript, readerKey)
     {
         this.bleClient = bleClient;

@@ -17,7 +17,7 @@ public class MdlReadSessionFactory : IMdlReadSessionFactory
     private readonly ICborDeserializer deserializer;
     private readonly IBleTransportProvider bleTransportProvider;
     private readonly IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider;
-    private MdlReadConfigurationOptions currentConfig;
+    private IMdlReadConfigurationOptions currentConfig;
 
     public MdlReadSessionFactory(ICborSerializer serializer, ICborDeserializer deserializer, IBleTransportProvider bleTransportProvider, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider)
     {
@@ -27,7 +27,7 @@ public class MdlReadSessionFactory : IMdlReadSessionFactory
         this.issuingAuthorityTrustProvider = issuingAuthorityTrustProvider;
     }
 
-    public Task<bool> Configure(MdlReadConfigurationOptions mdlReadConfigurationOptions)
+    public Task<bool> Configure(IMdlReadConfigurationOptions mdlReadConfigurationOptions)
     {
         // Replaces the configuration for handles created later, while existing handles keep
         // theirs. It always reports success.

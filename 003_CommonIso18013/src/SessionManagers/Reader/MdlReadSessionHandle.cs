@@ -28,11 +28,11 @@ public class MdlReadSessionHandle : IMdlReadSessionHandle, IAsyncDisposable
     private readonly ICborDeserializer deserializer;
     private readonly IBleTransportProvider bleTransportProvider;
     private readonly IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider;
-    private readonly MdlReadConfigurationOptions currentConfig;
+    private readonly IMdlReadConfigurationOptions currentConfig;
     private readonly Func<IMdlReadEngageRequest, CancellationToken, Task> handleEngage;
     private MdlReadEngagementRequest currentReadEngagement;
 
-    public MdlReadSessionHandle(ICborSerializer serializer, ICborDeserializer deserializer, IBleTransportProvider bleTransportProvider, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, MdlReadConfigurationOptions currentConfig, Func<IMdlReadEngageRequest, CancellationToken, Task> handleEngage)
+    public MdlReadSessionHandle(ICborSerializer serializer, ICborDeserializer deserializer, IBleTransportProvider bleTransportProvider, IIssuingAuthorityTrustProvider issuingAuthorityTrustProvider, IMdlReadConfigurationOptions currentConfig, Func<IMdlReadEngageRequest, CancellationToken, Task> handleEngage)
     {
         this.serializer = serializer;
         this.deserializer = deserializer;

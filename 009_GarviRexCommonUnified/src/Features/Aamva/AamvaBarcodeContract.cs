@@ -89,13 +89,13 @@ namespace GarviRex.Common.Unified.Features.Aamva
             // "T" when present, "U" when absent.
             factory.Append(DataCodeType.DAQ);
         
-            var hasDCS = factory.Append(DataCodeType.DCS);
+            var hasDCS = factory.Append(DataCodeType.DCS) is true;
             factory.AppendValue(DataCodeType.DDE, hasDCS ? "T" : "U");
 
-            var hasDAC = factory.Append(DataCodeType.DAC);
+            var hasDAC = factory.Append(DataCodeType.DAC) is true;
             factory.AppendValue(DataCodeType.DDF, hasDAC ? "T" : "U");
 
-            var hasDAD = factory.Append(DataCodeType.DAD);
+            var hasDAD = factory.Append(DataCodeType.DAD) is true;
             factory.AppendValue(DataCodeType.DDG, hasDAD ? "T" : "U");
 
             factory.Append(DataCodeType.DCA);

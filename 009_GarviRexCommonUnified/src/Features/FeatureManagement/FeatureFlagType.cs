@@ -31,6 +31,15 @@ namespace GarviRex.Common.Unified.Features.FeatureManagement
         MdlDeveloper = 7,
 
         [Description("If enabled, vehicle requests to get-all will perform a minimum client version check")]
-        RequireClientVersion = 8
+        RequireClientVersion = 8,
+
+        [Description("If enabled, the user may add and present the mDL")]
+        LAMDL = 9,
+
+        [Description("If enabled, the mDL onboarding moves past its coming-soon step")]
+        s24CustomMdl = 10,
+
+        [Description("If enabled, the FaceTec status and version are shown in the mobile app settings")]
+        FaceTec = 11
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using Common.Iso18013.Util;
 using GarviRex.Common.Unified.Encoders;
 
 namespace GarviRex.Common.Unified.Features.VerifyYou

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using Common.Iso18013.Util;
 using GarviRex.Common.Unified.Encoders;
 
 namespace GarviRex.Common.Unified.Features.VerifyYou

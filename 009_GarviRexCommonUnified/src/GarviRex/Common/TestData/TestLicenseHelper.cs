@@ -11,7 +11,7 @@ public static class TestLicenseHelper
   /// Static initializers run in the order they are written, so both users must be declared before
   /// TestLicenses, or the list would hold nulls.
   /// </summary>
-  static readonly TestLicenseBase defaultUser = new SampleUser();
+  static readonly TestLicenseBase defaultUser = new Licenses.SampleUser();
 
   static readonly TestLicenseBase expiredUser = new Expired();
 

@@ -1,4 +1,3 @@
-using GarviRex.Common.Unified.Features.SelriVex.Features.Barcode.Enums;
 using GarviRex.Common.Unified.Features.SelriVex.Features.Integrations.IntellectualTechnology.Search;
 using System;
 using System.Globalization;
