@@ -53,7 +53,7 @@ namespace ApiServer
         /// Checks a SignedRequest: made by this session's device key over its own content, then
         /// hands on its Json read as T.
         /// </summary>
-        static object Signed<T>(Call call, Func<User, T, object> handler) where T : class
+        public static object Signed<T>(Call call, Func<User, T, object> handler) where T : class
         {
             var request = call.Read<SignedRequest<T>>();
             if (request?.Json == null || request.IntendedResource == null || request.SignatureBase64 == null)
@@ -101,10 +101,10 @@ namespace ApiServer
                 .ToList();
         }
 
-        static TestVehicleRegistrationBase Registration(Guid referenceId)
+        public static TestVehicleRegistrationBase Registration(Guid referenceId)
             => TestVehicleRegistrationHelper.TestVehicleRegistrations.FirstOrDefault(v => v.ReferenceId == referenceId);
 
-        static SearchVehicleRegistrationResponseType Check(TestVehicleRegistrationBase registration, User user)
+        public static SearchVehicleRegistrationResponseType Check(TestVehicleRegistrationBase registration, User user)
         {
             if (!VehicleRegistrationFlagsHelper.IsValid(registration.Flags) || !VehicleRegistrationFlagsHelper.IsProvisionable(registration.Flags))
                 return SearchVehicleRegistrationResponseType.InvalidFlags;
@@ -201,6 +201,8 @@ namespace ApiServer
         static object OneCredential(Call call, User user)
         {
             var issued = Issued(call, user);
+            if (issued?.Payload != null)
+                return Encrypted(call, Mdl.ToDto(issued));
             var registration = issued == null ? null : Registration(issued.Id);
             if (registration == null)
                 return Account.Fail<EncryptedResponse<CredentialDto>>("ReferenceId", "This credential was not found.");
@@ -253,6 +255,8 @@ namespace ApiServer
         /// </summary>
         static object Provision(Call call, User user, ProvisionCredentialDto dto, bool link)
         {
+            if (dto.Type == CredentialType.LAmDL && link)
+                return Mdl.Provision(call, user, dto);
             if (dto.Type != VehicleRegistration)
                 return Account.Fail<EncryptedResponse<CredentialDto>>(nameof(dto.Type), "This credential can't be provisioned from this server yet.");
 

@@ -88,7 +88,7 @@ namespace ApiServer
                 user.DriverLicenseNumber = license.DriversLicenseNumber;
                 user.LicenseLinkedUtc = DateTime.UtcNow;
                 // The shared secret behind the app's VerifyYou codes.
-                user.LicenseSecretBytes = RandomNumberGenerator.GetBytes(32);
+                user.LicenseSecretBytes = RandomNumberGenerator.GetBytes(64);
                 user.LicenseSecretId = RandomNumberGenerator.GetInt32(1, int.MaxValue);
                 user.FacialMatchPassed = false;
                 Store.Save();

@@ -50,8 +50,12 @@ namespace ApiServer
             if (!string.IsNullOrEmpty(settings["Features"]))
                 Account.EnabledFeatures = settings["Features"].Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).ToList();
 
+            Mdl.Init(dataFolder);
+            FaceTec.Init(dataFolder);
+
             var config = DefaultConfig();
             settings.GetSection("AppConfig").Bind(config);
+            config.DigitalCertificateTrustContracts.Add(Mdl.IssuerTrust());
 
             var app = builder.Build();
             var api = app.MapGroup(BasePath);
@@ -59,6 +63,11 @@ namespace ApiServer
             Licenses.Map(api);
             Credentials.Map(api);
             Misc.Map(api);
+            Mdl.Map(api);
+            FaceTec.Map(api);
+            VerifyYou.Map(api, config);
+            Renewals.Map(api);
+            Wildlife.Map(api);
 
             app.Start();
 

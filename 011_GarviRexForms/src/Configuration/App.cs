@@ -29,7 +29,6 @@ using GarviRex.Forms.Features.Welcome;
 using GarviRex.Forms.Features.WildLife;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Logging;
-using GarviRex.Forms.Resources;
 using Refit;
 using SimpleInjector;
 using Xamarin.Essentials;

@@ -1,4 +1,3 @@
-using GarviRex.Common.Unified.Commands.Device;
 using GarviRex.Common.Unified.Features.Config;
 using GarviRex.Forms.Data;
 using GarviRex.Forms.Features.Dashboard;
@@ -12,6 +11,7 @@ using GarviRex.Forms.Network;
 using GarviRex.Forms.Notifications;
 using GarviRex.Forms.PlatformServices;
 using GarviRex.Forms.Resource.Helpers;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;

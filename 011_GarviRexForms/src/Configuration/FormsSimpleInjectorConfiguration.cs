@@ -35,7 +35,6 @@ using Common.Iso18013.Certificates;
 using Common.Iso18013.Crypto;
 using GarviRex.Forms.Features.FaceTec.Services;
 using GarviRex.Common.Unified.Features.VerifyYou;
-using GarviRex.Common.Unified.Services;
 using GarviRex.Forms.Features.FeatureManagement;
 
 namespace GarviRex.Forms.Configuration;
@@ -64,7 +63,7 @@ public static class FormsSimpleInjectorConfiguration
         // IService<IApiClient> mapping each give a new ApiService.
         container.Register<ApiService>();
         container.Register<IService<IApiClient>, ApiService>();
-        container.Register<IOpenUrlService, OpenUrlService>();
+        container.Register<IOpenUrlService, WebLinkService>();
         container.Register<IWildlifeService, WildlifeService>();
         container.Register<ICredentialService, CredentialService>();
         container.Register<IHealthCardService, HealthCardService>();
@@ -99,7 +98,7 @@ public static class FormsSimpleInjectorConfiguration
 
         // The Lazy delays building the HttpClient, and resolving IAppSettings, until Value is
         // first read. After that one client is shared.
-        container.RegisterSingleton(new Lazy<IApiClient>(() => RestService.For<IApiClient>(BuildHttpClient())));
+        container.RegisterInstance(new Lazy<IApiClient>(() => RestService.For<IApiClient>(BuildHttpClient())));
 
         // Open generic handlers are registered for every closed implementation found in the
         // assemblies.
@@ -116,8 +115,8 @@ public static class FormsSimpleInjectorConfiguration
 
         // The CBOR model scan runs once here. The built serializer and deserializer are handed out
         // as the same instances every time.
-        var scanner = new Common.Cbor.ModelConfiguration.ConfigurationScanner();
-        scanner.Scan(typeof(Common.Iso18013.OfflineRetrieval.Request.DeviceRequest).Assembly);
+        var scanner = new global::Common.Cbor.ModelConfiguration.ConfigurationScanner();
+        scanner.Scan(typeof(global::Common.Iso18013.OfflineRetrieval.Request.DeviceRequest).Assembly);
         var result = scanner.Build();
         container.Register<ICborSerializer>(() => result.Serializer, Lifestyle.Singleton);
         container.Register<ICborDeserializer>(() => result.Deserializer, Lifestyle.Singleton);

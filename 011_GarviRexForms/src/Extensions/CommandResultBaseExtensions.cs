@@ -1,5 +1,5 @@
 using System.Linq;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 
 namespace GarviRex.Forms.Extensions;
 

@@ -157,7 +157,7 @@ namespace GarviRex.Forms.Helpers
         /// </summary>
         public void ApplyTrustedCerts(ConfigState configState)
         {
-            var issuerTrustProvider = App.Resolve<Common.Iso18013.Certificates.IIssuingAuthorityTrustProvider>() as Common.Iso18013.Certificates.InMemoryIssuingAuthorityTrustProvider;
+            var issuerTrustProvider = App.Resolve<global::Common.Iso18013.Certificates.IIssuingAuthorityTrustProvider>() as global::Common.Iso18013.Certificates.InMemoryIssuingAuthorityTrustProvider;
             if (issuerTrustProvider != null)
             {
                 // The store is cleared first so that authorities removed from configuration stop
@@ -168,13 +168,13 @@ namespace GarviRex.Forms.Helpers
                     // trust all the combined configured and default certificates                        
                     try
                     {
-                        issuerTrustProvider.AddTrustedCa(new Common.Iso18013.Certificates.TrustConfig()
+                        issuerTrustProvider.AddTrustedCa(new global::Common.Iso18013.Certificates.TrustConfig()
                         {
                             CanIssueReaders = trustConfig.CanIssueReaders,
                             IsTestOnly = trustConfig.IsTestOnly,
                             AuthorityFriendlyName = trustConfig.AuthorityFriendlyName,
                             CanIssueMdls = trustConfig.CanIssueMdls,
-                            Certificate = trustConfig.CertificateData,
+                            Certificate = new global::Common.Iso18013.Certificates.BcCertificateHelper(trustConfig.CertificateData),
                         });
                     }
                     catch (Exception ex)

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using GarviRex.Common.Unified.Features.AppConfig;
 using GarviRex.Common.Unified.Features.DigitalCertificates;
 using GarviRex.Forms.Cache;
 using GarviRex.Forms.Data;
 using GarviRex.Forms.Features.Permission.Services;
 using GarviRex.Forms.Features.WildLife;
-using GarviRex.Forms.MudState;
 using GarviRex.Forms.Network;
-using GarviRex.Forms.VersionClient;
 using Microsoft.AppCenter.Crashes;
 using Refit;
 using Rg.Plugins.Popup.Services;

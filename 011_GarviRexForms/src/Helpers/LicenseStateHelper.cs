@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common.Unified.Features.Licenses;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Dashboard;

@@ -50,5 +50,9 @@ namespace GarviRex.Forms.Helpers
         /// </summary>
         public const string RecoverVehicleRegistration = nameof(RecoverVehicleRegistration);
         public const string LoggedOut = nameof(LoggedOut);
+        public const string NavigateToRenewPage = nameof(NavigateToRenewPage);
+        public const string NavigateToOrderSuccessAndRenewPage = nameof(NavigateToOrderSuccessAndRenewPage);
+        public const string NavigateToOrderSuccessAndDuplicatePage = nameof(NavigateToOrderSuccessAndDuplicatePage);
+        public const string OrderCompleteGoToMyWallet = nameof(OrderCompleteGoToMyWallet);
     }
 }

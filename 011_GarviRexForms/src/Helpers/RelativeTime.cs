@@ -14,13 +14,13 @@ namespace GarviRex.Forms.Helpers
 		/// <summary>
 		/// Get the short human readable string for how much time has passed since the dateTime you passed in
 		/// </summary>
-		public static string TimeAgo(DateTime dateTime, bool shortDescription = false) => GetRelativeString(DateTime.UtcNow.Subtract(dateTime));
+		public static string TimeAgo(this DateTime dateTime, bool shortDescription = false) => GetRelativeString(DateTime.UtcNow.Subtract(dateTime));
 
 		/// <summary>
 		/// shortDescription is accepted but not passed on, so only TimeAgoOffset yields the short
 		/// "h m" and "d h" forms.
 		/// </summary>
-		public static string TimeAgo(DateTimeOffset dateTime, bool shortDescription = false) => GetRelativeString(DateTimeOffset.UtcNow.Subtract(dateTime));
+		public static string TimeAgo(this DateTimeOffset dateTime, bool shortDescription = false) => GetRelativeString(DateTimeOffset.UtcNow.Subtract(dateTime));
 
 		public static string TimeAgoOffset(DateTimeOffset dateTimeOffset, bool shortDescription = false) => GetRelativeString(DateTimeOffset.UtcNow.Subtract(dateTimeOffset), shortDescription);
 

@@ -1,4 +1,4 @@
-using GarviRex.Common.Rendering.Unified.QR.Segmented;
+using GarviRex.Common.Rendering.QR.Segmented;
 using GarviRex.Forms.Features.HealthCard;
 using System;
 using System.Collections.Generic;

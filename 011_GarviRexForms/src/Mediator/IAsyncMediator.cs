@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
+using Torvevik.Core.Common.Mediator;
 using Torvevik.Core.Common.Queries;
 
 namespace GarviRex.Forms.Mediator

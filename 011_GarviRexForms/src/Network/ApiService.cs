@@ -2,18 +2,11 @@ using System;
 using System.Net.Http;
 using GarviRex.Common.Unified.Features.Licenses;
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Features.Licenses.Api;
-using GarviRex.Forms.Features.Users.Api.Request;
-using GarviRex.Forms.Features.Users.Api.Response;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Helpers.Rest;
-using GarviRex.Forms.Network.Connectivity;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using HttpRequestResult = GarviRex.Forms.Helpers.Rest.HttpRequestResult;
-using ReportPayload = GarviRex.Forms.Features.Users.Api.ReportPayload;
 
 namespace GarviRex.Forms.Network
 {

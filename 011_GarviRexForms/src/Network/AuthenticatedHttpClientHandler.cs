@@ -60,7 +60,7 @@ namespace GarviRex.Forms.Network
 			var responseSignature = response.TryGetHeader("Signature");
 			// An unsigned response keeps only its status code; its body and headers are dropped.
 			if (responseSignature == null)
-				return new HttpResponseMessage(response.StatusCode);
+				return new HttpResponseMessage(response.StatusCode) { RequestMessage = response.RequestMessage };
 			var hash = await HashHelper.ComputeResponseHash(response);
 
 			var decodedSignature = Convert.FromBase64String(responseSignature);

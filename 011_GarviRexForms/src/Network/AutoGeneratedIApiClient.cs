@@ -47,19 +47,19 @@ namespace GarviRex.Forms.Network
 		/// Only the method name tells the builder which endpoint to use, so the names must not be
 		/// swapped.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.Login(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.Login(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract contract)
 		{
 			var arguments = new object[] { contract };
 			// The name string and the Type array together select the interface method. If either
 			// stops matching IApiClient, the builder cannot find the method and the call fails at
 			// run time, not at compile time.
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("Login", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("Login", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.CompleteLogin(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.CompleteLogin(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteLogin", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteLogin", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.AuthenticateMobileUserContract) })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -67,102 +67,102 @@ namespace GarviRex.Forms.Network
 		/// contract type returns a login result. The two-step flow depends on each name mapping to
 		/// its own endpoint.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.Register(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.Register(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("Register", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("Register", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.CompleteRegistration(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.IApiClient.CompleteRegistration(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteRegistration", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteRegistration", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// A method with no parameters still passes an empty arguments array and an empty Type
 		/// array. Both must stay empty to match the parameterless interface method.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.Logout()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.Logout()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("Logout", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("Logout", new Type[] {  })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.LogoutAll()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.LogoutAll()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("LogoutAll", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("LogoutAll", new Type[] {  })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.DeleteAccount()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.DeleteAccount()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("DeleteAccount", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("DeleteAccount", new Type[] {  })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// The email address is passed as a plain string. IApiClient's attributes decide whether it
 		/// is sent in the query, path or body.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.ForgotPassword(string emailAddress)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.ForgotPassword(string emailAddress)
 		{
 			var arguments = new object[] { emailAddress };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("ForgotPassword", new Type[] { typeof(string) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("ForgotPassword", new Type[] { typeof(string) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.ForgotEmail(global::GarviRex.Common.Unified.Features.Licenses.ValidatableLicenseContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.ForgotEmail(global::GarviRex.Common.Unified.Features.Licenses.ValidatableLicenseContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("ForgotEmail", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.ValidatableLicenseContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("ForgotEmail", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.ValidatableLicenseContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.VerifyNewEmailAddress(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.VerifyNewEmailAddress(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyNewEmailAddress", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyNewEmailAddress", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.CompleteChangeEmailAddress(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>> global::GarviRex.Forms.Network.IApiClient.CompleteChangeEmailAddress(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteChangeEmailAddress", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.ActivationCodeStatus>>) this.requestBuilder.BuildRestResultFuncForMethod("CompleteChangeEmailAddress", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangeEmailAddressContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.ChangePassword(global::GarviRex.Common.Unified.Features.Authentication.ChangePasswordContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.ChangePassword(global::GarviRex.Common.Unified.Features.Authentication.ChangePasswordContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("ChangePassword", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangePasswordContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("ChangePassword", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Authentication.ChangePasswordContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.SubmitEscalationForm(global::GarviRex.Common.Unified.Features.Support.SubmitHealthCardEscalationFormContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.SubmitEscalationForm(global::GarviRex.Common.Unified.Features.Support.SubmitHealthCardEscalationFormContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitEscalationForm", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Support.SubmitHealthCardEscalationFormContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitEscalationForm", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Support.SubmitHealthCardEscalationFormContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>> global::GarviRex.Forms.Network.IApiClient.GetLicense()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>> global::GarviRex.Forms.Network.IApiClient.GetLicense()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetLicense", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetLicense", new Type[] {  })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>> global::GarviRex.Forms.Network.IApiClient.AddLicense(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>> global::GarviRex.Forms.Network.IApiClient.AddLicense(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>>) this.requestBuilder.BuildRestResultFuncForMethod("AddLicense", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseContract>>) this.requestBuilder.BuildRestResultFuncForMethod("AddLicense", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<bool>> global::GarviRex.Forms.Network.IApiClient.SubmitAlreadyLinkedTicket(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>> global::GarviRex.Forms.Network.IApiClient.SubmitAlreadyLinkedTicket(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<bool>>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitAlreadyLinkedTicket", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitAlreadyLinkedTicket", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Licenses.LicenseContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseDetailsContract>> global::GarviRex.Forms.Network.IApiClient.GetLicenseDetails()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseDetailsContract>> global::GarviRex.Forms.Network.IApiClient.GetLicenseDetails()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseDetailsContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetLicenseDetails", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Licenses.LicenseDetailsContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetLicenseDetails", new Type[] {  })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -176,10 +176,10 @@ namespace GarviRex.Forms.Network
 			return (Task<HttpContent>) this.requestBuilder.BuildRestResultFuncForMethod("GetLicenseRendering", new Type[] {  })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.DeleteLicense()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.DeleteLicense()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("DeleteLicense", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("DeleteLicense", new Type[] {  })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -203,10 +203,10 @@ namespace GarviRex.Forms.Network
 		/// VerifyOther is overloaded. The string overload and the contract overload are told apart
 		/// only by the Type array below, so each array must list exactly its own parameter type.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyOther(string request)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyOther(string request)
 		{
 			var arguments = new object[] { request };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyOther", new Type[] { typeof(string) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyOther", new Type[] { typeof(string) })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -214,22 +214,22 @@ namespace GarviRex.Forms.Network
 		/// above, and typeof(VerifyYouProContract) alone keeps the builder from picking the string
 		/// overload.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyOther(global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouProContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyOther(global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouProContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyOther", new Type[] { typeof(global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouProContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyOther", new Type[] { typeof(global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouProContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyPhysicalLicense(global::GarviRex.Common.Unified.Features.VerifyYou.PhysicalLicenseVerifyYouContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>> global::GarviRex.Forms.Network.IApiClient.VerifyPhysicalLicense(global::GarviRex.Common.Unified.Features.VerifyYou.PhysicalLicenseVerifyYouContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyPhysicalLicense", new Type[] { typeof(global::GarviRex.Common.Unified.Features.VerifyYou.PhysicalLicenseVerifyYouContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYou.VerifyYouContract>>) this.requestBuilder.BuildRestResultFuncForMethod("VerifyPhysicalLicense", new Type[] { typeof(global::GarviRex.Common.Unified.Features.VerifyYou.PhysicalLicenseVerifyYouContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract>> global::GarviRex.Forms.Network.IApiClient.SyncConfiguration(global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract>> global::GarviRex.Forms.Network.IApiClient.SyncConfiguration(global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract>>) this.requestBuilder.BuildRestResultFuncForMethod("SyncConfiguration", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract>>) this.requestBuilder.BuildRestResultFuncForMethod("SyncConfiguration", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Config.ConfigurationSyncContract) })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -248,16 +248,16 @@ namespace GarviRex.Forms.Network
 			return (Task<global::GarviRex.Common.Unified.Compatibility.ValidatedQueryResult<global::GarviRex.Common.Unified.Features.Renewals.PaymentTokenContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetPaymentToken", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Renewals.RequestPaymentTokenDto) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.PurchaseRenewal(global::GarviRex.Common.Unified.Features.Credentials.CredentialType type)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.PurchaseRenewal(global::GarviRex.Common.Unified.Features.Credentials.CredentialType type)
 		{
 			var arguments = new object[] { type };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("PurchaseRenewal", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("PurchaseRenewal", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>> global::GarviRex.Forms.Network.IApiClient.ValidateRemoteVerifyYouCode(string code)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>> global::GarviRex.Forms.Network.IApiClient.ValidateRemoteVerifyYouCode(string code)
 		{
 			var arguments = new object[] { code };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ValidateRemoteVerifyYouCode", new Type[] { typeof(string) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ValidateRemoteVerifyYouCode", new Type[] { typeof(string) })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -265,32 +265,32 @@ namespace GarviRex.Forms.Network
 		/// order: code first, then the contract. The builder pairs values with parameters by
 		/// position, so a swap would send the code where the contract belongs.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>> global::GarviRex.Forms.Network.IApiClient.ProcessVerifyYouRemoteCode(string code, global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>> global::GarviRex.Forms.Network.IApiClient.ProcessVerifyYouRemoteCode(string code, global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract contract)
 		{
 			var arguments = new object[] { code, contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ProcessVerifyYouRemoteCode", new Type[] { typeof(string), typeof(global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ProcessVerifyYouRemoteCode", new Type[] { typeof(string), typeof(global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>> global::GarviRex.Forms.Network.IApiClient.ValidateRemoteVerifyYouLink(string token)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>> global::GarviRex.Forms.Network.IApiClient.ValidateRemoteVerifyYouLink(string token)
 		{
 			var arguments = new object[] { token };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ValidateRemoteVerifyYouLink", new Type[] { typeof(string) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ValidateRemoteVerifyYouLink", new Type[] { typeof(string) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// The link flow uses the same layout as the code flow: token, then contract. The same
 		/// positional rule applies.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>> global::GarviRex.Forms.Network.IApiClient.ProcessVerifyYouRemoteLink(string token, global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>> global::GarviRex.Forms.Network.IApiClient.ProcessVerifyYouRemoteLink(string token, global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract contract)
 		{
 			var arguments = new object[] { token, contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ProcessVerifyYouRemoteLink", new Type[] { typeof(string), typeof(global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResultContract>>) this.requestBuilder.BuildRestResultFuncForMethod("ProcessVerifyYouRemoteLink", new Type[] { typeof(string), typeof(global::GarviRex.Common.Unified.Features.VerifyYouRemote.VerifyYouRemoteResponseContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.LogVerifyYouHealthCardScan(global::GarviRex.Common.Unified.Features.HealthCards.ScannedHealthCardDto contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.LogVerifyYouHealthCardScan(global::GarviRex.Common.Unified.Features.HealthCards.ScannedHealthCardDto contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("LogVerifyYouHealthCardScan", new Type[] { typeof(global::GarviRex.Common.Unified.Features.HealthCards.ScannedHealthCardDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("LogVerifyYouHealthCardScan", new Type[] { typeof(global::GarviRex.Common.Unified.Features.HealthCards.ScannedHealthCardDto) })(this.Client, arguments);
 		}
 
 		Task<global::GarviRex.Common.Unified.Compatibility.ValidatedQueryResult<global::GarviRex.Common.Unified.Features.Wildlife.WildlifeCardDto>> global::GarviRex.Forms.Network.IApiClient.GetWildlifeCard()
@@ -299,16 +299,16 @@ namespace GarviRex.Forms.Network
 			return (Task<global::GarviRex.Common.Unified.Compatibility.ValidatedQueryResult<global::GarviRex.Common.Unified.Features.Wildlife.WildlifeCardDto>>) this.requestBuilder.BuildRestResultFuncForMethod("GetWildlifeCard", new Type[] {  })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.GetWildlifeDashboardUrl(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto wildlifeLoginRequestDto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.GetWildlifeDashboardUrl(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto wildlifeLoginRequestDto)
 		{
 			var arguments = new object[] { wildlifeLoginRequestDto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("GetWildlifeDashboardUrl", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("GetWildlifeDashboardUrl", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.GetWildlifeTagsUrl(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto wildlifeLoginRequestDto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>> global::GarviRex.Forms.Network.IApiClient.GetWildlifeTagsUrl(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto wildlifeLoginRequestDto)
 		{
 			var arguments = new object[] { wildlifeLoginRequestDto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("GetWildlifeTagsUrl", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<string>>) this.requestBuilder.BuildRestResultFuncForMethod("GetWildlifeTagsUrl", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Wildlife.WildlifeLoginRequestDto) })(this.Client, arguments);
 		}
 
 		Task<global::GarviRex.Common.Unified.Compatibility.ValidatedQueryResult<global::GarviRex.Common.Unified.Features.OrganDonor.OrganDonorStatusContract>> global::GarviRex.Forms.Network.IApiClient.GetOrganDonorStatus()
@@ -323,16 +323,16 @@ namespace GarviRex.Forms.Network
 			return (Task<string>) this.requestBuilder.BuildRestResultFuncForMethod("GetOrganDonorSiteUrl", new Type[] { typeof(global::GarviRex.Common.Unified.Features.OrganDonor.OrganDonorStatusContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.SubmitVehicleRegistrationSupportRequest(global::GarviRex.Common.Unified.Features.Support.VehicleRegistrationEscalationFormContract contract)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase> global::GarviRex.Forms.Network.IApiClient.SubmitVehicleRegistrationSupportRequest(global::GarviRex.Common.Unified.Features.Support.VehicleRegistrationEscalationFormContract contract)
 		{
 			var arguments = new object[] { contract };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitVehicleRegistrationSupportRequest", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Support.VehicleRegistrationEscalationFormContract) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitVehicleRegistrationSupportRequest", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Support.VehicleRegistrationEscalationFormContract) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialListItemDto>>> global::GarviRex.Forms.Network.IApiClient.GetCredentialList()
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialListItemDto>>> global::GarviRex.Forms.Network.IApiClient.GetCredentialList()
 		{
 			var arguments = new object[] {  };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialListItemDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialList", new Type[] {  })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialListItemDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialList", new Type[] {  })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -340,23 +340,23 @@ namespace GarviRex.Forms.Network
 		/// request. The builder maps them by position onto the route and body attributes declared
 		/// on IApiClient.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.GetCredential(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.GetCredential(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
 		{
 			var arguments = new object[] { id, type, dto };
 			// The typeof for the signed request must name the closed generic type
 			// SignedRequest<CredentialRequestDto>. An open or different generic argument would not
 			// match the interface parameter.
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredential", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredential", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// Unlike the single-credential calls, this one takes no id, only the type and a signed
 		/// list request. The Type array has two entries to match.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>> global::GarviRex.Forms.Network.IApiClient.GetAllCredentialsByType(global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialListRequestDto> request)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>> global::GarviRex.Forms.Network.IApiClient.GetAllCredentialsByType(global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialListRequestDto> request)
 		{
 			var arguments = new object[] { type, request };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetAllCredentialsByType", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialListRequestDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetAllCredentialsByType", new Type[] { typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialListRequestDto>) })(this.Client, arguments);
 		}
 
 		/// <summary>
@@ -364,74 +364,74 @@ namespace GarviRex.Forms.Network
 		/// the name string picks the endpoint, so copying a body between them without changing the
 		/// name would call the wrong endpoint.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementDto>>>> global::GarviRex.Forms.Network.IApiClient.GetCredentialStatus(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementDto>>>> global::GarviRex.Forms.Network.IApiClient.GetCredentialStatus(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
 		{
 			var arguments = new object[] { id, type, dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialStatus", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialStatus", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<bool>>> global::GarviRex.Forms.Network.IApiClient.CredentialDelete(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<bool>>> global::GarviRex.Forms.Network.IApiClient.CredentialDelete(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto> dto)
 		{
 			var arguments = new object[] { id, type, dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<bool>>>) this.requestBuilder.BuildRestResultFuncForMethod("CredentialDelete", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<bool>>>) this.requestBuilder.BuildRestResultFuncForMethod("CredentialDelete", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.Network.CredentialRequestDto>) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// Provision and Search take the same signed ProvisionCredentialDto and return the same
 		/// encrypted credential. Only the name string tells them apart.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.Provision(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.Provision(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto> dto)
 		{
 			var arguments = new object[] { dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("Provision", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("Provision", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto>) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>> global::GarviRex.Forms.Network.IApiClient.ProvisionAll(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionAllCredentialsDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>> global::GarviRex.Forms.Network.IApiClient.ProvisionAll(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionAllCredentialsDto> dto)
 		{
 			var arguments = new object[] { dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("ProvisionAll", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionAllCredentialsDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<System.Collections.Generic.List<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>>) this.requestBuilder.BuildRestResultFuncForMethod("ProvisionAll", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionAllCredentialsDto>) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// Search shares Provision's parameter and return types. Keep the name string in step with
 		/// the interface method it implements.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.Search(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>> global::GarviRex.Forms.Network.IApiClient.Search(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto> dto)
 		{
 			var arguments = new object[] { dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("Search", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("Search", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto>) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// These renewal and purchase calls send an unsigned CredentialRenewalDto, unlike the
 		/// signed credential calls above. The Type array must list the plain DTO type.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalEligibilityDto>> global::GarviRex.Forms.Network.IApiClient.GetCredentialRenewalEligibility(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalEligibilityDto>> global::GarviRex.Forms.Network.IApiClient.GetCredentialRenewalEligibility(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
 		{
 			var arguments = new object[] { id, type, dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalEligibilityDto>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialRenewalEligibility", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalEligibilityDto>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialRenewalEligibility", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.PaymentTokenContract>> global::GarviRex.Forms.Network.IApiClient.GetCredentialPaymentToken(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.PaymentTokenContract>> global::GarviRex.Forms.Network.IApiClient.GetCredentialPaymentToken(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
 		{
 			var arguments = new object[] { id, type, dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.PaymentTokenContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialPaymentToken", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Renewals.PaymentTokenContract>>) this.requestBuilder.BuildRestResultFuncForMethod("GetCredentialPaymentToken", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
 		}
 
 		/// <summary>
 		/// SubmitPurchase reports its outcome as a bool inside the command result. The cast must
 		/// keep CommandResultBase&lt;bool&gt; to match.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<bool>> global::GarviRex.Forms.Network.IApiClient.SubmitPurchase(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>> global::GarviRex.Forms.Network.IApiClient.SubmitPurchase(System.Guid id, global::GarviRex.Common.Unified.Features.Credentials.CredentialType type, global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto dto)
 		{
 			var arguments = new object[] { id, type, dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<bool>>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitPurchase", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>>) this.requestBuilder.BuildRestResultFuncForMethod("SubmitPurchase", new Type[] { typeof(System.Guid), typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialType), typeof(global::GarviRex.Common.Unified.Features.Renewals.CredentialRenewalDto) })(this.Client, arguments);
 		}
 
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeResponseDto>>> global::GarviRex.Forms.Network.IApiClient.DeviceKeyChallenge(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeRequestDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeResponseDto>>> global::GarviRex.Forms.Network.IApiClient.DeviceKeyChallenge(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeRequestDto> dto)
 		{
 			var arguments = new object[] { dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeResponseDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("DeviceKeyChallenge", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeRequestDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeResponseDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("DeviceKeyChallenge", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialDeviceKeyChallengeRequestDto>) })(this.Client, arguments);
 		}
 
 		Task<global::GarviRex.Common.Unified.Features.FeatureManagement.AvailableFeaturesResponseDto> global::GarviRex.Forms.Network.IApiClient.GetFeatures()
@@ -447,9 +447,8 @@ namespace GarviRex.Forms.Network
 		}
 
 		/// <summary>
-		/// This result type is the compatibility CommandResultBase, not the Torvevik one used by most
-		/// calls. FaceTecSessionTokenDto is written without a namespace, so it is resolved through
-		/// this file's using directives and the enclosing namespace.
+		/// FaceTecSessionTokenDto is written without a namespace, so it is resolved through this
+		/// file's using directives and the enclosing namespace.
 		/// </summary>
 		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<FaceTecSessionTokenDto>> global::GarviRex.Forms.Network.IApiClient.GetFaceTecSessionToken()
 		{
@@ -461,16 +460,12 @@ namespace GarviRex.Forms.Network
 		/// The request is signed and the response comes back wrapped in an EncryptedResponse.
 		/// Decrypting it is left to the caller.
 		/// </summary>
-		Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.FacialMatch.FacialMatchResultDto>>> global::GarviRex.Forms.Network.IApiClient.FacialMatch3D2D(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialFacialMatchDto> dto)
+		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.FacialMatch.FacialMatchResultDto>>> global::GarviRex.Forms.Network.IApiClient.FacialMatch3D2D(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialFacialMatchDto> dto)
 		{
 			var arguments = new object[] { dto };
-			return (Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.FacialMatch.FacialMatchResultDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("FacialMatch3D2D", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialFacialMatchDto>) })(this.Client, arguments);
+			return (Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.EncryptedResponse<global::GarviRex.Common.Unified.Features.FacialMatch.FacialMatchResultDto>>>) this.requestBuilder.BuildRestResultFuncForMethod("FacialMatch3D2D", new Type[] { typeof(global::GarviRex.Common.Unified.SignedRequest<global::GarviRex.Common.Unified.Features.Credentials.CredentialFacialMatchDto>) })(this.Client, arguments);
 		}
 
-		/// <summary>
-		/// The compatibility CommandResultBase&lt;bool&gt; is used here and in LogMdlUsage. Casting
-		/// to the Torvevik type of the same name would throw InvalidCastException.
-		/// </summary>
 		Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>> global::GarviRex.Forms.Network.IApiClient.GetFacialMatchStatus()
 		{
 			var arguments = new object[] {  };

@@ -26,13 +26,13 @@ namespace GarviRex.Forms.Network
         /// The method name and parameter types passed to the builder must match the interface
         /// declaration exactly, or Refit cannot find the request definition.
         /// </summary>
-        global::System.Threading.Tasks.Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.ITestCloudApiClient.UITestRegister(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
+        global::System.Threading.Tasks.Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>> global::GarviRex.Forms.Network.ITestCloudApiClient.UITestRegister(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract contract)
         {
             var arguments = new object[] { contract };
             var func = requestBuilder.BuildRestResultFuncForMethod("UITestRegister", new global::System.Type[] { typeof(global::GarviRex.Common.Unified.Features.Users.CreateMobileUserAccountContract) } );
             // The builder returns an untyped delegate, so the cast must match the interface's
             // declared return type.
-            return (global::System.Threading.Tasks.Task<global::Torvevik.Core.Common.Commands.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>)func(Client, arguments);
+            return (global::System.Threading.Tasks.Task<global::GarviRex.Common.Unified.Compatibility.CommandResultBase<global::GarviRex.Common.Unified.Features.Authentication.LoginContract>>)func(Client, arguments);
         }
     }
 }

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
-using Torvevik.Core.Common.Validation;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Data;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Resources;
 using GarviRex.Common.Unified.Features.Network;
 using Newtonsoft.Json;
 using Refit;
@@ -103,7 +101,7 @@ namespace GarviRex.Forms.Network
 					var response = JsonConvert.DeserializeObject<UpgradeRequiredDto>(ex.Content);
 					// A missing or unparsable body gives a null response here, and that falls
 					// through to the key-auth logout below.
-					if (response?.Required == UpgradeRequired.ClientUpgrade)
+					if (response?.Required == UpgradeRequired.Mobile)
 					{
 						await DialogService.ShowAlert("Update Required", !string.IsNullOrEmpty(response.Message) ? response.Message : "Please update your GarviRex application version to continue using this feature.");
 					}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common.Unified;
 using GarviRex.Common.Unified.Features.Authentication;
 using GarviRex.Common.Unified.Features.Config;

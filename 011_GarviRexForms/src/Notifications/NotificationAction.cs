@@ -1,5 +1,4 @@
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Features.Licenses;
 using GarviRex.Forms.Helpers;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
@@ -14,14 +13,6 @@ using Xamarin.Forms;
 
 namespace GarviRex.Forms.Notifications
 {
-    public interface INotificationService
-    {
-        void Initialize();
-        bool NotificationsEnabled();
-        void OpenAppSettings();
-        Task RequestPermission();
-    }
-    
     /// <summary>
     /// Base class for push actions; Key must equal the payload data key that triggers the action.
     /// </summary>

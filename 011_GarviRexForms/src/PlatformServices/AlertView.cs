@@ -2,7 +2,6 @@ using System;
 using INotificationService = GarviRex.Forms.Notifications.INotificationService;
 using Acr.UserDialogs;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Interfaces;
 using Xamarin.Forms;
 
 namespace GarviRex.Forms.PlatformServices

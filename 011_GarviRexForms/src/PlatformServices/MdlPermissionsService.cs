@@ -5,11 +5,6 @@ using static Xamarin.Essentials.Permissions;
 
 namespace GarviRex.Forms.PlatformServices;
 
-public interface IMdlPermissionService
-{
-    Task<bool> RequestAsync();
-}
-
 public class MdlPermissionsService : IMdlPermissionService
 {
     private readonly IBluetoothPermission bluetoothPermission;

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Resource;
 
-[XamlFilePath("Resource/Colors.xaml")]
 public partial class Colors : Xamarin.Forms.ResourceDictionary
 {
     public Colors()

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Resource;
 
-[XamlFilePath("Resource/Fonts.xaml")]
 public partial class Fonts : Xamarin.Forms.ResourceDictionary
 {
     public Fonts()

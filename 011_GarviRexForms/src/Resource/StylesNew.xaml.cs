@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Resource
 {
-    [XamlFilePath("Resource/StylesNew.xaml")]
     public partial class StylesNew : ResourceDictionary
     {
         public StylesNew()

@@ -4,7 +4,7 @@ using Xamarin.Essentials;
 
 namespace GarviRex.Forms.Services
 {
-    public class WebLinkService : IWebLinkService
+    public class WebLinkService : IOpenUrlService
     {
         public async Task<bool> Open(string url)
         {

@@ -1,6 +1,5 @@
 using GarviRex.Forms.Services;
-using GarviRex.Forms.ViewModels;
-using GarviRex.Forms.Helpers;
+using GarviRex.Forms.Resource.Helpers;
 using Xamarin.Forms;
 
 namespace GarviRex.Forms.Controls.Buttons

@@ -1,4 +1,3 @@
-using GarviRex.Forms.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Contracts;
-using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Events;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 
@@ -143,7 +141,7 @@ namespace GarviRex.Forms.Controls.Popups
         public void AddImage(string imageSource)
         {
             var frame = new Frame { Margin = new Thickness(0, 10, 0, 0), BorderColor = Resource.Helpers.Colors.Black, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
-            var qrImg = new Image { Source = imageSource, Aspect = Aspect.AspectFill, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
+            var qrImg = new Xamarin.Forms.Image { Source = imageSource, Aspect = Aspect.AspectFill, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
             frame.Content = qrImg;
             vwBodyContent.Children.Add(frame);
         }

@@ -1,7 +1,6 @@
 using GarviRex.Forms.Controls.Labels;
 using GarviRex.Forms.Controls.Views;
 using GarviRex.Forms.Resource.Helpers;
-using GarviRex.Forms.Resource.Services;
 using GarviRex.Common.Unified.Features.VerifyYou;
 using GarviRex.Common.Unified.Helpers;
 using GarviRex.Common.Unified.Features.Licenses;
@@ -49,13 +48,13 @@ namespace GarviRex.Forms.Controls.Popups
 
             // Only the first portrait and first status entry are shown; any duplicates of those
             // scopes are dropped, since the field list below filters both scopes out entirely.
-            var photo = verificationResults.ScopeData.FirstOrDefault(x => x.Scope == VerifyYouDataScopes.Portrait);
+            var photo = verificationResults.ScopeData.FirstOrDefault(x => x.Scope == VerifyYouDataScopes.DriversLicensePortrait);
             if (photo != null)
             {
                 AddView(RenderLicensePortraitScope(photo));
             }
 
-            var status = verificationResults.ScopeData.FirstOrDefault(x => x.Scope == VerifyYouDataScopes.Status);
+            var status = verificationResults.ScopeData.FirstOrDefault(x => x.Scope == VerifyYouDataScopes.ValidLicenseCheck);
             if (status != null)
             {
                 AddView(RenderLicenseStatusScope(status));
@@ -68,8 +67,8 @@ namespace GarviRex.Forms.Controls.Popups
             }
 
             // Ordering by Scope fixes the row order regardless of the order the data arrived in.
-            var displayableFields = verificationResults.ScopeData.Where(x => x.Scope != VerifyYouDataScopes.Portrait)
-                                                 .Where(x => x.Scope != VerifyYouDataScopes.Status)
+            var displayableFields = verificationResults.ScopeData.Where(x => x.Scope != VerifyYouDataScopes.DriversLicensePortrait)
+                                                 .Where(x => x.Scope != VerifyYouDataScopes.ValidLicenseCheck)
                                                  .OrderBy(x => x.Scope)
                                                  .ToList();
 
@@ -91,7 +90,7 @@ namespace GarviRex.Forms.Controls.Popups
                 Icon = "verifyYouValid"
             };
 
-            if (scopeData.Scope == VerifyYouDataScopes.CourseAge)
+            if (scopeData.Scope == VerifyYouDataScopes.CoarseAgeCheck)
             {
                 RenderCourseAgeScope(scopeData, resultView);
             }
@@ -107,7 +106,7 @@ namespace GarviRex.Forms.Controls.Popups
         {
             var resultView = new VerifyYouOptionResultView
             {
-                Text = scopeData.ScopeData + (verificationResults.CredentialType == DornetoCredentialType.POLICE_ID ? " ID" : " License"),
+                Text = scopeData.ScopeData + (verificationResults.CredentialType == DornetoCredentialType.IdentificationCard ? " ID" : " License"),
             };
             if (LicenseStatusHelper.IsValid(scopeData.ScopeData))
             {

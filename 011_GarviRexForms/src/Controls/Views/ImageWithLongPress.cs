@@ -2,7 +2,7 @@ using System;
 using Xamarin.Forms;
 namespace GarviRex.Forms.Controls.Views
 {
-    public class ImageWithLongPress : Image
+    public class ImageWithLongPress : Xamarin.Forms.Image
     {
 
 		public void HandleLongPress(ImageWithLongPress view,EventArgs e)

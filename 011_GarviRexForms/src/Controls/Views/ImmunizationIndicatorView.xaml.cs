@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Controls.Views
 {
-    [XamlFilePath("Controls/Views/ImmunizationIndicatorView.xaml")]
     public partial class ImmunizationIndicatorView : Frame
     {
         /// <summary>

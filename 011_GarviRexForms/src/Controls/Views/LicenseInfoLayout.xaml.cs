@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GarviRex.Common.Rendering.Unified.PDF417;
+using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Labels;
 using SkiaSharp;
@@ -141,7 +141,7 @@ namespace GarviRex.Forms.Controls.Views
             // Example: a 160-unit-high view on a 480-pixel surface gives scale 3.
             var scale = (float)(e.Info.Height / barcodeCanvas.Height);
             canvas.Scale(scale);
-            barcodeRender.OnPainting(canvas, 13, 13, 4, 80);
+            barcodeRender.OnPainting(canvas);
             // Setting HeightRequest from the rendered height triggers a re-layout and another
             // paint, so the barcode is rebuilt on every paint rather than cached.
             barcodeCanvas.HeightRequest = barcodeRender.FinalHeight;

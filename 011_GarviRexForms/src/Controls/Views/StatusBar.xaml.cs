@@ -1,5 +1,6 @@
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Resource.Helpers;
+using FontHelper = GarviRex.Forms.Resource.Helpers.FontHelper;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -19,19 +19,19 @@ namespace GarviRex.Forms.Credentials.Helpers
         /// </summary>
         public static Dictionary<CredentialType, TimeSpan> CacheExpirationTimespans = new Dictionary<CredentialType, TimeSpan>
         {
-            { CredentialType.Unknown, TimeSpan.FromDays(1) },
-            { CredentialType.HealthCard, TimeSpan.FromDays(1) },
-            { CredentialType.VehicleRegistration, TimeSpan.FromHours(6) },
-            { CredentialType.MedicaidCard, TimeSpan.FromHours(1) }
+            { default(CredentialType), TimeSpan.FromDays(1) },
+            { CredentialType.LAHealthCard, TimeSpan.FromDays(1) },
+            { CredentialType.LAVehicleRegistrationCertificate, TimeSpan.FromHours(6) },
+            { CredentialType.LAMedicaidCard, TimeSpan.FromHours(1) }
         };
 
         /// <summary>
-        /// Parses case-insensitively; anything unparseable, including null, maps to
-        /// Ownership.Unknown.
+        /// Parses case-insensitively; anything unparseable, including null, maps to the default,
+        /// Ownership.Self.
         /// </summary>
         public static Ownership GetOwnership(this string str)
         {
-            return Enum.TryParse(str, true, out Ownership result) ? result : Ownership.Unknown;
+            return Enum.TryParse(str, true, out Ownership result) ? result : default;
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace GarviRex.Forms.Credentials.Helpers
         /// </summary>
         public static bool IsExpiredOrMissingDetails(this CredentialCacheModel model)
         {
-            if (model.Type == CredentialType.ConcealedCarryPermit)
+            if (model.Type == CredentialType.LAConcealedCarryPermit)
             {
                 return false;
             }

@@ -10,8 +10,8 @@ namespace GarviRex.Forms.Credentials.Helpers
     {
         public static SearchHealthCardResponseType GetSearchHealthCardResponseType(this string str)
         {
-            // Unrecognised or null text becomes Unknown instead of throwing.
-            return Enum.TryParse(str, true, out SearchHealthCardResponseType result) ? result : SearchHealthCardResponseType.Unknown;
+            // Unrecognised or null text becomes the default, NotFound, instead of throwing.
+            return Enum.TryParse(str, true, out SearchHealthCardResponseType result) ? result : default;
         }
     }
 }

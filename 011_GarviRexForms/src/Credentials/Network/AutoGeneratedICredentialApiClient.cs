@@ -95,20 +95,20 @@ namespace GarviRex.Forms.Credentials.Network
         /// Command result type, unlike the query results above, so validation errors come back in a
         /// different shape.
         /// </summary>
-        Task<Torvevik.Core.Common.Commands.CommandResultBase<GarviRex.Common.Unified.Features.Credentials.CredentialDto>> ICredentialApiClient.ProvisionCredential(GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto dto)
+        Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<GarviRex.Common.Unified.Features.Credentials.CredentialDto>> ICredentialApiClient.ProvisionCredential(GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto dto)
         {
             var arguments = new object[] { dto };
-            return ((Task<Torvevik.Core.Common.Commands.CommandResultBase<GarviRex.Common.Unified.Features.Credentials.CredentialDto>>)requestBuilder.BuildRestResultFuncForMethod("ProvisionCredential", new Type[] { typeof(GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto) })(Client, arguments));
+            return ((Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<GarviRex.Common.Unified.Features.Credentials.CredentialDto>>)requestBuilder.BuildRestResultFuncForMethod("ProvisionCredential", new Type[] { typeof(GarviRex.Common.Unified.Features.Credentials.ProvisionCredentialDto) })(Client, arguments));
         }
 
 
         /// <summary>
         /// Deletion reports success as a boolean inside the command result.
         /// </summary>
-        Task<Torvevik.Core.Common.Commands.CommandResultBase<bool>> ICredentialApiClient.DeleteCredential(System.Guid id, GarviRex.Common.Unified.Features.Credentials.CredentialType type)
+        Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>> ICredentialApiClient.DeleteCredential(System.Guid id, GarviRex.Common.Unified.Features.Credentials.CredentialType type)
         {
             var arguments = new object[] { id, type };
-            return ((Task<Torvevik.Core.Common.Commands.CommandResultBase<bool>>)requestBuilder.BuildRestResultFuncForMethod("DeleteCredential", new Type[] { typeof(System.Guid), typeof(GarviRex.Common.Unified.Features.Credentials.CredentialType) })(Client, arguments));
+            return ((Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<bool>>)requestBuilder.BuildRestResultFuncForMethod("DeleteCredential", new Type[] { typeof(System.Guid), typeof(GarviRex.Common.Unified.Features.Credentials.CredentialType) })(Client, arguments));
         }
 
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using GarviRex.Common.Unified;
 using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.Credentials.Helpers;
 using GarviRex.Common.Unified.Features.Credentials.Network;
@@ -12,7 +13,6 @@ using GarviRex.Forms.Credentials.Helpers;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Interfaces.Services;
 using GarviRex.Forms.Network;
 using Newtonsoft.Json;
 
@@ -42,13 +42,13 @@ namespace GarviRex.Forms.Credentials.Services
 
             return new CredentialSummaryModel
             {
-                HealthCard = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.Health)),
-                ConcealedCarryPermit = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.ConcealedCarry)),
-                MedicaidCard = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.Medicaid)),
+                HealthCard = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.LAHealthCard)),
+                ConcealedCarryPermit = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.LAConcealedCarryPermit)),
+                MedicaidCard = new CredentialSummaryItemModel(assets.Count(x => x.Type == CredentialType.LAMedicaidCard)),
                 VehicleRegistration = new CredentialSummaryItemModel
                 {
-                    Count = assets.Count(x => x.Type == CredentialType.VehicleRegistration),
-                    ExpiredOrExpiringCount = assets.Count(x => x.Type == CredentialType.VehicleRegistration && x.ShouldShowExpired()),
+                    Count = assets.Count(x => x.Type == CredentialType.LAVehicleRegistrationCertificate),
+                    ExpiredOrExpiringCount = assets.Count(x => x.Type == CredentialType.LAVehicleRegistrationCertificate && x.ShouldShowExpired()),
                 }
             };
         }
@@ -478,7 +478,7 @@ namespace GarviRex.Forms.Credentials.Services
 
             // The server reports the credential as deleted, so only the local cache entry is
             // dropped.
-            if (action == CredentialAction.Deleted)
+            if (action == CredentialAction.Disassociate)
             {
                 await this.Delete(RequestConfig.Cached, referenceId, type);
                 return new CredentialStatusResult
@@ -571,7 +571,7 @@ namespace GarviRex.Forms.Credentials.Services
             return response.Result?.ClearText;
         }
 
-        async Task<T> ExecuteApiRequest<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<Torvevik.Core.Common.Commands.CommandResultBase<T>>>> apiCall, RequestConfig config)
+        async Task<T> ExecuteApiRequest<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<T>>>> apiCall, RequestConfig config)
         {
             // Unlike the signed helpers, going offline only shows the dialog and still attempts
             // the call. The failure then surfaces through a null response.
@@ -603,7 +603,7 @@ namespace GarviRex.Forms.Credentials.Services
             return response.Result;
         }
 
-        async Task<Torvevik.Core.Common.Commands.CommandResultBase<EncryptedResponse<T>>> ExecuteSignedCommand<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<Torvevik.Core.Common.Commands.CommandResultBase<EncryptedResponse<T>>>>> apiCall, RequestConfig config)
+        async Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<EncryptedResponse<T>>> ExecuteSignedCommand<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<EncryptedResponse<T>>>>> apiCall, RequestConfig config)
         {
             if (!App.IsOnline)
             {
@@ -637,7 +637,7 @@ namespace GarviRex.Forms.Credentials.Services
             // Decrypts the payload in place with the device private key, which fills ClearText;
             // callers read ClearText only after this step. Errors are checked again afterwards
             // because decryption can add errors to the response.
-            response.Result?.Decrypt(x => Common.Crypto.RsaHelper.Decrypt(App.CurrentUserState.UserDevicePrivateKey, x), JsonConvert.DeserializeObject<T>);
+            response.Result?.Decrypt(x => global::Common.Crypto.RsaHelper.Decrypt(App.CurrentUserState.UserDevicePrivateKey, x), JsonConvert.DeserializeObject<T>);
             
             if (response.HasErrors)
             {
@@ -654,7 +654,7 @@ namespace GarviRex.Forms.Credentials.Services
             return response;
         }
 
-        async Task<Torvevik.Core.Common.Commands.CommandResultBase<EncryptedResponse<T>>> ExecuteSignedQuery<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<Torvevik.Core.Common.Commands.CommandResultBase<EncryptedResponse<T>>>>> apiCall, RequestConfig config)
+        async Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<EncryptedResponse<T>>> ExecuteSignedQuery<T>(System.Linq.Expressions.Expression<System.Func<IApiClient, Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<EncryptedResponse<T>>>>> apiCall, RequestConfig config)
         {
             if (!App.IsOnline)
             {
@@ -689,7 +689,7 @@ namespace GarviRex.Forms.Credentials.Services
             }
             // This decrypts in place with the device private key, as in ExecuteSignedCommand, but
             // there is no second error check after decryption.
-            response.Result?.Decrypt(x => Common.Crypto.RsaHelper.Decrypt(App.CurrentUserState.UserDevicePrivateKey, x), JsonConvert.DeserializeObject<T>);
+            response.Result?.Decrypt(x => global::Common.Crypto.RsaHelper.Decrypt(App.CurrentUserState.UserDevicePrivateKey, x), JsonConvert.DeserializeObject<T>);
             
             return response;
         }
@@ -704,10 +704,10 @@ namespace GarviRex.Forms.Credentials.Services
             var request = new SignedRequest<T>
             {
                 IntendedResource = intendedResource,
-                PublicKey = Common.Crypto.RsaHelper.GetPublicKey(App.CurrentUserState.UserDevicePrivateKey),
+                PublicKey = global::Common.Crypto.RsaHelper.GetPublicKey(App.CurrentUserState.UserDevicePrivateKey),
                 Json = JsonConvert.SerializeObject(dto)
             };
-            request.Sign(x => Common.Crypto.RsaHelper.SignHash(App.CurrentUserState.UserDevicePrivateKey, x));
+            request.Sign(x => global::Common.Crypto.RsaHelper.SignHash(App.CurrentUserState.UserDevicePrivateKey, x));
             return request;
         }
 
@@ -752,7 +752,7 @@ namespace GarviRex.Forms.Credentials.Services
         private string GetMetadata(CredentialDto credential)
         {
             var metadata = string.Empty;
-            if (credential.Type == CredentialType.Medicaid)
+            if (credential.Type == CredentialType.LAMedicaidCard)
             {
                 metadata = (credential.Elements.FirstOrDefault(x => x.Name == "FirstName")?.Value ?? string.Empty) + " " +
                     (credential.Elements.FirstOrDefault(x => x.Name == "LastName")?.Value ?? string.Empty);

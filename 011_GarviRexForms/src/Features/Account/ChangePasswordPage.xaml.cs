@@ -7,6 +7,7 @@ namespace GarviRex.Forms.Features.Account
     using GarviRex.Forms.Resource.Helpers;
     using System;
     using Xamarin.Forms;
+    using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
     public partial class ChangePasswordPage
     {

@@ -7,6 +7,7 @@ using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Resource.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
 namespace GarviRex.Forms.Features.Account
 {

@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common.Unified.Features.Authentication;
 using GarviRex.Common.Unified.Features.Users;
 using GarviRex.Forms.Behaviors;
@@ -145,8 +145,8 @@ namespace GarviRex.Forms.Features.Account
         {
             // The key pair is generated off the UI thread; only the private key is kept, and the
             // public key is derived from it so both always belong to the same pair.
-            var userDevicePrivateKey = await Task.Factory.StartNew(Common.Crypto.RsaHelper.CreateNewKeyPair);
-            var userDevicePublicKey = Common.Crypto.RsaHelper.GetPublicKey(userDevicePrivateKey);
+            var userDevicePrivateKey = await Task.Factory.StartNew(global::Common.Crypto.RsaHelper.CreateNewKeyPair);
+            var userDevicePublicKey = global::Common.Crypto.RsaHelper.GetPublicKey(userDevicePrivateKey);
 
             var oldState = App.CurrentUserState;
             // A temporary state holding just the new private key is installed before the register
@@ -170,10 +170,10 @@ namespace GarviRex.Forms.Features.Account
 
             // The same key pair is handed to completion, so the public key registered with the
             // server matches the private key that is later saved.
-            activationCodePopup.AddPositiveAction("Submit Code", async () => await CompleteRegistration(userDevicePrivateKey, userDevicePublicKey, oldState, activationCodePopup));
+            activationCodePopup.AddPositiveAction("Submit Code", async () => await CompleteRegistration(userDevicePrivateKey, userDevicePublicKey, oldState, activationCodePopup), false);
             // Resend calls the same register endpoint with the same public key; the flag only
             // controls whether the "Code Sent" alert appears.
-            activationCodePopup.AddNegativeAction("Resend Code", async () => await ValidateAndSendActivationCode(userDevicePublicKey, true));
+            activationCodePopup.AddNegativeAction("Resend Code", async () => await ValidateAndSendActivationCode(userDevicePublicKey, true), false);
             activationCodePopup.AddDismiss();
             await activationCodePopup.Show(true);
         }
@@ -204,7 +204,7 @@ namespace GarviRex.Forms.Features.Account
                 return default;
             }
 
-            else if (showResentMessage && response.Result == ActivationCodeStatus.NewCodeSent)
+            else if (showResentMessage && response.Result == ActivationCodeStatus.CodeSent)
             {
                 App.Logger.Log("New Account Activation - New Code Sent");
                 await DialogService.ShowAlert("Code Sent", "A new activation code has been sent to your email account. Please enter the 6 digit activation code below.");
@@ -248,7 +248,7 @@ namespace GarviRex.Forms.Features.Account
 
             // On an invalid code the popup stays open with its text cleared, so the user can type
             // again without resending.
-            if (response.Result.ActivationCodeStatus == ActivationCodeStatus.Invalid)
+            if (response.Result.ActivationCodeStatus == ActivationCodeStatus.SubmittedCodeInvalid)
             {
                 // User was prompted of invalid code
                 activationCodePopup.ClearText();
@@ -267,7 +267,7 @@ namespace GarviRex.Forms.Features.Account
             }
 
             // Invalid Code
-            else if (response.Result.ActivationCodeStatus == ActivationCodeStatus.Expired)
+            else if (response.Result.ActivationCodeStatus == ActivationCodeStatus.NewCodeNeeded)
             {
                 App.Logger.Log("New Account Activation - New Code Needed");
                 await DialogService.ShowAlert("Invalid Code", "This code is no longer valid. Please tap Resend and you will be emailed a new code.");
@@ -282,7 +282,7 @@ namespace GarviRex.Forms.Features.Account
                 App.Logger.Log("Created Account");
                 // Config is synced after the popup closes and before navigation, so the next page
                 // opens with current configuration.
-                await configStateHelper.SyncAppConfig();
+                await configStateHelper.SyncAppConfig(true);
 
                 // With KeepLoggedIn the user must set a PIN first; otherwise they go straight to
                 // the dashboard. Both clear the stack so Back cannot return to sign-up.

@@ -127,8 +127,8 @@ namespace GarviRex.Forms.Features.Account
         {
             // Key generation runs through Task.Factory.StartNew so it stays off the calling thread
             // and the loading dialog can keep drawing while the key pair is built.
-            var userDevicePrivateKey = await Task.Factory.StartNew(Common.Crypto.RsaHelper.CreateNewKeyPair);
-            var userDevicePublicKey = Common.Crypto.RsaHelper.GetPublicKey(userDevicePrivateKey);
+            var userDevicePrivateKey = await Task.Factory.StartNew(global::Common.Crypto.RsaHelper.CreateNewKeyPair);
+            var userDevicePublicKey = global::Common.Crypto.RsaHelper.GetPublicKey(userDevicePrivateKey);
 
             // The previous state is kept so that a rejected or failed login can put it back below.
             // Until then, only the new device private key is in the current state.
@@ -149,7 +149,7 @@ namespace GarviRex.Forms.Features.Account
             // constructor reads it back only under the same setting.
             loginSettings.EmailAddress = KeepLoggedIn ? EmailAddress.Trim() : null;
 
-            if (loginResponse.Result.ActivationCodeStatus == ActivationCodeStatus.Verified)
+            if (loginResponse.Result.ActivationCodeStatus == ActivationCodeStatus.CodeNotNeeded)
             {
                 await SaveAppStatesAndVerifyConfig(loginResponse, userDevicePrivateKey);
                 return;
@@ -164,10 +164,10 @@ namespace GarviRex.Forms.Features.Account
             };
 
             activationCodePopdown.AddPositiveAction("Submit Code", async () =>
-                await SubmitActivationCode(userDevicePublicKey, userDevicePrivateKey, activationCodePopdown));
+                await SubmitActivationCode(userDevicePublicKey, userDevicePrivateKey, activationCodePopdown), false);
 
             activationCodePopdown.AddNegativeAction("Resend Code",
-                async () => await ValidateAndSendActivationCode(userDevicePublicKey, true));
+                async () => await ValidateAndSendActivationCode(userDevicePublicKey, true), false);
 
             activationCodePopdown.AddDismiss();
 
@@ -175,7 +175,7 @@ namespace GarviRex.Forms.Features.Account
 
         }
 
-        private async Task<Torvevik.Core.Common.Commands.CommandResultBase<LoginContract>> ValidateAndSendActivationCode(string userDevicePublicKey,
+        private async Task<GarviRex.Common.Unified.Compatibility.CommandResultBase<LoginContract>> ValidateAndSendActivationCode(string userDevicePublicKey,
             bool showResentMessage = false)
         {
             var loginResponse = await api.Execute(c => c.Login(new AuthenticateMobileUserContract
@@ -199,7 +199,7 @@ namespace GarviRex.Forms.Features.Account
                     return null;
                 // Status Sent on the first login returns quietly, and the caller opens the code
                 // popup. The "Code Sent" alert appears only when the Resend button was used.
-                case ActivationCodeStatus.Sent when showResentMessage:
+                case ActivationCodeStatus.CodeSent when showResentMessage:
                     App.Logger.Log("New Device Activation - New Code Sent");
                     await DialogService.ShowAlert("Code Sent", "A new activation code has been sent to your email account. Please enter the 6 digit activation code below.");
                     break;
@@ -227,7 +227,7 @@ namespace GarviRex.Forms.Features.Account
             // status counts as success.
             switch (loginResponse.Result.ActivationCodeStatus)
             {
-                case ActivationCodeStatus.Invalid:
+                case ActivationCodeStatus.SubmittedCodeInvalid:
                     activationCodePopup.ClearText();
                     App.Logger.Log("New Device Activation - Submitted Code Invalid");
                     await DialogService.ShowAlert("Invalid Code", "The provided code is invalid. Please try again.");
@@ -237,7 +237,7 @@ namespace GarviRex.Forms.Features.Account
                     await DialogService.ShowAlert("Invalid Code", "You have exceeded the number of allowed activation attempts. Please try again in a few hours or contact support.");
                     await activationCodePopup.Dismiss();
                     return;
-                case ActivationCodeStatus.ResentNewCode:
+                case ActivationCodeStatus.NewCodeNeeded:
                     App.Logger.Log("New Device Activation - New Code Needed");
                     await DialogService.ShowAlert("Invalid Code", "This code is no longer valid. Please tap Resend and you will be emailed a new code.");
                     return;
@@ -249,7 +249,7 @@ namespace GarviRex.Forms.Features.Account
 
         }
 
-        private async Task SaveAppStatesAndVerifyConfig(Torvevik.Core.Common.Commands.CommandResultBase<LoginContract> loginResponse, string userDevicePrivateKey)
+        private async Task SaveAppStatesAndVerifyConfig(GarviRex.Common.Unified.Compatibility.CommandResultBase<LoginContract> loginResponse, string userDevicePrivateKey)
         {
 
             // The license file is deleted before the new user state is created, so nothing from an

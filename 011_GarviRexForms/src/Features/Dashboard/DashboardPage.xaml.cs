@@ -3,13 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using GarviRex.Forms.AppLinks;
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Configuration.Identifiers;
-using GarviRex.Forms.Constants;
 using GarviRex.Forms.Controls.Popups;
-using GarviRex.Forms.Controls.Popups.Features.SimpleInputPopup;
-using GarviRex.Forms.Controls.Sidebar;
-using GarviRex.Forms.Controls.Sidebar.Options;
-using GarviRex.Forms.Controls.Sidebar.Sections;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.Dashboard.Pages.Home;
 using GarviRex.Forms.Features.Dashboard.Settings;
@@ -112,13 +106,13 @@ namespace GarviRex.Forms.Features.Dashboard
                     });
                 MessagingCenter.Subscribe<GenericMessageCenterSubscriber>(App.MessageCenterSubscriber, MessageCenterKeys.RefreshLicense, async (obj) =>
                 {
-                    var homePage = (HomeTab.RootPage as HomePage);
+                    var homePage = (HomeTab.RootPage as Pages.Home.HomePage);
                     await homePage?.ForceLicenseRefresh();
                 });
                 
                 MessagingCenter.Subscribe<GenericMessageCenterSubscriber>(App.MessageCenterSubscriber, MessageCenterKeys.RefreshLicenseImage, (obj) =>
                 {
-                    var homePage = (HomeTab.RootPage as HomePage);
+                    var homePage = (HomeTab.RootPage as Pages.Home.HomePage);
                     RefreshLicenseImage(homePage);
                 });
                 
@@ -166,7 +160,7 @@ namespace GarviRex.Forms.Features.Dashboard
                     }
 
                     LogCurrentPagePossibleException();
-                    var homePage = (HomeTab.RootPage as HomePage);
+                    var homePage = (HomeTab.RootPage as Pages.Home.HomePage);
                     await homePage?.ForceLicenseRefresh();
                     await RefreshCurrentTabContent();
                 });
@@ -246,7 +240,7 @@ namespace GarviRex.Forms.Features.Dashboard
 
             // After switching, CurrentPage is the Home navigation page; the popup is shown only
             // when its binding context is a HomePageViewModel.
-            if (!(this.CurrentPage.BindingContext is HomePageViewModel vm))
+            if (!(this.CurrentPage.BindingContext is Pages.Home.HomePageViewModel vm))
             {
                 return;
             }
@@ -420,7 +414,7 @@ namespace GarviRex.Forms.Features.Dashboard
             }
         }
 
-        private void RefreshLicenseImage(HomePage homePage)
+        private void RefreshLicenseImage(Pages.Home.HomePage homePage)
         {
             homePage?.ForceLicenseImageRefresh();
         }

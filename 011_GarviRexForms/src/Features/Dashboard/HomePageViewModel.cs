@@ -1,4 +1,4 @@
-using GarviRex.Common.Features.Licenses;
+using GarviRex.Common.Unified.Features.Licenses;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Popups;
 using GarviRex.Forms.Credentials.Domain;
@@ -8,7 +8,7 @@ using GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Disclaimer;
 using GarviRex.Forms.Features.License;
 using GarviRex.Forms.Features.License.Extensions;
-using GarviRex.Forms.Features.User;
+using GarviRex.Forms.Features.Users;
 using GarviRex.Forms.Helpers;
 using System;
 using System.Collections.Generic;
@@ -335,7 +335,7 @@ namespace GarviRex.Forms.Features.Dashboard
                         // Assumes a signed-in user; CurrentUserState is not null-checked here as
                         // it is elsewhere.
                         App.Logger.Log("Updating License", new Dictionary<string, string>{ { "User" , App.CurrentUserState.EmailAddress } });
-                    }, dismissAfterTap: true);
+                    }, true);
                     // Declining the update is treated like a failed request, so the user sees the
                     // refresh prompt and later refreshes use a blocking dialog.
                     updateLicensePopup.AddDismiss(() => 
@@ -557,12 +557,12 @@ namespace GarviRex.Forms.Features.Dashboard
             }
 
             hasConcealedCarryPermit = credentialStates.Count(x => 
-                x.Type == GarviRex.Common.Unified.Features.Credentials.CredentialType.CCW) > 0;
+                x.Type == GarviRex.Common.Unified.Features.Credentials.CredentialType.LAConcealedCarryPermit) > 0;
 
             // A stored COVID health card with a non-empty Jws counts as a health card even if the
             // list has none.
             hasHealthCard = credentialStates.Count(x => 
-                x.Type == GarviRex.Common.Unified.Features.Credentials.CredentialType.HealthCard) > 0
+                x.Type == GarviRex.Common.Unified.Features.Credentials.CredentialType.LAHealthCard) > 0
                     || (App.CovidHealthCardState != null && !string.IsNullOrEmpty(App.CovidHealthCardState.Jws));
         }
     }

@@ -1,9 +1,9 @@
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common;
-using GarviRex.Common.Features.OrganDonor;
+using GarviRex.Common.Unified.Features.OrganDonor;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Views;
 using GarviRex.Forms.Extensions;
@@ -24,14 +24,14 @@ namespace GarviRex.Forms.Features.Dashboard
     {
         private readonly ApiService api;
         private readonly IAppSettings appSettings;
-        private readonly IBiometric biometric;
+        private readonly IBiometricService biometric;
         private readonly ILoginSettings loginSettings;
 
         public SettingsPage()
         {
             api = App.Resolve<ApiService>();
             appSettings = App.Resolve<IAppSettings>();
-            biometric = App.Resolve<IBiometric>();
+            biometric = App.Resolve<IBiometricService>();
             loginSettings = App.Resolve<ILoginSettings>();
 
             InitializeComponent();
@@ -61,9 +61,9 @@ namespace GarviRex.Forms.Features.Dashboard
             switchLoggedIn.IsToggled = loginSettings.KeepLoggedIn;
             switchTouchId.IsToggled = user.UseTouchId;
 
-            // Passing promptEnrollment false means the check never asks the user to set up
-            // biometrics. It only decides whether the row is shown.
-            var touchAvailable = await biometric.IsAvailableAsync(promptEnrollment: false);
+            // The check never asks the user to set up biometrics. It only decides whether the row
+            // is shown.
+            var touchAvailable = await biometric.IsAvailableAsync(false);
             if (!touchAvailable)
             {
                 tblSection.Remove(tblCellTouchId);
@@ -153,7 +153,7 @@ namespace GarviRex.Forms.Features.Dashboard
 
             popup.AddDismiss(() => tblCellUnlink.IsEnabled = true);
 
-            await popup.Show(enableQueue: true);
+            await popup.Show();
         }
 
         private async Task HandleCellTapped(TableViewCell cell, ContentPage navigateToPage)
@@ -249,7 +249,7 @@ namespace GarviRex.Forms.Features.Dashboard
                 }, true);
                 popup.AddDismiss();
 
-                await popup.Show(enableQueue: true);
+                await popup.Show();
             }
         }
 
@@ -385,7 +385,7 @@ namespace GarviRex.Forms.Features.Dashboard
 
             popup.AddDismiss();
 
-            await popup.Show(enableQueue: true);
+            await popup.Show();
         }
     }
 }

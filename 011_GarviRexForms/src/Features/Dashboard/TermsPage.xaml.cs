@@ -1,5 +1,4 @@
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Features.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using GarviRex.Forms.Configuration;

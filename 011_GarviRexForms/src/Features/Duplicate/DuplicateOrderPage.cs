@@ -1,6 +1,4 @@
 using GarviRex.Forms.Features.OrderWorkflow;
-using GarviRex.Forms.Features.RequestWorkflow;
-using GarviRex.Common.Unified.Features.Orders;
 namespace GarviRex.Forms.Features.Duplicate
 {
     /// <summary>

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using GarviRex.Common.Rendering.Unified.QR.Segmented;
+using GarviRex.Common.Rendering.QR.Segmented;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Buttons;
 using GarviRex.Forms.Controls.Popups;

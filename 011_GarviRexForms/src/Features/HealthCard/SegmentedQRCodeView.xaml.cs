@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Views;
-using GarviRex.Common.Rendering.Unified.QR.Segmented;
+using GarviRex.Common.Rendering.QR.Segmented;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using Xamarin.Forms;

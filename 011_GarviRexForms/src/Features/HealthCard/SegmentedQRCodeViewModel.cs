@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Common.Cbor;
-using Torvevik.Core.Shared;
-using GarviRex.Common.Rendering.Unified.QR;
-using GarviRex.Common.Rendering.Unified.QR.Segmented;
+using GarviRex.Common.Rendering.QR;
+using GarviRex.Common.Rendering.QR.Segmented;
 using GarviRex.Forms.Controls;
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 
 namespace GarviRex.Forms.Features.HealthCard

@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Features.HealthCard
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SmartHealthCardView : ContentView
     {
-        public SmartHealthCardView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds one row per immunization: the indicator bound to Index, then a column with name,
         /// lot number and location, then the date pushed to the right edge. Every label is hidden

@@ -6,6 +6,8 @@ namespace GarviRex.Forms.Features.HealthCard {
 	public partial class SmartHealthCardView : global::Xamarin.Forms.ContentView {
 
 		private sealed partial class TestResultTemplate {
+			internal object[] parentValues;
+
 			internal object LoadDataTemplate() {
 				var layout = new StackLayout {
 					Orientation = StackOrientation.Horizontal,

@@ -1,14 +1,11 @@
-using Torvevik.Core.Shared.Logging;
-using GarviRex.Forms.Commands;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Popups;
-using GarviRex.Forms.Controls.Popups.QRCode;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.HealthCard.Domain;
-using GarviRex.Forms.Features.QRReader;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Resource.Helpers;
-using GarviRex.Common.Rendering.Unified.QR.Segmented;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
+using GarviRex.Common.Rendering.QR.Segmented;
 using GarviRex.Common.Unified.Extensions;
 using GarviRex.Common.Unified.Features.HealthCards;
 using GarviRex.Common.Unified.Features.HealthCards.CovidSearch;
@@ -25,7 +22,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Features.HealthCard
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SmartHealthCardView : ContentView
     {
     }

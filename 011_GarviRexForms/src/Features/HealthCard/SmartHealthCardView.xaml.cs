@@ -42,8 +42,8 @@ namespace GarviRex.Forms.Features.HealthCard
             Resources = resources;
             resources.Add("InverseBoolConverter", inverseBoolConverter);
             resources.Add("ObservationResultConverter", observationResultConverter);
-            resources.Add("VaccineTemplate", new DataTemplate(CreateVaccineTemplate));
-            resources.Add("TestTemplate", new DataTemplate(CreateTestTemplate));
+            resources.Add("VaccineTemplate", CreateImmunizationTemplate());
+            resources.Add("TestTemplate", new DataTemplate(new TestResultTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
 
             this.SetBinding(IsVisibleProperty, "HasHealthCardBound");
 

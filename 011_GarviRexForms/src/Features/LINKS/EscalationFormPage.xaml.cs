@@ -1,8 +1,6 @@
 using System;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Account;
-using GarviRex.Forms.Features.Base;
-using GarviRex.Forms.Services.RemoteSettings;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

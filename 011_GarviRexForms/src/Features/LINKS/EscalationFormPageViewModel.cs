@@ -1,10 +1,8 @@
 using Torvevik.Core.Common;
-using Torvevik.Core.Xamarin;
 using GarviRex.Common.Unified.Features.Support;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Shared;
 using GarviRex.Forms.Features.Users;
-using GarviRex.Forms.Features.Users.Consent.Views;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.PlatformServices;
@@ -705,8 +703,7 @@ namespace GarviRex.Forms.Features.LINKS
                 return;
             }
 
-            // With offline support enabled, the call may return no response. A null response is
-            // treated the same as one with errors.
+            // A null response is treated the same as one with errors.
             var response = await apiService
                 .Execute(c => c.SubmitEscalationForm(new SubmitHealthCardEscalationFormContract
                 {
@@ -724,7 +721,7 @@ namespace GarviRex.Forms.Features.LINKS
                     GuardianName = $"{App.LicenseState.FirstName} {App.LicenseState.LastName}",
                     CallbackNumber = CallbackNumber,
                     AppVersion = GarviRex.Forms.Helpers.DeviceInfo.Current.AppVersion,
-                }), enableOfflineSupport: true, message: "Oops");
+                }), true, true, "Oops");
 
             // Only a non-null response without errors confirms success and leaves the page.
             // Otherwise the form stays filled in so the user can try again.

@@ -1,5 +1,5 @@
-using Torvevik.Core.Common.Commands;
-using GarviRex.Common.Helpers;
+using GarviRex.Common.Unified.Compatibility;
+using GarviRex.Common.Unified.Helpers;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;

@@ -1,4 +1,5 @@
 using GarviRex.Common.Unified.Features.Licenses;
+using GarviRex.Common.Unified.Extensions;
 using Torvevik.Core.Common.Extensions;
 using GarviRex.Forms.Behaviors;
 using GarviRex.Forms.Configuration;
@@ -13,6 +14,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using SoundEffects = GarviRex.Forms.Resource.Helpers.SoundEffects;
 
 namespace GarviRex.Forms.Features.License
 {
@@ -197,7 +199,7 @@ namespace GarviRex.Forms.Features.License
                 if (e != null)
                 {
                     var popup = new Popup("alreadyLinkedPopup", "Oops");
-                    popup.AddText(e.ErrorMessage, isError: false);
+                    popup.AddText(e.ErrorMessage);
                     popup.AddPositiveAction("Submit to Support", async () =>
                     {
                         // The ticket is sent with the same trimmed contract that was rejected, so
@@ -260,7 +262,7 @@ namespace GarviRex.Forms.Features.License
             {
                 await DialogService.ShowError(
                     $"We are unable to read the barcode on your license. Please turn your flashlight on and try again.",
-                    "Oops", "Close", fireAndForget: false);
+                    "Oops", "Close");
                 App.Logger.LogError("Add License Scan - Could not parse PDF417 code on back of physical license.");
                 return;
             }
@@ -283,7 +285,7 @@ namespace GarviRex.Forms.Features.License
         }
 
         protected override bool ShouldScanForMdl => false;
-        protected override Task MdlHandleEngage(Common.Iso18013.SessionManagers.Reader.IMdlReadEngageRequest arg, System.Threading.CancellationToken cancellationToken)
+        protected override Task MdlHandleEngage(global::Common.Iso18013.SessionManagers.Reader.IMdlReadEngageRequest arg, System.Threading.CancellationToken cancellationToken)
         {
             throw new NotSupportedException();
         }

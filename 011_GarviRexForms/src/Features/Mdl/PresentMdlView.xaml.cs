@@ -2,7 +2,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using GarviRex.Forms.Configuration;
 using System.Threading.Tasks;
-using Xamarin.CommunityToolkit.Behaviors;
 using ZXing.Common;
 
 namespace GarviRex.Forms.Features.Mdl

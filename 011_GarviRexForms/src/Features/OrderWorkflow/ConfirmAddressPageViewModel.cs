@@ -1,9 +1,7 @@
 using GarviRex.Common.Unified.Features.Renewals;
-using GarviRex.Forms.Configuration.App;
+using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Localization.Interfaces;
 using GarviRex.Forms.Network;
-using Torvevik.Validation;
 
 
 using System;
@@ -13,7 +11,6 @@ using System.Threading.Tasks;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using GarviRex.Common.Unified.Compatibility;
-using Torvevik.Core.Shared.Extensions;
 
 
 namespace GarviRex.Forms.Features.OrderWorkflow
@@ -101,7 +98,7 @@ namespace GarviRex.Forms.Features.OrderWorkflow
 
             // Subscribers pick the flow by message name; the payment URL is the only argument, so
             // Result must be set when there are no errors.
-            MessagingCenter.Send(this, renewal.IsDuplicate ? "StartDuplicatePayment" : "StartRenewalPayment", paymentToken.Result.Url);
+            MessagingCenter.Send(this, renewal.IsDuplicate ? MessageCenterKeys.NavigateToOrderSuccessAndDuplicatePage : MessageCenterKeys.NavigateToOrderSuccessAndRenewPage, paymentToken.Result.Url);
         }
 
         private void ExecuteCloseCommand()

@@ -26,7 +26,7 @@ namespace GarviRex.Forms.Features.Pin
             InitializeComponent();
             viewModel.Navigation = Navigation;
             BindingContext = viewModel;
-            NavigationPage.SetHasNavigationBar(this, false);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
         }
 
         private bool forgotClicked = false;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using GarviRex.Common.Features.Renewals;
+using GarviRex.Common.Unified.Features.Renewals;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.OrderWorkflow;
 using GarviRex.Forms.Network;

@@ -2,10 +2,8 @@ namespace GarviRex.Forms.Features.Renewal
 {
 	using System;
 	using System.Threading.Tasks;
-	using GarviRex.Common.Unified.Features.Orders;
 	using GarviRex.Common.Unified.Features.Renewals;
 	using GarviRex.Forms.Configuration;
-	using GarviRex.Forms.Features.Licenses;
 	using GarviRex.Forms.Features.OrderWorkflow;
 	using GarviRex.Forms.Helpers;
 	using GarviRex.Forms.Network;

@@ -1,7 +1,6 @@
 namespace GarviRex.Forms.Features.Renewal
 {
 	using GarviRex.Forms.Features.OrderWorkflow;
-	using GarviRex.Forms.Views;
 	using Xamarin.Forms.Xaml;
 
 

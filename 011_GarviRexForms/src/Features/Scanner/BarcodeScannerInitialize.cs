@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using GarviRex.Forms.VersionClient;
 using ZXing.Net.Mobile.Forms;
 
 namespace GarviRex.Forms.Features.Scanner

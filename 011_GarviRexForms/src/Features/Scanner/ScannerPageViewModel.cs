@@ -18,6 +18,7 @@ using Device = Xamarin.Forms.Device;
 using Common.Iso18013.NfcTransport;
 using Common.Iso18013.SessionManagers.Reader;
 using Common.Iso18013;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
 namespace GarviRex.Forms.Features.Scanner
 {

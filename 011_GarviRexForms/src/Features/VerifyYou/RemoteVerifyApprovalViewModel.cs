@@ -1,7 +1,7 @@
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common.Unified.Extensions;
 using GarviRex.Common.Unified.Features.VerifyYouRemote;
-using GarviRex.Forms.Configuration.App;
+using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;
 using System;
@@ -155,12 +155,12 @@ namespace GarviRex.Forms.Features.VerifyYou
         {
             // Unused name parts leave inner double spaces, and Trim only removes the outer ones.
             // For example, an empty middle name gives "Ann  Lee".
-            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.PersonalInformation) ? $"{App.LicenseState.FirstName} {App.LicenseState.MiddleName} {App.LicenseState.LastName} {App.LicenseState.Suffix}".Trim() : string.Empty;
+            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.Name) ? $"{App.LicenseState.FirstName} {App.LicenseState.MiddleName} {App.LicenseState.LastName} {App.LicenseState.Suffix}".Trim() : string.Empty;
         }
 
         public string LicenseStatus
         {
-            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.PersonalStatus) ? App.LicenseState.PersonalStatus : string.Empty;
+            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.LicenseStatus) ? App.LicenseState.PersonalStatus : string.Empty;
         }
 
         public string LicenseClass
@@ -175,7 +175,7 @@ namespace GarviRex.Forms.Features.VerifyYou
 
         public string AuditNumber
         {
-            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.LicenseAudit) ? App.LicenseState.AuditNumber : string.Empty;
+            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.AuditNumber) ? App.LicenseState.AuditNumber : string.Empty;
         }
 
         public string DateOfIssue
@@ -185,7 +185,7 @@ namespace GarviRex.Forms.Features.VerifyYou
 
         public string ExpirationDate
         {
-            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.DateOfExpiration) ? App.LicenseState.LicenseExpireDate.ToShortDateString() : string.Empty;
+            get => DataScopes.HasFlag(VerifyYouRemoteDataScopes.LicenseExpirationDate) ? App.LicenseState.LicenseExpireDate.ToShortDateString() : string.Empty;
         }
 
         public string DateOfBirth
@@ -229,13 +229,13 @@ namespace GarviRex.Forms.Features.VerifyYou
                 return;
             }
             var processVerifyYouRemoteRequest = new VerifyYouRemoteResponseContract { Approve = approved };
-            // Either scope attaches the stored health card JWS under the CovidHealthCard key. If
+            // Either scope attaches the stored health card JWS under the VaccinationStatus key. If
             // no card state is loaded, the value added is null.
-            if (DataScopes.HasFlag(VerifyYouRemoteDataScopes.CovidHealthCard) ||
+            if (DataScopes.HasFlag(VerifyYouRemoteDataScopes.VaccinationStatus) ||
                 DataScopes.HasFlag(VerifyYouRemoteDataScopes.VaccinationDate))
             {
                 processVerifyYouRemoteRequest.DataAttributesFromDevice
-                    .Add(VerifyYouRemoteDataScopes.CovidHealthCard, App.CovidHealthCardState?.Jws);
+                    .Add(VerifyYouRemoteDataScopes.VaccinationStatus, App.CovidHealthCardState?.Jws);
             }
 
             CommandResultBase<VerifyYouRemoteResultContract> remoteVerifyAnswer;

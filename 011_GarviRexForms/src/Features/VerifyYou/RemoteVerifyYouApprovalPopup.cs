@@ -6,6 +6,7 @@ using GarviRex.Forms.Controls.Labels;
 using Xamarin.CommunityToolkit.UI.Views;
 using GarviRex.Forms.Controls.Popups;
 using GarviRex.Forms.Resource.Helpers;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
 namespace GarviRex.Forms.Features.VerifyYou
 {
@@ -21,15 +22,15 @@ namespace GarviRex.Forms.Features.VerifyYou
         private double totalSeconds;
 
         public RemoteVerifyYouApprovalPopup(
-            string automationId,
-            string headerText,
-            string acceptText,
-            Func<RemoteVerifyYouBasePopup, Task> acceptAction,
-            string rejectText,
-            Func<RemoteVerifyYouBasePopup, Task> rejectAction,
-            string code = null,
-            DateTimeOffset? expiration = null)
-            : base(automationId, headerText, acceptText, acceptAction, rejectText, rejectAction)
+            string identifier,
+            string header,
+            string actionButtonText,
+            Func<RemoteVerifyYouBasePopup, Task> actionButtonWork,
+            string rejectButtonText,
+            Func<RemoteVerifyYouBasePopup, Task> rejectButtonWork,
+            string authenticationCode = null,
+            DateTimeOffset? expirationTimestamp = null)
+            : base(identifier, header, actionButtonText, actionButtonWork, rejectButtonText, rejectButtonWork)
         {
             this.messageLabel = new Label
             {
@@ -66,8 +67,8 @@ namespace GarviRex.Forms.Features.VerifyYou
 
             // These must be set after all the labels exist, because the EnteredCode setter writes
             // to codeLabel.
-            EnteredCode = code;
-            Expiration = expiration;
+            EnteredCode = authenticationCode;
+            Expiration = expirationTimestamp;
 
             // The code, countdown and progress bar are added only when a code is present. Without
             // an expiration the countdown never starts.

@@ -34,7 +34,7 @@ namespace GarviRex.Forms.Features.VerifyYou
             };
             // Each action receives this popup, so its handler can read EnteredCode or change the
             // button text.
-            AddActionButton(this.btnReject, async () => await rejectAction(this), showLoadingProgress: false);
+            AddActionButton(this.btnReject, async () => await rejectAction(this));
         }
 
         public RemoteVerifyYouBasePopup(
@@ -50,7 +50,7 @@ namespace GarviRex.Forms.Features.VerifyYou
             {
                 Text = acceptText,
             };
-            AddActionButton(this.btnApprove, async () => await acceptAction(this), showLoadingProgress: false);
+            AddActionButton(this.btnApprove, async () => await acceptAction(this));
         }
 
         public abstract string EnteredCode { get; set; }

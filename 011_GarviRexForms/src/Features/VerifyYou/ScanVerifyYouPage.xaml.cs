@@ -1,5 +1,4 @@
 using GarviRex.Forms.AppLinks;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Common.Iso18013.OfflineRetrieval.Request;
 using Common.Iso18013.SessionManagers.Reader;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Forms.AppLinks;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Popups;
@@ -25,6 +25,7 @@ using GarviRex.Common.Unified.Features.VerifyYou;
 using GarviRex.Common.Unified.Features.VerifyYouRemote;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using SoundEffects = GarviRex.Forms.Resource.Helpers.SoundEffects;
 
 namespace GarviRex.Forms.Features.VerifyYou;
 
@@ -90,7 +91,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 			await DialogService.ShowError("You have scanned an invalid barcode.", "Oops", "Close", delegate
 			{
 				StartScanner();
-			}, withLoadingDialog: false);
+			});
 		}
 	}
 
@@ -239,11 +240,11 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		if (verifyYouProContract != null)
 		{
 			verifyYouProContract.VerifyYouMessage = result.BarcodeData;
-			value = (await apiService.Execute((IApiClient x) => x.VerifyOther(verifyYouProContract), withLoadingDialog: false, stopIfBusy: true, "Oops"))?.Result;
+			value = (await apiService.Execute((IApiClient x) => x.VerifyOther(verifyYouProContract), showLoading: false, validationErrorPopupTitle: "Oops"))?.Result;
 		}
 		else
 		{
-			value = (await apiService.Execute((IApiClient x) => x.VerifyOther(result.BarcodeData), withLoadingDialog: false, stopIfBusy: true, "Oops"))?.Result;
+			value = (await apiService.Execute((IApiClient x) => x.VerifyOther(result.BarcodeData), showLoading: false, validationErrorPopupTitle: "Oops"))?.Result;
 		}
 		DialogService.HideLoading();
 		if (value != null)
@@ -268,7 +269,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		ParsedBarcodeContract license = ParseBarcodeService.ParseBarcode(result.BarcodeData);
 		if (license == null)
 		{
-			await DialogService.ShowError("We are unable to read the barcode on your license. Please turn your flashlight on and try again.", "Oops", "Close", null, withLoadingDialog: false);
+			await DialogService.ShowError("We are unable to read the barcode on your license. Please turn your flashlight on and try again.", "Oops", "Close", null);
 			App.Logger.LogError("Verify You Scan - Could not parse PDF417 code on back of physical license.");
 			return;
 		}
@@ -289,7 +290,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 			DateOfBirth = license.DateOfBirth,
 			ExpirationDate = license.ExpirationDate
 		};
-		VerifyYouContract value = (await apiService.Execute((IApiClient x) => x.VerifyPhysicalLicense(contract), withLoadingDialog: false, stopIfBusy: true, "Oops"))?.Result;
+		VerifyYouContract value = (await apiService.Execute((IApiClient x) => x.VerifyPhysicalLicense(contract), showLoading: false, validationErrorPopupTitle: "Oops"))?.Result;
 		// Server results are used only for Dorneto credentials; other licenses, or a failed
 		// call, show just the name and coarse age parsed locally from the barcode.
 		if (!contract.IsDornetoCredential || value == null)
@@ -301,12 +302,12 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				{
 					new VerifyYouScopeData
 					{
-						Scope = VerifyYouDataScopes.Name,
+						Scope = VerifyYouDataScopes.LicenseNameAccess,
 						ScopeData = formattedName
 					},
 					new VerifyYouScopeData
 					{
-						Scope = VerifyYouDataScopes.Age,
+						Scope = VerifyYouDataScopes.CoarseAgeCheck,
 						ScopeData = license.DateOfBirth.GetCoarseAge(TimeZoneInfo.Local)
 					}
 				}
@@ -320,7 +321,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 	{
 		VerifyYouPopup currentPage = new VerifyYouPopup("scanVerifyResultPopup", "VerifyYou™ Results", verifyYouContract)
 		{
-			SubHeaderText = ((verifyYouContract.CredentialType == DornetoCredentialType.DriversLicense) ? "Driver's License" : "Identification Card"),
+			SubHeaderText = ((verifyYouContract.CredentialType == DornetoCredentialType.DriverLicense) ? "Driver's License" : "Identification Card"),
 			IsLargePopup = true
 		};
 		currentPage.AddDismiss(async delegate
@@ -328,7 +329,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 			SoundEffects.Dismiss();
 			await StartScanner();
 		});
-		await currentPage.Show(canBeDismissed: true);
+		await currentPage.Show();
 	}
 
 	private async Task<VerifyYouProContract> GetVerifyYouProContract()
@@ -373,7 +374,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		{
 			App.VerifyYouProCompanyDelta = null;
 		});
-		await currentPopup.Show(canBeDismissed: true);
+		await currentPopup.Show();
 	}
 
 	private async Task HandleSmartHealthCardScan(BarcodeScanResult barcodeScanResult)
@@ -394,7 +395,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				await DialogService.ShowError("There was an error verifying this SMART Health Card", "Oops", "Close", async delegate
 				{
 					await StartScanner();
-				}, withLoadingDialog: false);
+				});
 				return;
 			}
 			// Segments are keyed by part number, so rescanning the same part is rejected instead
@@ -405,7 +406,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				await DialogService.ShowError("This barcode has already been scanned. Please scan the next barcode.", "Oops", "Close", async delegate
 				{
 					await StartScanner();
-				}, withLoadingDialog: false);
+				});
 				return;
 			}
 			// The 4-character "N/M/" header is stripped so only the payload is stored; e.g.
@@ -457,7 +458,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 			await DialogService.ShowError("There was an error verifying this SMART Health Card", "Oops", "Close", async delegate
 			{
 				await StartScanner();
-			}, withLoadingDialog: false);
+			});
 			return;
 		}
 		results.VerifyYouProCompanyId = App.CurrentUserState.VerifyYouProCompanyId;
@@ -471,12 +472,12 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		});
 		// The popup is shown before the scan is logged, so the user sees the result even if
 		// logging is slow or fails.
-		await verifyYouHealthCardPopup.Show(canBeDismissed: true);
+		await verifyYouHealthCardPopup.Show();
 		DialogService.HideLoading();
 		// Logging is skipped offline; the shown result does not depend on it.
 		if (Connectivity.NetworkAccess != NetworkAccess.None)
 		{
-			CommandResultBase commandResultBase = await apiService.Execute((IApiClient x) => x.LogVerifyYouHealthCardScan(results), withLoadingDialog: false, stopIfBusy: false, "Oops");
+			CommandResultBase commandResultBase = await apiService.Execute((IApiClient x) => x.LogVerifyYouHealthCardScan(results), showLoading: false, validationErrorPopupTitle: "Oops");
 			if (commandResultBase != null)
 			{
 				_ = commandResultBase.HasErrors;
@@ -491,7 +492,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		// other https codes get the unsupported-code error.
 		if (!esValid || !Uri.Host.EndsWith(".garvirex.com", StringComparison.InvariantCultureIgnoreCase) || !Uri.Host.Contains("link"))
 		{
-			await DialogService.ShowError("GarviRex only supports VerifyYou codes and SMART Health Cards. Please try a different code.", "Oops", "Close", null, withLoadingDialog: false);
+			await DialogService.ShowError("GarviRex only supports VerifyYou codes and SMART Health Cards. Please try a different code.", "Oops", "Close", null);
 			return;
 		}
 		if (App.LicenseState == null)
@@ -504,13 +505,13 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		{
 			if (link.Parameters.TryGetValue("token", out var linkToken))
 			{
-				CommandResultBase<VerifyYouRemoteContract> commandResultBase = await apiService.Execute((IApiClient c) => c.ValidateRemoteVerifyYouLink(linkToken), withLoadingDialog: true, stopIfBusy: false, "Oops");
+				CommandResultBase<VerifyYouRemoteContract> commandResultBase = await apiService.Execute((IApiClient c) => c.ValidateRemoteVerifyYouLink(linkToken), showLoading: true, validationErrorPopupTitle: "Oops");
 				if (commandResultBase == null)
 				{
 					await DialogService.ShowError("Error", "There was an error submitting your response, please try again.", "Close", async delegate
 					{
 						await StartScanner();
-					}, withLoadingDialog: false);
+					});
 				}
 				else if (!string.IsNullOrEmpty(commandResultBase.Result?.ErrorMessage) || commandResultBase.HasErrors)
 				{
@@ -519,7 +520,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 					await DialogService.ShowError("Error", commandResultBase.Result?.ErrorMessage ?? commandResultBase.Errors.First().ErrorMessage, "Close", async delegate
 					{
 						await StartScanner();
-					}, withLoadingDialog: false);
+					});
 				}
 				else
 				{
@@ -545,7 +546,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 						}
 						else
 						{
-							await DialogService.ShowError("Error", vm.ErrorMessage ?? "An unknown error has occurred, please try again later.", "Close", null, withLoadingDialog: false);
+							await DialogService.ShowError("Error", vm.ErrorMessage ?? "An unknown error has occurred, please try again later.", "Close", null);
 						}
 						await StartScanner();
 					};
@@ -594,6 +595,24 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		}
 	}
 
+	/// <summary>
+	/// Connects over the first mode the holder offers and runs one read; while it runs, page
+	/// appear and disappear events leave the scanner and the session alone.
+	/// </summary>
+	protected override async Task MdlHandleEngage(IMdlReadEngageRequest arg, CancellationToken cancellationToken)
+	{
+		IsConnectingToMdl = true;
+		try
+		{
+			IMdlReadHandle mdlConnection = await arg.ConnectUsing(arg.MdlSupportedModes.First(), cancellationToken);
+			await RunSession(mdlConnection, cancellationToken);
+		}
+		finally
+		{
+			IsConnectingToMdl = false;
+		}
+	}
+
 	private async Task RunSession(IMdlReadHandle mdlConnection, CancellationToken cancellationToken)
 	{
 		DeviceRequest deviceRequest = new DeviceRequest
@@ -636,7 +655,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		{
 			docRequestCancel.Cancel();
 		});
-		await currentPopup.Show(canBeDismissed: true);
+		await currentPopup.Show();
 		try
 		{
 			IReadResponse readResponse = await mdlConnection.Request(deviceRequest, docRequestCancel.Token);
@@ -656,7 +675,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				{
 					confirmed.TrySetResult(result: true);
 				});
-				await currentPopup.Show(canBeDismissed: true);
+				await currentPopup.Show();
 				// Waits for the user to dismiss the popup, so the session does not end while a
 				// popup is still on screen.
 				await confirmed.Task;
@@ -675,7 +694,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				SoundEffects.Dismiss();
 				done.TrySetResult(result: true);
 			});
-			await newPayLoad.Show(canBeDismissed: true);
+			await newPayLoad.Show();
 			await done.Task;
 		}
 		catch (TaskCanceledException)
@@ -704,7 +723,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 			{
 				confirmedError.TrySetResult(result: true);
 			});
-			await obj.Show(canBeDismissed: true);
+			await obj.Show();
 			await confirmedError.Task;
 		}
 	}

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using GarviRex.Common.Rendering.Unified.QR;
+using GarviRex.Common.Rendering.QR;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Mdl.Obsolete;
 using GarviRex.Forms.Helpers;
@@ -94,22 +94,22 @@ namespace GarviRex.Forms.Features.VerifyYou
 			var portraitProvider =
 				licenseDetailsState.LicenseMedia.FirstOrDefault(x => x.LicenseMediaType == "FrontPortrait");
 
-			// Timestamp and Portrait are always shared, matching the footnote under the switches.
-			VerifyYouDataScopes scope = VerifyYouDataScopes.Timestamp | VerifyYouDataScopes.Portrait;
+			// Status and Portrait are always shared, matching the footnote under the switches.
+			VerifyYouDataScopes scope = VerifyYouDataScopes.ValidLicenseCheck | VerifyYouDataScopes.DriversLicensePortrait;
 			
 			if (ageEnabled)
 			{
-				scope |= VerifyYouDataScopes.DateOfBirth;
+				scope |= VerifyYouDataScopes.CoarseAgeCheck;
 			}
 
 			if (nameEnabled)
 			{
-				scope |= VerifyYouDataScopes.Name;
+				scope |= VerifyYouDataScopes.LicenseNameAccess;
 			}
 
 			if (licenseNumberEnabled)
 			{
-				scope |= VerifyYouDataScopes.DriverLicenseNumber;
+				scope |= VerifyYouDataScopes.LicenseNumberAccess;
 			}
 
 			var canvas = e.Surface?.Canvas;

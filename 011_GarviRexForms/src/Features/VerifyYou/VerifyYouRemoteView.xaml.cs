@@ -1,6 +1,3 @@
-using Torvevik.Core.Common.Dispatching;
-using GarviRex.Common.Rendering.Unified.InputProcessing;
-using GarviRex.Common.Rendering.Unified.InputProcessing.Events;
 using GarviRex.Common.Unified.Features.VerifyYouRemote;
 using GarviRex.Common.Unified.Helpers;
 using GarviRex.Forms.Configuration;
@@ -14,6 +11,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
 namespace GarviRex.Forms.Features.VerifyYou
 {

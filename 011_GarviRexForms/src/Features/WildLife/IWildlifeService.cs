@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using GarviRex.Forms.Models.Wildlife;
 using Xamarin.Essentials;
 
 namespace GarviRex.Forms.Features.WildLife

@@ -1,19 +1,6 @@
-using Torvevik.Core.Shared.Extensions;
 using GarviRex.Common;
 using GarviRex.Forms.AppLinks;
-using GarviRex.Forms.Features.CheckOut;
 using GarviRex.Forms.Features.Dashboard;
-using GarviRex.Forms.Features.WildLife.Views;
-using GarviRex.Forms.Features.WildLife.Views.CredentialSelection;
-using GarviRex.Forms.Features.WildLife.Views.Dcql.Failed;
-using GarviRex.Forms.Features.WildLife.Views.Dcql.Menu;
-using GarviRex.Forms.Features.WildLife.Views.Dcql.Success;
-using GarviRex.Forms.Features.WildLife.Views.Revoked;
-using GarviRex.Forms.Features.WildLife.Views.VerifierBlocked;
-using GarviRex.Forms.ObveTia.Features.Wildlife.Verification.Views.Accepted;
-using GarviRex.Forms.ObveTia.Features.Wildlife.Verification.Views.Failed;
-using GarviRex.Forms.Helpers.TinyIoC;
-using GarviRex.Forms.Services.Configuration;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

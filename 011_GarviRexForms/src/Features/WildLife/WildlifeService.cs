@@ -111,8 +111,8 @@ namespace GarviRex.Forms.Features.WildLife
             // never reaches the returned result. ConfigureAwait(false) means the code after this
             // await may not run on the UI thread.
             var result = await this.apiService.Execute((x) => x.GetWildlifeTagsUrl(requestModel),
-                    displayError: true,
-                    showDialog: false)
+                    showErrors: true,
+                    showLoading: false)
                 .ConfigureAwait(false);
             if (result == null || result.HasErrors)
             {
@@ -148,8 +148,8 @@ namespace GarviRex.Forms.Features.WildLife
             // Same request as OpenTagsUrl, sent to the dashboard endpoint, with an
             // account-specific message on failure.
             var result = await this.apiService.Execute((x) => x.GetWildlifeDashboardUrl(requestModel),
-                    displayError: true,
-                    showDialog: false)
+                    showErrors: true,
+                    showLoading: false)
                 .ConfigureAwait(false);
             if (result == null || result.HasErrors)
             {

@@ -1,5 +1,4 @@
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Features.Licenses;
 using GarviRex.Forms.Helpers;
 using System.Threading.Tasks;
 using Xamarin.Forms;

@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
-using GarviRex.Common.Features.Licenses;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Features.Updates;
 using GarviRex.Forms.Features.Users;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Users;
-using GarviRex.Forms.Features.Users.Api;
 
 namespace GarviRex.Forms.Notifications.NotificationType;
 

@@ -10,7 +10,7 @@ namespace GarviRex.Forms.Resource.Helpers;
 /// </summary>
 public static class SoundEffects
 {
-    public static void Scanned(int numOfVibrations, int vibrateLength = 250)
+    public static void Scanned(int numOfVibrations = 1, int vibrateLength = 250)
     {
         var audio = CrossSimpleAudioPlayer.Current;
         audio.Load("scanned.mp3");
@@ -36,12 +36,12 @@ public static class SoundEffects
     /// <summary>
     /// Uses shorter default pulses than Scanned and Valid.
     /// </summary>
-    public static void Invalid(int numOfVibrations, int vibrateLength = 100)
+    public static void Invalid(int soundPlays, int delayBetweenPlays = 100)
     {
         var audio = CrossSimpleAudioPlayer.Current;
         audio.Load("invalid.mp3");
         audio.Play();
-        SetVibration(numOfVibrations, vibrateLength);
+        SetVibration(soundPlays, delayBetweenPlays);
     }
 
     /// <summary>

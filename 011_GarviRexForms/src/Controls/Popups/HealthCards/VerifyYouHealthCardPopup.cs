@@ -36,7 +36,7 @@ namespace GarviRex.Forms.Controls.Popups.HealthCards
             if (!scannedHealthCardDto.VaccinePatientDto.TestResults.Any() && !scannedHealthCardDto.VaccinePatientDto.Vaccines.Any())
             {
 
-                AddView(new Image
+                AddView(new Xamarin.Forms.Image
                 {
                     HorizontalOptions = LayoutOptions.CenterAndExpand,
                     Source = "warning",

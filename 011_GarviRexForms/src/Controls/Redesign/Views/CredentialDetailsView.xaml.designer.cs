@@ -38,7 +38,7 @@ namespace GarviRex.Forms.Controls.Redesign.Views {
             var type = (global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementType)global::System.Enum.Parse(typeof(global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementType), label.ClassId);
             switch (type)
             {
-                case global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementType.Phone:
+                case global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementType.PhoneNumber:
                     global::Xamarin.Essentials.PhoneDialer.Open(global::System.Text.RegularExpressions.Regex.Replace(label.Text, "[A-Za-z-{}() ]", string.Empty));
                     break;
                 case global::GarviRex.Common.Unified.Features.Credentials.CredentialDataElementType.Address:

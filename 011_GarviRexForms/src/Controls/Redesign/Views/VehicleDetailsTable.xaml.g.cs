@@ -6,7 +6,6 @@ namespace GarviRex.Forms.Controls.Redesign.Views {
     using Xamarin.Forms.Xaml;
     
     
-    [Xamarin.Forms.Xaml.XamlFilePathAttribute("Controls/Redesign/Views/VehicleDetailsTable.xaml")]
     public partial class VehicleDetailsTable : Xamarin.Forms.ContentView {
         
         public VehicleDetailsTable() {

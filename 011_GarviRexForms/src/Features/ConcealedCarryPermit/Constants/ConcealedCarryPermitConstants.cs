@@ -1,4 +1,4 @@
-using GarviRex.Forms.Configuration.App;
+using static GarviRex.Forms.Configuration.App;
 
 namespace GarviRex.Forms.Features.ConcealedCarryPermit.Constants
 {

@@ -56,7 +56,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services
         public async Task<bool> Delete(RequestConfig config, System.Guid referenceId)
         {
 
-            var result = await credentialService.Delete(config, referenceId, CredentialType.ConcealedCarryPermit);
+            var result = await credentialService.Delete(config, referenceId, CredentialType.LAConcealedCarryPermit);
 
             // The dialog is shown only when the request asks for errors; background callers get
             // just the false result.
@@ -70,7 +70,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services
         }
         public async Task<List<ConcealedCarryPermitModel>> FetchPermitsList(RequestConfig config)
         {
-            var permits = await credentialService.FetchCredentialList(config, CredentialType.ConcealedCarryPermit);
+            var permits = await credentialService.FetchCredentialList(config, CredentialType.LAConcealedCarryPermit);
 
             // A null list makes this comparison false, so a null result reaches the Select below.
             // An empty list returns a new empty list.
@@ -84,7 +84,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services
 
         public async Task<List<ConcealedCarryPermitModel>> FetchPermitsListAndDetails(RequestConfig config)
         {
-            var permits = await credentialService.FetchCredentialListAndDetails(config, CredentialType.ConcealedCarryPermit);
+            var permits = await credentialService.FetchCredentialListAndDetails(config, CredentialType.LAConcealedCarryPermit);
 
             // Unlike FetchPermitsList, an empty or null result returns null here, not an empty
             // list, so callers must check for null.
@@ -121,7 +121,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services
             // any permit fields are mapped.
             var type = credential.Elements.GetConcealedCarryPermitSearchResponseType();
 
-            if (type != ConcealedCarryPermitSearchResponseType.Success)
+            if (type != ConcealedCarryPermitSearchResponseType.Found)
             {
                 return new ConcealedCarryPermitModel
                 {

@@ -6,7 +6,6 @@ using GarviRex.Forms.Cache;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Credentials.Services;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Models;
-using GarviRex.Forms.VersionClient;
 using Refit;
 
 namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services

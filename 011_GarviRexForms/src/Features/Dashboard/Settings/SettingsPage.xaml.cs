@@ -11,6 +11,7 @@ using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.Account;
 using GarviRex.Forms.Features.Diagnostics.Pages;
 using GarviRex.Forms.Features.Duplicate;
+using GarviRex.Forms.Features.FaceTec.Constants;
 using GarviRex.Forms.Features.FaceTec.Models;
 using GarviRex.Forms.Features.FaceTec.Services;
 using GarviRex.Forms.Features.LINKS;
@@ -28,6 +29,7 @@ using GarviRex.Forms.PlatformServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
+using Colors = GarviRex.Forms.Resource.Helpers.Colors;
 
 namespace GarviRex.Forms.Features.Dashboard.Settings
 {

@@ -126,7 +126,7 @@ namespace GarviRex.Forms.Features.FaceTec.Services
             var request = SignedRequestHelper.Build("CredentialFacialMatchDto", new CredentialFacialMatchDto
             {
                 SessionId = session.Result.Token,
-                Type = CredentialType.Mobile,
+                Type = CredentialType.LAmDL,
                 FaceScan = result.Result.FaceScanBase64,
                 AuditTrailImage = result.Result.AuditTrailCompressedBase64,
                 LowQualityAuditTrailImage = result.Result.LowQualityAuditTrailCompressedBase64

@@ -16,7 +16,7 @@ namespace GarviRex.Forms.Features.HealthCard.Domain
     /// <summary>
     /// Defaults to a health card so a new model needs no type set.
     /// </summary>
-    public CredentialType Type { get; set; } = CredentialType.HealthCard;
+    public CredentialType Type { get; set; } = CredentialType.LAHealthCard;
 
     public string Status { get; set; }
 

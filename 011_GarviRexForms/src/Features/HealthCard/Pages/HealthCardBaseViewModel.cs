@@ -3,14 +3,14 @@ using System.Threading.Tasks;
 using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.HealthCards;
 using GarviRex.Common.Unified.Features.Licenses;
-using GarviRex.Forms.Configuration.App;
+using GarviRex.Forms.Configuration;
+using static GarviRex.Forms.Configuration.App;
 using GarviRex.Forms.Credentials.Domain;
 using GarviRex.Forms.Credentials.Helpers;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Features.HealthCard.Domain;
 using GarviRex.Forms.Features.HealthCard.Services;
 using GarviRex.Forms.Helpers;
-using GarviRex.Common.Unified.Features.Immunizations.Extensions;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 
@@ -33,22 +33,22 @@ namespace GarviRex.Forms.Features.HealthCard.Pages
         {
             // A missing license becomes an empty contract, so the fields below are null rather
             // than throwing.
-            var license = ConfigState.LicenseState ?? new LicenseContract();
+            var license = App.LicenseState ?? new LicenseContract();
             // Self provisioning always requests partially vaccinated cards and carries any stored
             // legacy JWS.
             return await Provision(new HealthCardProvisionModel
             {
                 Ownership = Ownership.Self,
                 Number = license.DriverLicenseNumber,
-                Type = CredentialType.HealthCard,
-                LegacyJWS = ConfigState.CovidHealthCardState?.Jws,
+                Type = CredentialType.LAHealthCard,
+                LegacyJWS = App.CovidHealthCardState?.Jws,
                 DriversLicenseNumber = license?.DriverLicenseNumber,
                 AuditNumber = license?.AuditNumber,
                 FirstName = license?.FirstName,
                 MiddleName = license?.MiddleName,
                 LastName = license?.LastName,
                 Suffix = license?.Suffix,
-                DateOfBirth = ConfigState.LicenseDetailsState?.DateOfBirth
+                DateOfBirth = App.LicenseDetailsState?.DateOfBirth
                     .ToString(CultureInfo.InvariantCulture),
                 IssuePartiallyVaccinatedHealthCards = true
             });
@@ -71,10 +71,10 @@ namespace GarviRex.Forms.Features.HealthCard.Pages
 
             var buttonText = "Tap here for Assistance";
             // If Searching fails, display general error message
-            if (provision.SearchResponseType == SearchHealthCardResponseType.GeneralError)
+            if (provision.SearchResponseType == SearchHealthCardResponseType.Error)
                 await ShowGeneralErrorDialog(provision.SearchResponseMessage);
             // represents multiple matches
-            else if (provision.SearchResponseType == SearchHealthCardResponseType.MultipleFound)
+            else if (provision.SearchResponseType == SearchHealthCardResponseType.Requery)
                 await ShowDialogWithActionButton("Multiple Matches Found",
                     provision.SearchResponseMessage,
                     buttonText,
@@ -93,7 +93,7 @@ namespace GarviRex.Forms.Features.HealthCard.Pages
                     provision.SearchResponseMessage,
                     buttonText,
                     () => MessagingCenter.Send(App.MessageCenterSubscriber, "NavigateToSettingsHealthTab"));
-            else if (provision.SearchResponseType == SearchHealthCardResponseType.GuardianMismatch)
+            else if (provision.SearchResponseType == SearchHealthCardResponseType.GuardianNotFound)
                 await ShowDialogWithActionButton("Guardian Mismatch",
                     provision.SearchResponseMessage,
                     buttonText,

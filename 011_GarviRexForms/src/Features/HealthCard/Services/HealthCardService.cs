@@ -12,7 +12,7 @@ using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.Credentials.Helpers;
 using GarviRex.Common.Unified.Features.HealthCards;
 using GarviRex.Common.Unified.Features.HealthCards.Fhir;
-using GarviRex.Forms.Configuration.App;
+using static GarviRex.Forms.Configuration.App;
 using Newtonsoft.Json;
 using GarviRex.Forms.Helpers;
 
@@ -33,7 +33,7 @@ namespace GarviRex.Forms.Features.HealthCard.Services
 
         public async Task<List<HealthCardModel>> FetchCredentials(RequestConfig config)
         {
-            var cachedModels = await credentialService.FetchCredentialList(config, CredentialType.HealthCard);
+            var cachedModels = await credentialService.FetchCredentialList(config, CredentialType.LAHealthCard);
 
             // An empty or missing list yields null rather than an empty list, so callers must
             // check for null.
@@ -47,7 +47,7 @@ namespace GarviRex.Forms.Features.HealthCard.Services
         {
             // Same null-on-empty rule as FetchCredentials, but the list is fetched together with
             // its details.
-            var cachedModels = await credentialService.FetchCredentialListAndDetails(config, CredentialType.HealthCard);
+            var cachedModels = await credentialService.FetchCredentialListAndDetails(config, CredentialType.LAHealthCard);
 
             if (cachedModels == null || cachedModels.Count <= 0)
                 return null;
@@ -76,7 +76,7 @@ namespace GarviRex.Forms.Features.HealthCard.Services
         {
             var result = await credentialService.Delete(config,
                 referenceId,
-                CredentialType.HealthCard);
+                CredentialType.LAHealthCard);
 
             // The service result is returned either way; the dialog only appears when the caller
             // asked for errors.

@@ -8,7 +8,6 @@ using Refit;
 using GarviRex.Forms.Credentials.Services;
 using GarviRex.Forms.Features.Scanner;
 using GarviRex.Forms.Credentials.Network;
-using GarviRex.Forms.VersionClient;
 
 namespace GarviRex.Forms.Features.HealthCard.Services
 {

@@ -1,6 +1,5 @@
 using System;
 using GarviRex.Common.Unified;
-using GarviRex.Common.Unified.Features.Failures;
 using GarviRex.Common.Unified.Features.Licenses;
 using GarviRex.Common.Unified.Features.Rendering;
 using SimpleInjector;

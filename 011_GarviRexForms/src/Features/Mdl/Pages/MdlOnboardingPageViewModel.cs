@@ -1,5 +1,4 @@
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Database.Models;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.Mdl.ViewModels;
 using GarviRex.Forms.Features.Onboarding.Models;

@@ -1,4 +1,3 @@
-using GarviRex.Forms.ViewModels;
 using System;
 
 namespace GarviRex.Forms.Features.Mdl.Pages

@@ -21,10 +21,10 @@ public class MdlSettingsPageViewModel : BasePageViewModel
     public ICommand ApplySettingsCommand { get; set; }
     public ICommand ApplyDefaultsCommand { get; set; }
 
-    private Common.Iso18013.Crypto.KnownCurve selectedDeviceKeyCurve;
+    private global::Common.Iso18013.Crypto.KnownCurve selectedDeviceKeyCurve;
     private KeyMode selectedDeviceKeyMode;
 
-    private Common.Iso18013.Crypto.KnownCurve selectedSessionKeyCurve;
+    private global::Common.Iso18013.Crypto.KnownCurve selectedSessionKeyCurve;
 
     private BooleanOption selectedDebugDoubleSignValue;
     private BooleanOption selectedDebugCheckIdentValue;
@@ -52,9 +52,9 @@ public class MdlSettingsPageViewModel : BasePageViewModel
 
     public List<ModeOption> ModeOptions => this.mdlOptions.ModeOptions;
     public List<KeyMode> DeviceKeyModes => this.mdlOptions.DeviceKeyModes;
-    public List<Common.Iso18013.Crypto.KnownCurve> DeviceKeyCurves => this.mdlOptions.DeviceKeyCurves;
+    public List<global::Common.Iso18013.Crypto.KnownCurve> DeviceKeyCurves => this.mdlOptions.DeviceKeyCurves;
     public List<BooleanOption> BooleanOptions => this.mdlOptions.BooleanOptions;
-    public List<Common.Iso18013.Crypto.KnownCurve> SessionKeyCurves => this.mdlOptions.SessionKeyCurves;
+    public List<global::Common.Iso18013.Crypto.KnownCurve> SessionKeyCurves => this.mdlOptions.SessionKeyCurves;
 
     public ModeOption ModeOption
     {
@@ -78,7 +78,7 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         }
     }
 
-    public Common.Iso18013.Crypto.KnownCurve SelectedDeviceKeyCurve
+    public global::Common.Iso18013.Crypto.KnownCurve SelectedDeviceKeyCurve
     {
         get => selectedDeviceKeyCurve;
         set
@@ -89,7 +89,7 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         }
     }
 
-    public Common.Iso18013.Crypto.KnownCurve SelectedSessionKeyCurve
+    public global::Common.Iso18013.Crypto.KnownCurve SelectedSessionKeyCurve
     {
         get => selectedSessionKeyCurve;
         set
@@ -153,8 +153,8 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         // are used here so that SetModes still keeps the key choices consistent.
         ModeOption = mdlOptions.ModeOptions[0];
         SelectedDeviceKeyMode = mdlOptions.DeviceKeyModes[0];
-        SelectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
-        SelectedSessionKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+        SelectedDeviceKeyCurve = global::Common.Iso18013.Crypto.KnownCurves.P256;
+        SelectedSessionKeyCurve = global::Common.Iso18013.Crypto.KnownCurves.P256;
         SelectedDebugDoubleSignValue = mdlOptions.BooleanOptions[0];
         SelectedDebugCheckIdentValue = mdlOptions.BooleanOptions[0];
         SelectedDebugAllowInsecureKeysValue = mdlOptions.BooleanOptions[0];
@@ -174,8 +174,8 @@ public class MdlSettingsPageViewModel : BasePageViewModel
     {
         // Both flags describe the device curve as it was when this method was entered. A curve
         // that is replaced further down is not checked again.
-        var supportsKeyAgreement = (selectedDeviceKeyCurve.V1CurvePurpose & Common.Iso18013.Crypto.KnownCurveFeatures.IsKeyAgreement) != 0;
-        var supportsSigning = (selectedDeviceKeyCurve.V1CurvePurpose & (Common.Iso18013.Crypto.KnownCurveFeatures.IsSigning | Common.Iso18013.Crypto.KnownCurveFeatures.IsSigningWithPreHashed)) != 0;
+        var supportsKeyAgreement = (selectedDeviceKeyCurve.V1CurvePurpose & global::Common.Iso18013.Crypto.CurvePurpose.KeyAgreement) != 0;
+        var supportsSigning = (selectedDeviceKeyCurve.V1CurvePurpose & (global::Common.Iso18013.Crypto.CurvePurpose.SigningEd | global::Common.Iso18013.Crypto.CurvePurpose.SigningEcdsa)) != 0;
 
         // These literals must match the nameof values passed by the setters. If a property is
         // renamed without updating its literal, its branch silently stops running.
@@ -183,20 +183,20 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         {
             // A curve that can only do key agreement cannot stay in the issuer-auth signing mode,
             // so the mode moves to key agreement. The reverse case is handled next.
-            if (supportsKeyAgreement && !supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth)
+            if (supportsKeyAgreement && !supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.Signature)
             {
                 // Single throws unless DeviceKeyModes holds exactly one mode with this option.
-                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth);
+                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement);
             }
 
-            if (!supportsKeyAgreement && supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            if (!supportsKeyAgreement && supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement)
             {
-                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth);
+                selectedDeviceKeyMode = mdlOptions.DeviceKeyModes.Single(y => y.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.Signature);
             }
 
             // In key-agreement mode the device key and the session key share one curve, so the
             // session curve follows the device curve.
-            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            if (selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement)
             {
                 selectedSessionKeyCurve = selectedDeviceKeyCurve;
             }
@@ -206,17 +206,17 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         {
             // A mode that the current curve cannot serve resets the curve to P256 instead of
             // changing the mode back.
-            if (!supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyMdl2ForIssuerAuth)
+            if (!supportsSigning && selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.Signature)
             {
-                selectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+                selectedDeviceKeyCurve = global::Common.Iso18013.Crypto.KnownCurves.P256;
             }
 
-            if (!supportsKeyAgreement && selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            if (!supportsKeyAgreement && selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement)
             {
-                selectedDeviceKeyCurve = Common.Iso18013.Crypto.KnownCurves.P256;
+                selectedDeviceKeyCurve = global::Common.Iso18013.Crypto.KnownCurves.P256;
             }
 
-            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            if (selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement)
             {
                 selectedSessionKeyCurve = selectedDeviceKeyCurve;
             }
@@ -226,7 +226,7 @@ public class MdlSettingsPageViewModel : BasePageViewModel
         {
             // The same shared-curve rule applied from the other side: picking a session curve in
             // key-agreement mode moves the device curve with it.
-            if (selectedDeviceKeyMode.DeviceKeyOption == Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreementForEReaderAuth)
+            if (selectedDeviceKeyMode.DeviceKeyOption == global::Common.Iso18013.Crypto.DeviceKeyOptions.KeyAgreement)
             {
                 selectedDeviceKeyCurve = selectedSessionKeyCurve;
             }

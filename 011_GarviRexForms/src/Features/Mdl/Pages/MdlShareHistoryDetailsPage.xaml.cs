@@ -1,5 +1,4 @@
 using GarviRex.Forms.Features.Shared;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

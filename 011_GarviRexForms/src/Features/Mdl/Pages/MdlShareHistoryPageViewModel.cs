@@ -10,7 +10,6 @@ using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.Mdl.Domain;
 using GarviRex.Forms.Features.Mdl.Models;
 using GarviRex.Forms.Features.Shared;
-using GarviRex.Forms.Features.Shared.Models;
 using GarviRex.Forms.Helpers;
 using Newtonsoft.Json;
 using Serilog;

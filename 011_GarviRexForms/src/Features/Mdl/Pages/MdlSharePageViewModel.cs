@@ -16,7 +16,6 @@ using GarviRex.Forms.Controls.Popups;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.FeatureManagement;
 using GarviRex.Forms.Features.Mdl.Domain;
-using GarviRex.Forms.Features.Mdl.Messages;
 using GarviRex.Forms.Features.Mdl.Models;
 using GarviRex.Forms.Features.Mdl.Services;
 using GarviRex.Forms.Features.Mdl.Views;
@@ -335,7 +334,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             {
                 // Contactless is shown only on Android, for version string "4.4" or any major
                 // version of 5 and above.
-                return Device.RuntimePlatform == Device.Android && (DeviceInfo.VersionString == "4.4" || !(DeviceInfo.Version.Major < 5));
+                return Device.RuntimePlatform == Device.Android && (Xamarin.Essentials.DeviceInfo.VersionString == "4.4" || !(Xamarin.Essentials.DeviceInfo.Version.Major < 5));
             }
         }
 
@@ -386,7 +385,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
         /// Leaving the page for the approval modal must not cancel the session that modal belongs
         /// to. Any other disappearance ends the share.
         /// </summary>
-        public Task OnDisappearing()
+        public override Task OnDisappearing()
         {
             if (!IsApprovalInProgress)
                 CancelShare();
@@ -513,7 +512,8 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
                 // If permissions are missing, this throws PermissionException before any sharing
                 // state is set, so no timer or session is started.
-                await permissionService.RequestAsync(bleStatus);
+                if (!await permissionService.RequestAsync())
+                    throw new PermissionException("Bluetooth permission was not granted");
 
                 #endregion
                 
@@ -709,8 +709,8 @@ namespace GarviRex.Forms.Features.Mdl.Pages
                                 popup.AddText($"Trusting allows any readers from {documentRequest.ReaderAuthTrust?.AuthorityInfo?.FriendlyName} to receive data when they scan your mDL automatically.");
                                 popup.AddText("You can remove your trust from the settings menu.");
                                 popup.AddText($"If you do not trust you will need to approve each reading from {documentRequest.ReaderAuthTrust?.AuthorityInfo?.FriendlyName}");
-                                popup.AddPositiveAction("Trust Reader", () => automaticTrust.TrySetResult(true), rightAligned: true);
-                                popup.AddNegativeAction("Do Not Trust", () => automaticTrust.TrySetResult(false), rightAligned: true);
+                                popup.AddPositiveAction("Trust Reader", () => automaticTrust.TrySetResult(true));
+                                popup.AddNegativeAction("Do Not Trust", () => automaticTrust.TrySetResult(false));
                                 await popup.Show();
                             }
                             else if (trusted.LocallyTrustedReader is true)
@@ -844,7 +844,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
                     CurrentShareState = ShareState.Completed;
 
-                    await mdlUsageService.Record(MdlUsageType.Sharing);
+                    await mdlUsageService.Record(MdlUsageType.Transfer);
                 }
                 catch (Exception e)
                 {

@@ -6,11 +6,9 @@ using Common.Crypto;
 using GarviRex.Common.Unified.Features.Mdl;
 using GarviRex.Forms.Cache;
 using GarviRex.Forms.Credentials.Domain;
-using GarviRex.Forms.Exceptions;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.Data;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Services;
-using GarviRex.Forms.Version;
 using Refit;
 using GarviRex.Forms.Services;
 
@@ -22,9 +20,9 @@ namespace GarviRex.Forms.Features.Mdl.Services
     public interface IMdlDownloadService
     {
         /// <summary>
-        /// When refresh is true the licence is downloaded again even if it is already present.
+        /// When forceDownload is true the licence is downloaded again even if it is already present.
         /// </summary>
-        Task<ServiceResult<bool>> Download(bool refresh = false);
+        Task<ServiceResult<bool>> Download(bool forceDownload = false);
         Task<ServiceResult<bool>> RefreshExpired();
         /// <summary>
         /// Sets up what sharing needs once a licence is held.

@@ -1,7 +1,6 @@
 using Common.Iso18013;
 using GarviRex.Forms.Credentials.Domain;
 
-using GarviRex.Forms.Version;
 
 namespace GarviRex.Forms.Features.Mdl.Services
 {

@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using Common.Iso18013;
 using Common.Iso18013.Crypto;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Version;
 
 namespace GarviRex.Forms.Features.Mdl.Services
 {

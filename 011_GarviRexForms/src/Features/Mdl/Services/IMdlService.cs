@@ -5,8 +5,6 @@ using Refit;
 using GarviRex.Forms.Cache;
 using GarviRex.Forms.Credentials.Domain;
 using GarviRex.Forms.Credentials.Network;
-using GarviRex.Forms.Version;
-using GarviRex.Forms.VersionClient;
 using GarviRex.Forms.Features.Mdl.Models;
 
 namespace GarviRex.Forms.Features.Mdl.Services

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using GarviRex.Common.Unified.Features.Mdl;
 using GarviRex.Forms.Cache;
-using GarviRex.Forms.VersionClient;
 
 namespace GarviRex.Forms.Features.Mdl.Services
 {

@@ -14,7 +14,6 @@ using GarviRex.Common.Unified.Features.Mdl;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Credentials.Services;
-using GarviRex.Forms.Extensions.Credentials;
 using GarviRex.Forms.Features.Mdl.Models;
 using GarviRex.Forms.Features.Shared;
 using GarviRex.Forms.Helpers;
@@ -56,7 +55,7 @@ public class MdlDownloadService : IMdlDownloadService
     }
 
     /// <inheritdoc/>
-    public async Task<ServiceResult<bool>> Download(bool refresh = false)
+    public async Task<ServiceResult<bool>> Download(bool forceDownload = false)
     {
         ICurveKeys devKeyPairCurve = null;
 
@@ -111,9 +110,9 @@ public class MdlDownloadService : IMdlDownloadService
             App.MdlKeyState = new() {IsKeyA = !currentIsKeyA};
 
             // Refreshes are not recorded as new wallet provisioning.
-            if (!refresh)
+            if (!forceDownload)
             {
-                await mdlUsageService.Record(MdlUsageType.WalletProvision);
+                await mdlUsageService.Record(MdlUsageType.Download);
             }
 
             return new(true);
@@ -136,7 +135,7 @@ public class MdlDownloadService : IMdlDownloadService
     /// <inheritdoc/>
     public async Task<ServiceResult<bool>> RefreshExpired()
     {
-        var models = await credentialService.FetchCredentialListAndDetails(RequestConfig.Cached, CredentialType.Mdl);
+        var models = await credentialService.FetchCredentialListAndDetails(RequestConfig.Cached, CredentialType.LAmDL);
 
         // Returns null, not an error, when no cached credential exists, so callers must handle a
         // null result.

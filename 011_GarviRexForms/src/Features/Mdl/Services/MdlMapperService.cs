@@ -5,6 +5,7 @@ using Common.Cbor.Deserialization;
 using Common.Iso18013.COSE;
 using Common.Iso18013.OfflineRetrieval.Mso;
 using GarviRex.Common.Unified.Features.Credentials;
+using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Credentials.Domain;
 using GarviRex.Forms.Data;
 using Newtonsoft.Json;
@@ -44,7 +45,7 @@ public class MdlMapperService : IMdlMapperService
         {
             var issuerSignedBytes = Convert.FromBase64String(issuerSignedData.Value);
 
-            var issuerSigned = cborDeserializer.Deserialize<Common.Iso18013.OfflineRetrieval.Response.IssuerSigned>(issuerSignedBytes);
+            var issuerSigned = cborDeserializer.Deserialize<global::Common.Iso18013.OfflineRetrieval.Response.IssuerSigned>(issuerSignedBytes);
 
             // The payload holds CBOR bytes wrapped in another CBOR byte string, so it is decoded
             // twice to reach the mobile security object.

@@ -44,7 +44,7 @@ public class MdlOptions : IMdlOptions
 
         SessionKeyCurves = KnownCurves
             .All
-            .Where(x => (x.V1CurvePurpose & V1KeyPurpose.KeyAgreement) == V1KeyPurpose.KeyAgreement)
+            .Where(x => (x.V1CurvePurpose & CurvePurpose.KeyAgreement) == CurvePurpose.KeyAgreement)
             .ToList();
     }
 

@@ -8,7 +8,7 @@ namespace GarviRex.Forms.Features.Mdl.Services
 {
     /// <summary>
     /// Wraps the credential service for the mobile driver's licence, always tagging requests with
-    /// CredentialType.Mdl.
+    /// CredentialType.LAmDL.
     /// </summary>
     public class MdlService : IMdlService
     {
@@ -28,7 +28,7 @@ namespace GarviRex.Forms.Features.Mdl.Services
         {
             return await credentialService.GetDeviceKeyChallenge(config, new CredentialDeviceKeyChallengeRequestDto
             {
-                Type = CredentialType.Mdl,
+                Type = CredentialType.LAmDL,
                 KeyAgreementAllowed = provisionModel.KeyAgreementAllowed,
                 DeviceKeyBase64CoseKey = provisionModel.DeviceKeyBase64CoseKey
             });
@@ -38,8 +38,8 @@ namespace GarviRex.Forms.Features.Mdl.Services
         {
             var provision = await credentialService.Provision(config, new ProvisionCredentialDto
             {
-                Type = CredentialType.Mdl,
-                Ownership = Ownership.Owner,
+                Type = CredentialType.LAmDL,
+                Ownership = Ownership.Self,
                 Number = model.DriversLicenseNumber,
                 Elements = new System.Collections.Generic.List<CredentialDataElementDto>
                 {
@@ -54,7 +54,7 @@ namespace GarviRex.Forms.Features.Mdl.Services
                     new CredentialDataElementDto
                     {
                         Name = nameof(model.KeyVerificationBase64),
-                        Type = CredentialDataElementType.Number,
+                        Type = CredentialDataElementType.BinaryBase64,
                         Value = model.KeyVerificationBase64
                     }
                 }

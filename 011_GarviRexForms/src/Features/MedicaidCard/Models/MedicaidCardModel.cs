@@ -11,7 +11,7 @@ public class MedicaidCardModel : INotifyPropertyChanged
     public Guid? ReferenceId { get; set; }
     public Ownership Ownership { get; set; }
 
-    public CredentialType Type { get; set; } = CredentialType.MedicaidCard;
+    public CredentialType Type { get; set; } = CredentialType.LAMedicaidCard;
     /// <summary>
     /// Both lists start empty rather than null, so callers can add or enumerate at once.
     /// </summary>

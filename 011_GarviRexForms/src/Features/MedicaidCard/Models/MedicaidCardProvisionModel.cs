@@ -21,6 +21,6 @@ namespace GarviRex.Forms.Features.MedicaidCard.Models
         public DateTime DateOfBirth { get; set; }
         public string SSN { get; set; }
         public string MedicaidCCN { get; set; }
-        public CredentialType Type { get; set; } = CredentialType.MedicaidCard;
+        public CredentialType Type { get; set; } = CredentialType.LAMedicaidCard;
     }
 }

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Refit;
-using static GarviRex.Forms.VersionClient.MedicaidCardClient;
 using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Forms.Credentials.Services;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Features.MedicaidCard.Models;
-using GarviRex.Forms.VersionClient;
 using System;
 
 namespace GarviRex.Forms.Features.MedicaidCard.Services

@@ -26,7 +26,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Services
 
         public async Task<List<MedicaidCardModel>> FetchList(RequestConfig config)
         {
-            var credentials = await credentialService.FetchCredentialList(config, UnauthenticatedCredentialType.MedicaidHealthPlanCard);
+            var credentials = await credentialService.FetchCredentialList(config, UnauthenticatedCredentialType.LAMedicaidCard);
 
             if (credentials == null || credentials.Count <= 0)
             {
@@ -43,7 +43,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Services
         /// </summary>
         public async Task<List<MedicaidCardModel>> FetchListDetails(RequestConfig config)
         {
-            var credentials = await credentialService.FetchCredentialListAndDetails(config, UnauthenticatedCredentialType.MedicaidHealthPlanCard);
+            var credentials = await credentialService.FetchCredentialListAndDetails(config, UnauthenticatedCredentialType.LAMedicaidCard);
 
             if (credentials == null || credentials.Count <= 0)
             {
@@ -53,6 +53,29 @@ namespace GarviRex.Forms.Features.MedicaidCard.Services
             var mappedResult = MapToMedicaidCardListModel(credentials);
 
             return mappedResult.ToList();
+        }
+
+        /// <summary>
+        /// Fetches one card from the server and caches it; null when it could not be fetched.
+        /// </summary>
+        public async Task<MedicaidCardModel> FetchDetails(RequestConfig config, Guid referenceId)
+        {
+            var credential = await credentialService.FetchCredential(config, referenceId, UnauthenticatedCredentialType.LAMedicaidCard);
+
+            if (credential == null)
+            {
+                return null;
+            }
+
+            return MapToMedicaidCardModel(credential);
+        }
+
+        /// <summary>
+        /// The credential service stores the fetched status with the cached card.
+        /// </summary>
+        public Task<CredentialStatusResult> FetchAndUpdateStatus(RequestConfig config, Guid referenceId)
+        {
+            return credentialService.FetchStatus(config, referenceId, UnauthenticatedCredentialType.LAMedicaidCard);
         }
 
         /// <summary>
@@ -92,7 +115,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Services
                 LoadingMessage = config.LoadingMessage,
                 ShowLoading = config.ShowLoading
             };
-            var result = await credentialService.Delete(localConfig, referenceId, UnauthenticatedCredentialType.MedicaidHealthPlanCard);
+            var result = await credentialService.Delete(localConfig, referenceId, UnauthenticatedCredentialType.LAMedicaidCard);
 
             if (!result && config.ShowErrors)
             {
@@ -135,7 +158,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Services
 
             // Failed searches keep the raw elements and the message, but have no images or display
             // groups.
-            if (searchResultType != CredentialSearchResultType.Successful)
+            if (searchResultType != CredentialSearchResultType.Found)
             {
                 return new MedicaidCardModel
                 {

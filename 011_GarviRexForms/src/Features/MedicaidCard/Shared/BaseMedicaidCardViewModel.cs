@@ -51,12 +51,12 @@ namespace GarviRex.Forms.Features.MedicaidCard.Shared
                 return null;
             }
 
-            if (result.SearchResponseType != CredentialSearchResultType.Successful)
+            if (result.SearchResponseType != CredentialSearchResultType.Found)
             {
                 // NotFound and SystemNotAvailable get "Try Again"; every other failure type gets
                 // "Dismiss".
                 var buttonText = result.SearchResponseType == CredentialSearchResultType.NotFound ||
-                                 result.SearchResponseType == CredentialSearchResultType.SystemNotAvailable
+                                 result.SearchResponseType == CredentialSearchResultType.Unavailable
                     ? "Try Again"
                     : "Dismiss";
 
@@ -106,7 +106,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Shared
 
             foreach (var card in spouses)
             {
-                if (card.SearchResponseType == CredentialSearchResultType.SystemNotAvailable)
+                if (card.SearchResponseType == CredentialSearchResultType.Unavailable)
                 {
                     await medicaidCardService.Delete(RequestConfig.Cached, card.ReferenceId.GetValueOrDefault());
 
@@ -135,7 +135,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Shared
         /// </summary>
         protected async Task ClearDataFromStorage(Guid? referenceId = null)
         {
-            var cardCache = await cacheService.List(UnauthenticatedCredentialType.MedicaidHealthPlanCard);
+            var cardCache = await cacheService.List(UnauthenticatedCredentialType.LAMedicaidCard);
 
             if (referenceId == null)
             {

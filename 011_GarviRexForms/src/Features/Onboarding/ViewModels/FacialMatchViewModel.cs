@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Extensions;
+using GarviRex.Forms.Features.FaceTec.Constants;
 using GarviRex.Forms.Features.FaceTec.Models;
 using GarviRex.Forms.Features.FaceTec.Services;
 using GarviRex.Forms.Features.Mdl.Services;
@@ -88,7 +89,7 @@ namespace GarviRex.Forms.Features.Onboarding.ViewModels
 
             // Any status other than cancelled or success is shown as a failure, and no download is
             // attempted.
-            if (faceTecResult.Result.Status != FaceTecFacialMatchResultStatus.Success)
+            if (faceTecResult.Result.Status != FaceTecScanSessionStatus.SessionCompletedSuccessfully)
             {
                 await DialogService.ShowError("Facial Match failed");
                 return;

@@ -1,6 +1,6 @@
 using System;
 using GarviRex.Forms.Features.Onboarding.ViewModels;
-using GarviRex.Forms.Resource.Helpers.Colors;
+using static GarviRex.Forms.Resource.Helpers.Colors;
 using Xamarin.Forms;
 
 namespace GarviRex.Forms.Features.Onboarding.Views

@@ -8,7 +8,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Contracts
     /// <summary>
     /// A public field, not a property; always starts as VehicleRegistration.
     /// </summary>
-    public CredentialType Type = CredentialType.VehicleRegistration;
+    public CredentialType Type = CredentialType.LAVehicleRegistrationCertificate;
   }
 
   /// <summary>
@@ -16,7 +16,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Contracts
   /// </summary>
   public class VehicleRegistrationProvisionDto : IProvisionDto
   {
-    public CredentialType Type { get; set; } = CredentialType.VehicleRegistration;
+    public CredentialType Type { get; set; } = CredentialType.LAVehicleRegistrationCertificate;
     public Guid? ReferenceId { get; set; }
     public string Number { get; set; }
     public Ownership Ownership { get; set; }

@@ -4,17 +4,16 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Controls
 {
-    [XamlFilePath("Features/VehicleRegistration/Controls/MiniRenewalBannerView.xaml")]
     public partial class MiniRenewalBannerView : Frame
     {
         public static readonly BindableProperty IsEligibleProperty = BindableProperty.Create(
-            "IsEligible", typeof(bool), typeof(RenewalBannerView), null, BindingMode.TwoWay);
+            "IsEligible", typeof(bool), typeof(MiniRenewalBannerView), null, BindingMode.TwoWay);
 
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(
-            "Title", typeof(string), typeof(RenewalBannerView), default(string), BindingMode.TwoWay);
+            "Title", typeof(string), typeof(MiniRenewalBannerView), default(string), BindingMode.TwoWay);
 
         public static readonly BindableProperty TextProperty = BindableProperty.Create(
-            "Text", typeof(string), typeof(RenewalBannerView), default(string), BindingMode.TwoWay);
+            "Text", typeof(string), typeof(MiniRenewalBannerView), default(string), BindingMode.TwoWay);
 
         public MiniRenewalBannerView()
         {

@@ -16,7 +16,6 @@ using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.Renewals;
 using Xamarin.Forms;
 using System.Linq;
-using GarviRex.Forms.Features.WebView;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Pages;
 /// <summary>
@@ -125,7 +124,7 @@ public class BaseVehicleRegistrationPageViewModel : BasePageViewModel
                 
                 var request = new CredentialRenewalDto()
                 {
-                    Type = CredentialType.VehicleRegistration,
+                    Type = CredentialType.LAVehicleRegistrationCertificate,
                     ReferenceId = detailsModel.VehicleRegistration.ReferenceId.GetValueOrDefault(),
                     OverrideCache = true
                 };

@@ -1,22 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using GarviRex.Common.Unified.Features.Audit;
 using GarviRex.Common.Unified.Features.Credentials;
 using Refit;
 using GarviRex.Forms.Cache;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Features.VehicleRegistration.Contracts;
-using GarviRex.Forms.Features.VehicleRegistration.Exceptions;
 using GarviRex.Forms.Features.VehicleRegistration.Pages.Renewal.Models;
 using GarviRex.Forms.Features.VehicleRegistration.Services;
 using GarviRex.Forms.Features.VehicleRegistration.ViewModels;
-using GarviRex.Forms.MudState;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.Services;
-using GarviRex.Forms.VersionClient;
 using Newtonsoft.Json;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using Serilog;
 

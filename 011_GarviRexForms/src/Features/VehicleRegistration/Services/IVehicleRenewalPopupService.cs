@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using GarviRex.Forms.Features.VehicleRegistration.ViewModels;
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Services

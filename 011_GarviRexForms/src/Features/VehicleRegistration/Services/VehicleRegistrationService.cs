@@ -51,7 +51,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
 
     public async Task<VehicleRegistrationViewModel> FetchByReferenceId(RequestConfig config, Guid referenceId)
     {
-        var documentModel = await credentialService.FetchCredential(config, referenceId, CredentialType.VehicleRegistration);
+        var documentModel = await credentialService.FetchCredential(config, referenceId, CredentialType.LAVehicleRegistrationCertificate);
         if (documentModel is null) return null;
         return MapToVehicleRegistrationModel(documentModel);
     }
@@ -81,7 +81,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
             LoadingMessage = config.LoadingMessage,
             ShowLoading = config.ShowLoading
         };
-        var somethingWentWrong = await credentialService.Delete(newConfig, referenceId, CredentialType.VehicleRegistration);
+        var somethingWentWrong = await credentialService.Delete(newConfig, referenceId, CredentialType.LAVehicleRegistrationCertificate);
         if (somethingWentWrong && config.ShowErrors)
         {
             await DialogService.ShowError("There was an issue removing this Vehicle Registration. Please try again.", "Oops", "Close");
@@ -89,7 +89,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
 
         // The cached copy is flagged as removed by the user whether or not the remote delete
         // failed, so it can be listed as removed and later recovered.
-        var deletionModel = await cacheService.Get(referenceId, CredentialType.VehicleRegistration);
+        var deletionModel = await cacheService.Get(referenceId, CredentialType.LAVehicleRegistrationCertificate);
         if (deletionModel is not null)
         {
             var credentialDto = JsonConvert.DeserializeObject<CredentialDto>(deletionModel.Data);
@@ -106,7 +106,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
 
     public async Task<List<VehicleRegistrationViewModel>> FetchList(RequestConfig config)
     {
-        var documents = await credentialService.FetchCredentialList(config, CredentialType.VehicleRegistration);
+        var documents = await credentialService.FetchCredentialList(config, CredentialType.LAVehicleRegistrationCertificate);
         // An empty result gives an empty list, not null.
         if (documents.Any() is false)
             return new List<VehicleRegistrationViewModel>();
@@ -115,7 +115,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
     
     public async Task<List<VehicleRegistrationViewModel>> FetchListDetails(RequestConfig config)
     {
-        var documents = await credentialService.FetchCredentialListAndDetails(config, CredentialType.VehicleRegistration);
+        var documents = await credentialService.FetchCredentialListAndDetails(config, CredentialType.LAVehicleRegistrationCertificate);
         // Null or empty both give null here, unlike FetchList.
         if (documents is null || documents.Count <= 0) return null;
         return documents.Select(MapToVehicleRegistrationModel).ToList();
@@ -123,7 +123,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
 
     public async Task<VehicleRegistrationRenewalDetailsModel> CheckRenewal(RequestConfig config, Guid referenceId)
     {
-        var renewalDetails = await credentialService.GetRenewalEligibility(config, referenceId, CredentialType.VehicleRegistration);
+        var renewalDetails = await credentialService.GetRenewalEligibility(config, referenceId, CredentialType.LAVehicleRegistrationCertificate);
         // Reads as "if renewalDetails is null": no eligibility data gives a null model.
         if (renewalDetails is not null is false) return null;
         return new VehicleRegistrationRenewalDetailsModel(renewalDetails);
@@ -190,8 +190,8 @@ public class VehicleRegistrationService : IVehicleRegistrationService
             new CredentialDataElementDto("Year", dto.Year, CredentialDataElementType.String),
             new CredentialDataElementDto("LicensePlateNumber", dto.LicensePlateNumber, CredentialDataElementType.String), 
             new CredentialDataElementDto("DriversLicenseNumber", dto.DriversLicenseNumber, CredentialDataElementType.String),
-            new CredentialDataElementDto("AcquiredDate", dto.AcquiredDate, CredentialDataElementType.DateTime),
-            new CredentialDataElementDto("ExpirationDate", dto.ExpirationDate, CredentialDataElementType.DateTime),
+            new CredentialDataElementDto("AcquiredDate", dto.AcquiredDate, CredentialDataElementType.Date),
+            new CredentialDataElementDto("ExpirationDate", dto.ExpirationDate, CredentialDataElementType.Date),
         };
     }
 }

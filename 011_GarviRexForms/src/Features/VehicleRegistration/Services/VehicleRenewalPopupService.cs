@@ -5,13 +5,11 @@ using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.Resource.Helpers;
 using GarviRex.Common.Unified.Features.Credentials;
-using GarviRex.Common.Unified.Features.VehicleRegistration;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
 using GarviRex.Common.Unified.Features.Renewals;
-using GarviRex.Forms.Features.WebView;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Services;
 
@@ -66,7 +64,7 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
 
                 var request = new CredentialRenewalDto()
                 {
-                    Type = CredentialType.VehicleRegistration,
+                    Type = CredentialType.LAVehicleRegistrationCertificate,
                     ReferenceId = detailsModel.VehicleRegistration.ReferenceId.GetValueOrDefault(),
                     OverrideCache = true
                 };

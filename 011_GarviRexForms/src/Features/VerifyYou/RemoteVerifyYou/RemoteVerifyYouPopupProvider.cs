@@ -1,6 +1,6 @@
 namespace GarviRex.Forms.Features.VerifyYou.RemoteVerifyYou
 {
-    using Torvevik.Core.Common.Commands;
+    using GarviRex.Common.Unified.Compatibility;
     using GarviRex.Common.Unified.Features.VerifyYouRemote;
     using GarviRex.Forms.Helpers;
     using GarviRex.Forms.Network;
@@ -65,9 +65,9 @@ namespace GarviRex.Forms.Features.VerifyYou.RemoteVerifyYou
                 Approve = approved
             };
 
-            if (dataScopes.HasFlag(VerifyYouRemoteDataScopes.DataAttributes_CovidCredentialSubject_Jws) || dataScopes.HasFlag(VerifyYouRemoteDataScopes.DataAttributes_CovidCredentialSubject_Verified_Jws))
+            if (dataScopes.HasFlag(VerifyYouRemoteDataScopes.VaccinationStatus) || dataScopes.HasFlag(VerifyYouRemoteDataScopes.VaccinationDate))
             {
-                processVerifyYouRemoteRequest.DataAttributesFromDevice.Add(VerifyYouRemoteDataScopes.DataAttributes_CovidCredentialSubject_Jws, Configuration.App.CovidHealthCardState?.Jws);
+                processVerifyYouRemoteRequest.DataAttributesFromDevice.Add(VerifyYouRemoteDataScopes.VaccinationStatus, Configuration.App.CovidHealthCardState?.Jws);
             }
 
             CommandResultBase<VerifyYouRemoteResultContract> approvalResult;
@@ -103,7 +103,7 @@ namespace GarviRex.Forms.Features.VerifyYou.RemoteVerifyYou
                 await remoteVerifyYouApprovalPopup.Dismiss();
                 if (approved)
                 {
-                    if (dataScopes == VerifyYouRemoteDataScopes.Age_18_Plus)
+                    if (dataScopes == VerifyYouRemoteDataScopes.CoarseAge)
                     {
                         await DialogService.ShowAlert("Remote Verification Successful", "The requester has received verification of your age.", "Close");
                     }
@@ -114,7 +114,7 @@ namespace GarviRex.Forms.Features.VerifyYou.RemoteVerifyYou
                 }
                 else
                 {
-                    if (dataScopes == VerifyYouRemoteDataScopes.Age_18_Plus)
+                    if (dataScopes == VerifyYouRemoteDataScopes.CoarseAge)
                     {
                         await DialogService.ShowAlert("Remote Verification Rejected", "You have chosen not to allow remote verification of your age.", "Close");
                     }

@@ -6,6 +6,12 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
 {
   public partial class ConcealedCarryPermitDetailsPage
   {
+    private ScrollView ScrollViewContainer;
+    private StackLayout ContentView;
+    private Label EmptyMessageLabel;
+    private AlertView ConnectionAlertView;
+    private AlertView PermitStatusAlertView;
+
     /// <summary>
     /// Front and back share one IsFrontSelected binding, the back inverted, so exactly one side is
     /// visible at a time.
@@ -65,7 +71,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
       ContentView.Children.Add(sideSwitch);
 
       PermitStatusAlertView = new AlertView();
-      PermitStatusAlertView.SetBinding(AlertView.AlertTypeProperty, nameof(ConcealedCarryPermitDetailsPageViewModel.PermitStatusType));
+      PermitStatusAlertView.SetBinding(AlertView.TypeProperty, nameof(ConcealedCarryPermitDetailsPageViewModel.PermitStatusType));
       PermitStatusAlertView.SetBinding(AlertView.TitleProperty, nameof(ConcealedCarryPermitDetailsPageViewModel.PermitStatusTitle));
       PermitStatusAlertView.SetBinding(AlertView.MessageProperty, nameof(ConcealedCarryPermitDetailsPageViewModel.PermitStatusMessage));
       ContentView.Children.Add(PermitStatusAlertView);

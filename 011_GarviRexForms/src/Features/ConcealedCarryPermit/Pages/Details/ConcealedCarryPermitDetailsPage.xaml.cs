@@ -1,9 +1,3 @@
-using GarviRex.Common.Rendering.Unified;
-using GarviRex.Forms.Common;
-using GarviRex.Forms.Common.Pages;
-using GarviRex.Forms.Common.Rendering.LicenseRenderer;
-using GarviRex.Forms.Common.Rendering.LicenseRenderer.Entities.BarCodeAAMVA;
-using GarviRex.Forms.Common.ViewModels;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;

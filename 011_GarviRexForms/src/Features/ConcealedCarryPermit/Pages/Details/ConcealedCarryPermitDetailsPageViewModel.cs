@@ -4,7 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Domain;
-using GarviRex.Forms.Configuration.App;
+using GarviRex.Forms.Configuration;
+using static GarviRex.Forms.Configuration.App;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Constants;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Models;
@@ -12,7 +13,6 @@ using GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared;
 using GarviRex.Forms.Features.ConcealedCarryPermit.Services;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Services;
-using GarviRex.Forms.Shared.Extensions;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -64,7 +64,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
 
         public async Task Initialize()
         {
-            if (ConfigState.LicenseState == null || ConfigState.LicenseDetailsState == null)
+            if (App.LicenseState == null || App.LicenseDetailsState == null)
             {
                 State = ConcealedCarryPageState.NoLicense;
                 return;
@@ -75,7 +75,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
             {
                 // An empty result means no permits while online, but may only mean no data while
                 // offline.
-                State = ConfigState.IsOnline ? ConcealedCarryPageState.Empty : ConcealedCarryPageState.NoInternet;
+                State = App.IsOnline ? ConcealedCarryPageState.Empty : ConcealedCarryPageState.NoInternet;
                 return;
             }
 
@@ -87,7 +87,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
                 return;
             }
 
-            var profileImageBytes = ConfigState.LicenseDetailsState.LicenseMedia
+            var profileImageBytes = App.LicenseDetailsState.LicenseMedia
                 .FirstOrDefault(x => x.LicenseMediaType == "FrontPortrait")?.Data;
 
             if (profileImageBytes != null)
@@ -101,7 +101,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
             // in the NoInternet state.
             ConcealedCarryPermit = permit;
 
-            if (!ConfigState.IsOnline)
+            if (!App.IsOnline)
             {
                 State = ConcealedCarryPageState.NoInternet;
                 return;
@@ -193,7 +193,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
             if (State == ConcealedCarryPageState.Empty || State == ConcealedCarryPageState.NoLicense)
                 return;
 
-            if (!ConfigState.IsOnline)
+            if (!App.IsOnline)
             {
                 State = ConcealedCarryPageState.NoInternet;
                 return;
@@ -228,7 +228,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
                 IsLoading = false;
                 State = ConcealedCarryPageState.ServerError;
             }
-            else if (response.Response == ConcealedCarryPermitSearchResponseType.Invalid)
+            else if (response.Response == ConcealedCarryPermitSearchResponseType.InvalidStatus)
             {
                 IsLoading = false;
                 State = ConcealedCarryPageState.Removed;
@@ -242,7 +242,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
                 State = ConcealedCarryPageState.NotFound;
                 EmptyMessage = ConcealedCarryPermitConstants.NotFound;
             }
-            else if (response == null || response.Response != ConcealedCarryPermitSearchResponseType.Okay)
+            else if (response == null || response.Response != ConcealedCarryPermitSearchResponseType.Found)
             {
                 IsLoading = false;
                 State = ConcealedCarryPageState.ProvisionError;

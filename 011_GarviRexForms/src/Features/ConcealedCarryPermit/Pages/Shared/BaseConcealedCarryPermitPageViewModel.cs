@@ -6,7 +6,7 @@ using GarviRex.Forms.Features.Shared;
 using GarviRex.Forms.Helpers;
 using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Domain;
-using GarviRex.Forms.Configuration.App;
+using static GarviRex.Forms.Configuration.App;
 using GarviRex.Forms.Credentials.Network;
 
 namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared
@@ -38,8 +38,8 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared
                 .Provision(config, new ConcealedCarryPermitProvisionModel
                 {
                     ReferenceId = referenceId,
-                    Ownership = Ownership.SelfOwned,
-                    Type = CredentialType.ConcealedCarryPermit,
+                    Ownership = Ownership.Self,
+                    Type = CredentialType.LAConcealedCarryPermit,
                     Number = LicenseState.DriverLicenseNumber,
                     DriversLicenseNumber = LicenseState.DriverLicenseNumber
                 });
@@ -56,13 +56,13 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared
                 }
                 return new ProvisionResponse<ConcealedCarryPermitModel>
                 {
-                    Response = ConcealedCarryPermitSearchResponseType.Unspecified
+                    Response = ConcealedCarryPermitSearchResponseType.Error
                 };
             }
 
             // Unlike the generic failure branch, this dialog and the NotFound one are shown even
             // when ShowErrors is false.
-            if (model?.SearchResponseType == ConcealedCarryPermitSearchResponseType.PermitBelongsToAnotherIndividual)
+            if (model?.SearchResponseType == ConcealedCarryPermitSearchResponseType.Duplicate)
             {
                 if (referenceId != null)
                 {
@@ -109,7 +109,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared
 
             // Any other non-success type shows the server's message when there is one, or a
             // generic text otherwise.
-            if (model?.SearchResponseType != ConcealedCarryPermitSearchResponseType.Success)
+            if (model?.SearchResponseType != ConcealedCarryPermitSearchResponseType.Found)
             {
                 if (config.ShowErrors)
                 {
@@ -182,6 +182,6 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Shared
     {
         public T Result { get; set; }
 
-        public ConcealedCarryPermitSearchResponseType Response { get; set; } = ConcealedCarryPermitSearchResponseType.Success;
+        public ConcealedCarryPermitSearchResponseType Response { get; set; } = ConcealedCarryPermitSearchResponseType.Found;
     }
 }

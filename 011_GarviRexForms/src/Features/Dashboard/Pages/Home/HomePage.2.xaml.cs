@@ -8,6 +8,17 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 {
 	public partial class HomePage
 	{
+		private Image imgBackgroundImage;
+		private StackLayout NavigationBar;
+		private StackLayout ldwfLayout;
+		private Frame ldwfFrame;
+		private Image imgLicense;
+		private Image imgOverlay;
+		private Grid imageLayout;
+		private HeavyLabel lblTapLicense;
+		private Frame licenseFrame;
+		private PrimaryButton btnHome;
+
 		/// <summary>
 		/// Path runs CredentialSummary.VehicleRegistration.ExpiredOrExpiringCountFormatted, so the
 		/// count label updates only when each segment raises change notification.
@@ -45,7 +56,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 
 			ldwfLayout = new StackLayout();
 			ldwfFrame = new Frame { Content = ldwfLayout };
-			AddTapCommand(ldwfFrame, nameof(HomePageViewModel.LdwfActionCommand));
+			AddTapCommand(ldwfFrame, nameof(HomePageViewModel.RaldeviaActionCommand));
 
 			credentialsLayout.Children.Add(
 				CreateCredentialTile(nameof(HomePageViewModel.IsMdlEnabled), nameof(HomePageViewModel.MdlCommand)));

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Torvevik.Core.Common.Commands;
+using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Controls.Popups;
 using GarviRex.Forms.Credentials.Network;
@@ -505,7 +505,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
             var errorMessage = "Your license information is taking longer than we thought getting through the Silicon Bayou. Wait a few minutes and give it another shot.";
             await DialogService.ShowError(errorMessage);
             App.Logger.LogError(
-                error: errorType,
+                errorType,
                 properties: new Dictionary<string, string> { { "User", App.CurrentUserState?.EmailAddress ?? string.Empty } });
         }
 
@@ -546,7 +546,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
                 // still open.
                 DialogService.ShowError(errorMessage);
                 App.Logger.LogError(
-                    error: "Error Rendering License Image",
+                    "Error Rendering License Image",
                     properties: new Dictionary<string, string> { { "User", App.CurrentUserState?.EmailAddress ?? string.Empty } });
             }
 
@@ -676,7 +676,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
                 else if (this.CredentialSummary.MedicaidCard.HasItems)
                 {
                     var viewModel = App.Resolve<MedicaidCardDetailsPageViewModel>();
-                    var medicaidCards = await this.medicaidCardService.FetchList();
+                    var medicaidCards = await this.medicaidCardService.FetchList(RequestConfig.Default);
                     viewModel.MedicaidCard = medicaidCards.FirstOrDefault();
                     await this.Navigation.PushAsync(new MedicaidCardDetailsPage(viewModel), false);
                 }
@@ -720,7 +720,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
                 }
                 else
                 {
-                    this.CredentialSummary = await this.credentialService.GetSummary();
+                    this.CredentialSummary = await this.credentialService.GetSummary(RequestConfig.Default);
                 }
             }
             else

@@ -40,9 +40,9 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.Dependent
         {
             var provisionModel = new HealthCardProvisionModel
             {
-                Type = CredentialType.HealthCard,
+                Type = CredentialType.LAHealthCard,
                 Number = App.LicenseState.DriverLicenseNumber,
-                Ownership = Ownership.Dependant,
+                Ownership = Ownership.Dependent,
                 DateOfBirth = DateOfBirth,
                 FirstName = FirstName,
                 LastName = LastName,
@@ -64,7 +64,7 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.Dependent
 
             // Navigation happens only for a MasterAccount response; any other response type leaves
             // the page open.
-            if (model.SearchResponseType == SearchHealthCardResponseType.MasterAccount)
+            if (model.SearchResponseType == SearchHealthCardResponseType.Found)
             {
                 // When the disclaimer page is on the stack, the stack is cleared back to
                 // "homePage" and the card list is pushed, so back does not return through the

@@ -1,14 +1,12 @@
 using System;
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Dependency.HealthCards;
 using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.HealthCard.Pages.Dependent;
 using GarviRex.Forms.Features.HealthCard.Pages.HealthCards;
 using GarviRex.Forms.Features.HealthCard.Services;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Helpers.Constants;
-using GarviRex.Forms.ViewModels;
+using static GarviRex.Forms.Helpers.Constants;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -39,7 +37,7 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.Disclaimer
             // A null result or any search outcome other than MatchFound leaves the user on this
             // screen.
             if (healthCardViewModel == null ||
-                healthCardViewModel.SearchResponseType != GarviRex.Common.Unified.Features.HealthCards.SearchHealthCardResponseType.MatchFound)
+                healthCardViewModel.SearchResponseType != GarviRex.Common.Unified.Features.HealthCards.SearchHealthCardResponseType.Found)
             {
                 return;
             }

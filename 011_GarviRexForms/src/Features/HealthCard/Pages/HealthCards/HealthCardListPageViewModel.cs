@@ -15,7 +15,7 @@ using GarviRex.Forms.Credentials.Services;
 using GarviRex.Forms.Features.HealthCard.Pages.Dependent;
 using GarviRex.Forms.Features.HealthCard.Services;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Helpers.Constants;
+using static GarviRex.Forms.Helpers.Constants;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -235,7 +235,7 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.HealthCards
                 ReferenceId = SelectedHealthCard.ReferenceId,
                 Ownership = SelectedHealthCard.IsDependent ? Ownership.Dependent : Ownership.Self,
                 Number = App.LicenseState.DriverLicenseNumber,
-                Type = CredentialType.DTCDriverLicense,
+                Type = CredentialType.LAHealthCard,
                 FirstName = SelectedHealthCard.Details.Patient.FirstName,
                 LastName = SelectedHealthCard.Details.Patient.LastName,
                 DateOfBirth = SelectedHealthCard.Details.Patient.DateOfBirth,
@@ -256,7 +256,7 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.HealthCards
             // appears only for a Partial search response.
             await GetHealthCards();
 
-            if (healthCard.SearchResponseType == SearchHealthCardResponseType.Partial)
+            if (healthCard.SearchResponseType == SearchHealthCardResponseType.Found)
             {
                 await DialogService.ShowAlert("Success", "Your SMART Health Card was successfully refreshed", "Close");
             }

@@ -1,5 +1,5 @@
 using System;
-using GarviRex.Common.Rendering.Unified.PDF417;
+using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Common.Unified.Features.Rendering;
 using GarviRex.Forms.Features.License.Pages.Details;
 using SkiaSharp;
@@ -51,7 +51,7 @@ namespace GarviRex.Forms.Features.License.Pages.Details
             // the divisor is zero and the scale comes out infinite or NaN.
             var scale = e.Info.Height / LicenseBarcodeCanvas.Height;
             canvas.Scale((float) scale);
-            _barcodeRender.OnPainting(canvas, 13, 13, 4, 80);
+            _barcodeRender.OnPainting(canvas);
             // Changing the request after drawing re-lays out the view, so the canvas height
             // follows the height the barcode actually rendered at.
             LicenseBarcodeCanvas.HeightRequest = _barcodeRender.FinalHeight;

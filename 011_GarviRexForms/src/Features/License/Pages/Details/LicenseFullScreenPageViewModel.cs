@@ -1,6 +1,5 @@
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.License.Pages.Details.Models;
-using GarviRex.Forms.Features.License.Pages.Home;
 using GarviRex.Common.Unified.Features.Rendering;
 using Xamarin.Forms;
 

@@ -56,7 +56,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.Link
                 LastName = LastName,
                 DateOfBirth = Convert.ToDateTime(DateOfBirth),
                 SSN = SSN,
-                Ownership = Ownership.Family,
+                Ownership = Ownership.Dependent,
                 MedicaidCCN = MedicaidCardValidation.IsValidCCN(CCN) ? CCN : null,
                 ParentReferenceId = parentMedicaidCard.ReferenceId
             };
@@ -70,7 +70,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.Link
             }
 
             //return to the list page after successfully adding card
-            if (medicaidCardResponse.SearchResponseType == CredentialSearchResultType.CompleteMatch)
+            if (medicaidCardResponse.SearchResponseType == CredentialSearchResultType.Found)
             {
                 var medicaidCardListPage = App.Resolve<MedicaidCardListPage>();
                 // Clears duplicate list pages so repeated links don't stack copies of the list.

@@ -46,7 +46,7 @@ public class MedicaidCardLinkPageViewModel : BaseLinkPageViewModel
             return;
         }
 
-        if (medicaidCard.SearchResponseType == CredentialSearchResultType.SearchMatched)
+        if (medicaidCard.SearchResponseType == CredentialSearchResultType.Found)
         {
             // When the disclaimer page is on the stack, the stack is rebuilt from the home page
             // with the details page on top, flagged as just linked; otherwise this page is simply
@@ -55,7 +55,7 @@ public class MedicaidCardLinkPageViewModel : BaseLinkPageViewModel
             {
                 MedicaidCardDetailsPageViewModel model1 = App.Resolve<MedicaidCardDetailsPageViewModel>();
                 model1.CardJustLinked = true;
-                await this.Navigation.PushOnRootAndClear<MedicaidCardDetailsPage>(new MedicaidCardDetailsPage(model1), "homePage");
+                await this.Navigation.PushOnRootAndClear(new MedicaidCardDetailsPage(model1), "homePage");
             }
             else
             {

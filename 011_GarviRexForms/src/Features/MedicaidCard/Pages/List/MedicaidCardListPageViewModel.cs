@@ -137,7 +137,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.List
 			else
 			{
 				MedicaidCards = new ObservableCollection<MedicaidCardModel>(from x in list
-					orderby x.Ownership != Ownership.Owner, x.GetDateOfBirth()
+					orderby x.Ownership != Ownership.Self, x.GetDateOfBirth()
 					select x);
 			}
 		}
@@ -200,7 +200,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.List
 					LastUpdatedDateUtc = x.LastUpdatedDateUtc,
 					FullName = x.Metadata
 				})
-				orderby x.Ownership != Ownership.Owner
+				orderby x.Ownership != Ownership.Self
 				select x).ToList();
 			MedicaidCards = new ObservableCollection<MedicaidCardModel>(list);
 			SetIsLoading(isLoading: false);

@@ -1,8 +1,6 @@
-using GarviRex.Common.Rendering.Unified.PDF417;
+using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Forms.Helpers;
 using Xamarin.Forms.Xaml;
-using GarviRex.Forms.Features.Shared.Services;
-using Rg.Plugins.Popup.Extensions;
 using GarviRex.Forms.Features.VehicleRegistration.Services;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
@@ -41,12 +39,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
             
             canvas.Scale((float) vh);
 
-            barcodeRender.OnPainting(
-                canvas,
-                quietMargin: 13,
-                lineHeight: 16,
-                numberOfRows: 4,
-                numberOfColumns: 80);
+            barcodeRender.OnPainting(canvas);
 
             // Clamped to at least 1 so the canvas never collapses to zero height and can still be
             // painted once barcode contents arrive.

@@ -15,7 +15,6 @@ using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Services;
 using Newtonsoft.Json;
 using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
 {

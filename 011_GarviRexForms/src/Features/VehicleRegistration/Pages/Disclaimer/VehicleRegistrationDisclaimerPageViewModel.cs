@@ -2,10 +2,8 @@ using System;
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.VehicleRegistration.Helpers;
-using GarviRex.Forms.Features.VehicleRegistration.Pages.Message;
 using GarviRex.Forms.Helpers;
-using GarviRex.Forms.Helpers.Constants;
-using GarviRex.Forms.Pages.QrScanner;
+using static GarviRex.Forms.Helpers.Constants;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 

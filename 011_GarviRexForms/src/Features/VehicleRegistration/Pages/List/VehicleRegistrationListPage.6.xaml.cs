@@ -11,10 +11,6 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class VehicleRegistrationListPage : BasePage
     {
-        public VehicleRegistrationListPage()
-        {
-        }
-
         /// <summary>
         /// Builds the view for one list item. Every binding path is relative to that item's binding
         /// context and reaches the vehicle data through its Model property.

@@ -1,5 +1,4 @@
 using GarviRex.Forms.Features.Shared;
-using GarviRex.Forms.Features.VehicleRegistration.ViewModels.List;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -11,6 +10,8 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
             : base(viewModel)
         {
             this.InitializeComponent();
+            addedCollection.ItemTemplate = new DataTemplate(CreateVehicleRegistrationItem);
+            removedCollection.ItemTemplate = new DataTemplate(LoadVehicleRegistrationItemTemplate);
             NavigationPage.SetBackButtonTitle(this, string.Empty);
 
             // MainDisplayInfo.Width is in physical pixels; dividing by Density gives

@@ -1,15 +1,10 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
-using Torvevik.Core.Common.Validation;
+using GarviRex.Common.Unified.Compatibility;
 using Newtonsoft.Json;
 using GarviRex.Common.Unified.Features.Support;
 using GarviRex.Forms.Configuration;
-using GarviRex.Forms.Features.OneTimePassword.Services;
-using GarviRex.Forms.Features.Support.Services;
-using GarviRex.Forms.Features.Support.Validators;
-using GarviRex.Forms.Features.Support.ViewModels;
 using GarviRex.Forms.Features.Users;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Network;

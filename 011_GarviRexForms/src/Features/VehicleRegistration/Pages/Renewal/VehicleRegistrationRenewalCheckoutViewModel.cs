@@ -18,7 +18,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Renewal
 
         protected override string PaymentApprovedText => "Your Renewal may take a few days to process";
 
-        public override CredentialType CredentialType => CredentialType.VehicleRegistration;
+        public override CredentialType CredentialType => CredentialType.LAVehicleRegistrationCertificate;
 
         public Guid? ReferenceId { get; set; }
 

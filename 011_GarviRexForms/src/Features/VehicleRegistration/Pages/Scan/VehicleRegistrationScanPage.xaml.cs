@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Scan
 {
-    [XamlFilePath("Features/VehicleRegistration/Pages/Scan/VehicleRegistrationScanPage.xaml")]
     public partial class VehicleRegistrationScanPage : Scanner.CredentialScannerPage
     {
         private bool hasAppeared;

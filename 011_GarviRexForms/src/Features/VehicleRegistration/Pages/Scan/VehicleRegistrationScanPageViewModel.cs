@@ -1,13 +1,14 @@
 using System;
 using System.Threading.Tasks;
 using Common.Iso18013.Engagement;
-using Common.Iso18013.Readers;
 using Common.Iso18013.SessionManagers.Reader;
+using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Features.Scanner;
 using GarviRex.Forms.Features.VehicleRegistration.Helpers;
 using GarviRex.Forms.Features.VehicleRegistration.ViewModels;
 using GarviRex.Forms.Helpers;
 using GarviRex.Forms.Resource.Helpers;
+using SoundEffects = GarviRex.Forms.Resource.Helpers.SoundEffects;
 
 namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Scan;
 public class VehicleRegistrationScanPageViewModel : CredentialScannerPageViewModel
@@ -60,4 +61,14 @@ public class VehicleRegistrationScanPageViewModel : CredentialScannerPageViewMod
 	/// This scanner never looks for an mDL engagement code.
 	/// </summary>
 	protected override  bool ShouldScanForMdl { get => false; }
+
+	protected override void ReadNfcTag(byte[] nfcTag)
+	{
+		throw new NotSupportedException();
+	}
+
+	protected override Task MdlHandleEngage(IMdlReadEngageRequest arg, System.Threading.CancellationToken cancellationToken)
+	{
+		throw new NotSupportedException();
+	}
 }

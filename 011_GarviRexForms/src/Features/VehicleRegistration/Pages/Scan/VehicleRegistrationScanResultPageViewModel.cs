@@ -75,11 +75,10 @@ public class VehicleRegistrationScanResultPageViewModel : BaseVehicleRegistratio
             return;
         }
 
-        if (result.SearchResponseType is SearchVehicleRegistrationResponseType.NotFound
-            or SearchVehicleRegistrationResponseType.Expired)
+        if (result.SearchResponseType is SearchVehicleRegistrationResponseType.NotFound)
         {
-            // NotFound and Expired are the only types that file a support ticket. The confirmation
-            // popup appears only after the ticket call succeeds.
+            // NotFound is the only type that files a support ticket (the library's response type
+            // has no Expired). The confirmation popup appears only after the ticket call succeeds.
             var ticket = new VehicleRegistrationEscalationFormContract()
             {
                 VIN = vm.VIN,

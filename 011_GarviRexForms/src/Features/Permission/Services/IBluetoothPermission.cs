@@ -1,0 +1,9 @@
+namespace GarviRex.Forms.Features.Permission.Services
+{
+    /// <summary>
+    /// The platform's Bluetooth permissions, checked and requested together.
+    /// </summary>
+    public interface IBluetoothPermission : IPermission
+    {
+    }
+}

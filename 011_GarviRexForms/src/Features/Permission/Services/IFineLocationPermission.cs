@@ -1,0 +1,9 @@
+namespace GarviRex.Forms.Features.Permission.Services
+{
+    /// <summary>
+    /// The platform's fine location permission.
+    /// </summary>
+    public interface IFineLocationPermission : IPermission
+    {
+    }
+}
