@@ -14,6 +14,7 @@ namespace GarviRex.Common.Unified.Features.Credentials
         PhoneNumber,
         Address,
         Boolean,
-        Guid
+        Guid,
+        Email
     }
 }

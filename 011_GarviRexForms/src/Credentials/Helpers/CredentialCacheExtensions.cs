@@ -22,7 +22,8 @@ namespace GarviRex.Forms.Credentials.Helpers
             { default(CredentialType), TimeSpan.FromDays(1) },
             { CredentialType.LAHealthCard, TimeSpan.FromDays(1) },
             { CredentialType.LAVehicleRegistrationCertificate, TimeSpan.FromHours(6) },
-            { CredentialType.LAMedicaidCard, TimeSpan.FromHours(1) }
+            { CredentialType.LAMedicaidCard, TimeSpan.FromHours(1) },
+            { CredentialType.LAmDL, TimeSpan.FromDays(1) }
         };
 
         /// <summary>

@@ -22,7 +22,8 @@ namespace GarviRex.Forms.Features.HealthCard
             {
                 return value;
             }
-            return Application.Current.Resources[key];
+            // TryGetValue also searches the merged dictionaries, where the colours live.
+            return Application.Current.Resources.TryGetValue(key, out value) ? value : Application.Current.Resources[key];
         }
 
         private static Label CreateLabel(double fontSize)

@@ -17,7 +17,7 @@ namespace GarviRex.Forms.Converters.Wildlife
             if (string.Equals(status, "Revoked", StringComparison.OrdinalIgnoreCase) ||
                 string.Equals(status, "Expired", StringComparison.OrdinalIgnoreCase))
             {
-                return Application.Current.Resources["Styles.Wildlife.Label.Invalid"];
+                return Application.Current.Resources.TryGetValue("Styles.Wildlife.Label.Invalid", out var style) ? style : null;
             }
 
             return null;

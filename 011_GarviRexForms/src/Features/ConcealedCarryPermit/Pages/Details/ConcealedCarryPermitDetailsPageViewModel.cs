@@ -178,11 +178,11 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
             }
         }
 
-        public AlertType PermitStatusType => ConcealedCarryPermit.IsPositiveStatus ? AlertType.Success : AlertType.Danger;
+        public AlertType PermitStatusType => ConcealedCarryPermit?.IsPositiveStatus == true ? AlertType.Success : AlertType.Danger;
 
-        public string PermitStatusTitle => ConcealedCarryPermit.PermitStatus;
+        public string PermitStatusTitle => ConcealedCarryPermit?.PermitStatus;
 
-        public string PermitStatusMessage => ConcealedCarryPermit.IsPositiveStatus ?
+        public string PermitStatusMessage => ConcealedCarryPermit == null ? null : ConcealedCarryPermit.IsPositiveStatus ?
             ConcealedCarryPermit.LastUpdatedText : $"This permit is listed as {ConcealedCarryPermit.PermitStatus}." +
                                                    $"{Environment.NewLine}{ConcealedCarryPermitConstants.ContactSupport}";
 
