@@ -1,0 +1,298 @@
+// Stands in for 010's Configuration/MainActivity, the Android head: OnCreate does what the
+// activity's OnCreate does, in its order (Serilog, Essentials, the container, Forms, the screen
+// size, the FormsApp, the deep link), then the activity's start and resume, and typed commands stand
+// in for the user's touches and the OS's lifecycle calls.
+//
+// Run: dotnet run --project stubs/AndroidHost -- [--data DIR] [--assets DIR] [--face FILE] [--photo FILE] [LINK]
+//   --data DIR    the device's storage (Xamarin.Essentials' Preferences, SecureStorage, files); default ./hostdata
+//   --assets DIR  the app's packaged files (an APK's assets); default Assets beside the program
+//   --face FILE   the image the FaceTec stand-in answers a liveness check with
+//   --photo FILE  the image the camera (Plugin.Media stand-in) takes
+//   LINK          a link the app is opened with (the launching intent's data)
+// Commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | show | quit
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Common.Iso18013.Util;
+using GarviRex.AndroidHost.Services;
+using GarviRex.Forms.Extensions;
+using GarviRex.Forms.Features.Dashboard;
+using GarviRex.Forms.Features.Scanner;
+using GarviRex.Forms.PlatformServices;
+using Serilog;
+using Serilog.Events;
+using Xamarin.Forms;
+
+namespace GarviRex.AndroidHost
+{
+    public class MainActivity
+    {
+        Forms.Configuration.FormsApp formsApp;
+        private bool isInitialLaunch;
+        bool inBackground;
+
+        readonly Dictionary<string, string> options;
+        readonly string launchLink;
+        readonly Screen screen = new Screen();
+        readonly AutoResetEvent idle = new AutoResetEvent(false);
+
+        MainActivity(Dictionary<string, string> options, string launchLink)
+        {
+            this.options = options;
+            this.launchLink = launchLink;
+        }
+
+        public static int Main(string[] args)
+        {
+            var options = new Dictionary<string, string>();
+            string link = null;
+            for (var index = 0; index < args.Length; index++)
+            {
+                if (args[index].StartsWith("--") && index + 1 < args.Length)
+                    options[args[index].Substring(2)] = args[++index];
+                else
+                    link ??= args[index];
+            }
+
+            var activity = new MainActivity(options, link);
+            MainLoop.Current.Run(activity.Launch, activity.OnIdle);
+            return 0;
+        }
+
+        void Launch()
+        {
+            OnCreate();
+            // The activity's start: Forms sends the application its start here.
+            formsApp.SendStart();
+            OnResume();
+
+            // Typed lines are the touches; each is taken once the app has settled.
+            new Thread(ReadCommands) { IsBackground = true, Name = "stdin" }.Start();
+            // Changes made off the main thread (a dialog closed from a worker, say) are shown too.
+            new Timer(_ => MainLoop.Current.Post(() => { }), null, 250, 250);
+        }
+
+        protected void OnCreate()
+        {
+            // Serilog is set up first so the rest of OnCreate can log. LargeBytesLog values are
+            // logged as hex strings, and every level goes to StaticQueueSink.
+            Log.Logger = new LoggerConfiguration()
+                .Enrich.FromLogContext()
+                .Enrich.WithProperty("SourceContext", "GarviRex")
+                .Destructure.ByTransforming<LargeBytesLog>(b => HexUtil.BytesAsString(b.Data))
+                .MinimumLevel.Debug()
+                .WriteTo.Sink(new StaticQueueSink(), LogEventLevel.Verbose, null)
+                .CreateLogger();
+
+            isInitialLaunch = true;
+
+            // Xamarin.Essentials.Platform.Init: the device's storage and camera.
+            Xamarin.Essentials.Platform.DataFolder = Path.GetFullPath(Option("data") ?? "hostdata");
+            Directory.CreateDirectory(Xamarin.Essentials.Platform.DataFolder);
+            Xamarin.Essentials.Platform.Requested += request => Console.WriteLine("[device] " + request);
+            Microsoft.AppCenter.AppCenter.InstallIdPath = Path.Combine(Xamarin.Essentials.Platform.DataFolder, "appcenter-installid");
+            Plugin.Media.CrossMedia.PhotoPath = Option("photo");
+            FaceTecService.FaceImagePath = Option("face");
+            if (Option("assets") != null)
+                FileOpener.PackageFolder = Path.GetFullPath(Option("assets"));
+
+            var container = SimpleInjectorConfiguration.Configure(this);
+
+            var display = Xamarin.Essentials.DeviceDisplay.MainDisplayInfo;
+            FormsPlatform.Init(display);
+
+            // Converts pixels to density-independent units, e.g. 2160 px at density 3.0 gives 720.
+            Forms.Configuration.App.ScreenHeight = (int)(display.Height / display.Density);
+            Forms.Configuration.App.ScreenWidth = (int)(display.Width / display.Density);
+
+            formsApp = new Forms.Configuration.FormsApp(container, AppDomain.CurrentDomain.GetAssemblies());
+
+            if (launchLink?.IsFirebaseLink() == true)
+            {
+                // Only stored here, to be handled later by the Forms app.
+                Forms.Configuration.App.PendingDeepLink = launchLink;
+            }
+        }
+
+        protected void OnNewIntent(string link)
+        {
+            // Unlike OnCreate, a link is only kept once CurrentUserState is set.
+            if (Forms.Configuration.App.CurrentUserState != null && link != null && link.IsFirebaseLink())
+            {
+                Forms.Configuration.App.PendingDeepLink = link;
+            }
+        }
+
+        public void OnBackPressed()
+        {
+            // Back is ignored while a TermsPage is anywhere in the modal stack.
+            var modalStackTermsPage = formsApp.MainPage.Navigation.ModalStack.FirstOrDefault(x => x.GetType() == typeof(TermsPage));
+            if (modalStackTermsPage != null)
+                return;
+
+            // As Forms' activity does: the top popup takes back first, then the top page; a root
+            // page that keeps nothing to go back to sends the app to the background.
+            Rg.Plugins.Popup.Popup.SendBackPressed(() =>
+            {
+                var root = formsApp.MainPage.Navigation.ModalStack.LastOrDefault() ?? formsApp.MainPage;
+                if (!root.SendBackButtonPressed())
+                {
+                    Console.WriteLine("[device] back: the app goes to the background");
+                    Background();
+                }
+            });
+        }
+
+        protected void OnPause()
+        {
+            formsApp.AppBackgrounded();
+        }
+
+        protected void OnResume()
+        {
+            if (isInitialLaunch)
+            {
+                isInitialLaunch = false;
+                return;
+            }
+
+            formsApp.AppForegrounded();
+        }
+
+        void Background()
+        {
+            Console.WriteLine("[device] the app is in the background");
+            inBackground = true;
+            OnPause();
+            // The activity's stop: Forms sends the application to sleep.
+            formsApp.SendSleep();
+        }
+
+        void Foreground()
+        {
+            Console.WriteLine("[device] the app is in the foreground");
+            inBackground = false;
+            // The activity's restart: Forms resumes the application.
+            formsApp.SendResume();
+            OnResume();
+        }
+
+        void OnIdle()
+        {
+            // Pages are told they appear or disappear first, and what that starts runs before the
+            // screen is shown.
+            if (screen.UpdateShownPages())
+            {
+                MainLoop.Current.Post(() => { });
+                return;
+            }
+            screen.ShowIfChanged();
+            idle.Set();
+        }
+
+        void ReadCommands()
+        {
+            while (true)
+            {
+                idle.WaitOne();
+                var line = Console.ReadLine();
+                if (line == null)
+                {
+                    MainLoop.Current.Quit();
+                    return;
+                }
+                MainLoop.Current.Post(() => Command(line.Trim()));
+            }
+        }
+
+        async void Command(string line)
+        {
+            var parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0)
+                return;
+            string error = null;
+            switch (parts[0])
+            {
+                case "quit":
+                    MainLoop.Current.Quit();
+                    return;
+                case "show":
+                    screen.Show();
+                    return;
+                case "bg":
+                    if (inBackground)
+                        error = "the app is in the background already";
+                    else
+                        Background();
+                    break;
+                case "fg":
+                    if (!inBackground)
+                        error = "the app is in the foreground already";
+                    else
+                        Foreground();
+                    break;
+                case "link" when parts.Length >= 2:
+                    OnNewIntent(line.Substring(4).Trim());
+                    break;
+                case "tap" or "type" or "back" or "scan" when inBackground:
+                    error = "the app is in the background (fg brings it back)";
+                    break;
+                case "tap" when parts.Length == 2 && int.TryParse(parts[1], out var tapped):
+                    error = screen.Tap(tapped);
+                    break;
+                case "type" when parts.Length >= 2 && int.TryParse(parts[1], out var typed):
+                    error = screen.Type(typed, parts.Length == 3 ? parts[2] : "");
+                    break;
+                case "back":
+                    OnBackPressed();
+                    break;
+                case "scan" when parts.Length >= 2:
+                    error = await Scan(line.Substring(4).Trim());
+                    break;
+                default:
+                    error = "commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | show | quit";
+                    break;
+            }
+            if (error != null)
+                Console.Write(error + "\n> ");
+        }
+
+        /// <summary>
+        /// The camera sees the image file. What it decodes goes to the scanner the app set up, or,
+        /// when none was set up, to the scanner page on screen.
+        /// </summary>
+        async Task<string> Scan(string path)
+        {
+            if (!File.Exists(path))
+                return $"no file {path}";
+            var service = Forms.Configuration.App.Resolve<IBarcodeScanningService>() as BarcodeScanningService;
+            Func<BarcodeScanResult, Task> consumer;
+            ScannerSymbology[] symbologies;
+            if (service?.IsScanning == true && service.OnScanned != null)
+            {
+                consumer = service.OnScanned;
+                symbologies = service.Symbologies;
+            }
+            else if (screen.CurrentPage?.BindingContext is ScannerPageViewModel scanner)
+            {
+                consumer = scanner.NativeScanningComplete;
+                symbologies = scanner.Symbologies;
+            }
+            else
+            {
+                return "no scanner is open";
+            }
+            var result = BarcodeScanningService.Decode(path, symbologies);
+            if (result == null)
+                return $"no barcode found in {path}";
+            Console.WriteLine($"[camera] {result.Symbology}: {result.BarcodeData.Length} characters");
+            await consumer(result);
+            return null;
+        }
+
+        string Option(string name) => options.TryGetValue(name, out var value) ? value : null;
+    }
+}

@@ -1,0 +1,581 @@
+// Stands in for the Android screen and touch: what Xamarin.Forms' Android renderers would show of
+// the app is written out as text (the page on top, any popup and dialog above it, with their visible
+// labels, buttons, entries and switches, numbered), and typed commands touch those numbered items.
+// Images the app makes (barcodes, drawn canvases) are written to files under the data folder's
+// "screen" folder (one file per image view, kept up to date), so another host's camera can scan
+// them. Like the renderers, it tells pages when
+// they appear and disappear.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Acr.UserDialogs;
+using Rg.Plugins.Popup.Services;
+using SkiaSharp;
+using SkiaSharp.Views.Forms;
+using Xamarin.Forms;
+
+namespace GarviRex.AndroidHost
+{
+    public sealed class Screen
+    {
+        /// <summary>One numbered item: what it shows and what a tap or typed text does to it.</summary>
+        sealed class Item
+        {
+            public Action Tap;
+            public Action<string> Type;
+        }
+
+        readonly List<Item> items = new List<Item>();
+        readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<VisualElement, ImageFile> imageFiles = new ConditionalWeakTable<VisualElement, ImageFile>();
+        int imageCount;
+        static readonly MethodInfo OnPaintSurface = typeof(SKCanvasView).GetMethod("OnPaintSurface", BindingFlags.Instance | BindingFlags.NonPublic);
+        List<Page> shownPages = new List<Page>();
+        string lastPrinted;
+
+        /// <summary>The innermost page on top (under any popup).</summary>
+        public Page CurrentPage => shownPages.LastOrDefault();
+
+        /// <summary>
+        /// Sends Disappearing to the pages no longer on top and Appearing to the pages now on top,
+        /// as the renderers do when pages are attached and detached. Returns whether any changed.
+        /// </summary>
+        public bool UpdateShownPages()
+        {
+            var now = new List<Page>();
+            var app = Application.Current;
+            var root = app?.MainPage;
+            if (root != null)
+                root = root.Navigation.ModalStack.LastOrDefault() ?? root;
+            for (var page = root; page != null; page = Inner(page))
+                now.Add(page);
+            if (now.SequenceEqual(shownPages))
+                return false;
+            var gone = shownPages.Where(p => !now.Contains(p)).Reverse().ToList();
+            var come = now.Where(p => !shownPages.Contains(p)).ToList();
+            shownPages = now;
+            foreach (var page in gone)
+                page.SendDisappearing();
+            foreach (var page in come)
+                page.SendAppearing();
+            return true;
+        }
+
+        static Page Inner(Page page)
+        {
+            switch (page)
+            {
+                case NavigationPage navigationPage: return navigationPage.CurrentPage;
+                case FlyoutPage flyoutPage: return flyoutPage.IsPresented ? flyoutPage.Flyout : flyoutPage.Detail;
+                case TabbedPage tabbedPage: return tabbedPage.CurrentPage;
+                case CarouselPage carouselPage: return carouselPage.CurrentPage;
+                default: return null;
+            }
+        }
+
+        /// <summary>Prints the screen when it differs from what was printed last.</summary>
+        public void ShowIfChanged()
+        {
+            var text = Render();
+            if (text == lastPrinted)
+                return;
+            lastPrinted = text;
+            Console.Write(text);
+            Console.Write("> ");
+            Console.Out.Flush();
+        }
+
+        /// <summary>Prints the screen again.</summary>
+        public void Show()
+        {
+            lastPrinted = null;
+            ShowIfChanged();
+        }
+
+        public string Tap(int number)
+        {
+            var item = Find(number);
+            if (item == null)
+                return $"there is no item {number}";
+            if (item.Tap == null)
+                return $"item {number} does nothing when tapped";
+            item.Tap();
+            return null;
+        }
+
+        public string Type(int number, string text)
+        {
+            var item = Find(number);
+            if (item == null)
+                return $"there is no item {number}";
+            if (item.Type == null)
+                return $"item {number} takes no text";
+            item.Type(text);
+            return null;
+        }
+
+        Item Find(int number) => number >= 1 && number <= items.Count ? items[number - 1] : null;
+
+        string Render()
+        {
+            items.Clear();
+            var sb = new StringBuilder();
+            sb.AppendLine(new string('-', 60));
+            var popups = PopupNavigation.Instance.PopupStack;
+            var dialog = PendingDialog.Current;
+            var onTop = popups.Count == 0 && dialog == null;
+
+            // The page chain: tabs and titles of the containers, then the innermost page.
+            foreach (var page in shownPages)
+            {
+                if (page is TabbedPage tabbedPage)
+                {
+                    var tabs = new StringBuilder("tabs:");
+                    foreach (var child in tabbedPage.Children)
+                    {
+                        var title = child.Title ?? (child as NavigationPage)?.CurrentPage?.Title ?? child.GetType().Name;
+                        if (onTop)
+                        {
+                            var tab = child;
+                            tabs.Append($"  {Add(new Item { Tap = () => tabbedPage.CurrentPage = tab })}.");
+                        }
+                        tabs.Append(child == tabbedPage.CurrentPage ? $"[{title}]" : $" {title} ");
+                    }
+                    sb.AppendLine(tabs.ToString());
+                }
+            }
+            var current = CurrentPage;
+            if (current == null)
+            {
+                sb.AppendLine("(no page)");
+            }
+            else
+            {
+                sb.AppendLine($"PAGE {current.Title} ({current.GetType().Name})".Replace("PAGE  (", "PAGE ("));
+                if (onTop)
+                {
+                    Toolbar(sb, current);
+                    Walk(sb, current, 1);
+                }
+            }
+
+            for (var index = 0; index < popups.Count; index++)
+            {
+                var popup = popups[index];
+                sb.AppendLine($"POPUP {popup.Title} ({popup.GetType().Name})".Replace("POPUP  (", "POPUP ("));
+                if (dialog == null && index == popups.Count - 1)
+                    Walk(sb, popup, 1);
+            }
+
+            if (dialog != null)
+            {
+                sb.AppendLine($"DIALOG {dialog.Title}");
+                if (!string.IsNullOrEmpty(dialog.Message))
+                    sb.AppendLine("     " + Oneline(dialog.Message));
+                for (var index = 0; index < dialog.Buttons.Count; index++)
+                {
+                    var answer = index;
+                    var shown = dialog;
+                    Line(sb, 1, "button", dialog.Buttons[index], new Item { Tap = () => shown.Answer(answer) });
+                }
+            }
+
+            if (PendingDialog.LoadingText != null)
+                sb.AppendLine($"(loading: {PendingDialog.LoadingText})");
+            return sb.ToString();
+        }
+
+        int Add(Item item)
+        {
+            items.Add(item);
+            return items.Count;
+        }
+
+        void Line(StringBuilder sb, int depth, string kind, string text, Item item)
+        {
+            var number = Add(item);
+            sb.Append(number.ToString().PadLeft(3)).Append(' ').Append(new string(' ', (depth - 1) * 2));
+            sb.Append('[').Append(kind).Append("] ").AppendLine(text);
+        }
+
+        void Toolbar(StringBuilder sb, Page page)
+        {
+            // A page's toolbar items show in the navigation bar of its NavigationPage.
+            foreach (var toolbarItem in page.ToolbarItems)
+            {
+                var menuItem = toolbarItem;
+                Line(sb, 1, "toolbar", menuItem.Text ?? "(icon)", new Item { Tap = () => ((IMenuItemController)menuItem).Activate() });
+            }
+        }
+
+        void Walk(StringBuilder sb, Element element, int depth, bool textsShown = false)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+                return;
+
+            var tap = element is View view ? TapOf(view) : null;
+            switch (element)
+            {
+                case Label label:
+                    var text = LabelText(label);
+                    if ((!string.IsNullOrWhiteSpace(text) && !textsShown) || tap != null)
+                        Line(sb, depth, tap != null ? "label, tap" : "label", Oneline(text), new Item { Tap = tap });
+                    if (label.FormattedText != null)
+                    {
+                        foreach (var span in label.FormattedText.Spans)
+                        {
+                            var spanTap = span.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                            if (spanTap != null)
+                                Line(sb, depth + 1, "link", Oneline(span.Text), new Item { Tap = () => spanTap.SendTapped(label) });
+                        }
+                    }
+                    return;
+                case Button button:
+                    Line(sb, depth, "button", Oneline(button.Text) + Disabled(button), new Item { Tap = () => { if (button.IsEnabled) { button.SendPressed(); button.SendReleased(); button.SendClicked(); } } });
+                    return;
+                case ImageButton imageButton:
+                    Line(sb, depth, "image button", Name(imageButton) + Disabled(imageButton), new Item { Tap = () => { if (imageButton.IsEnabled) { imageButton.SendPressed(); imageButton.SendReleased(); imageButton.SendClicked(); } } });
+                    return;
+                case SearchBar searchBar:
+                    Line(sb, depth, "search", Shown(searchBar.Text, searchBar.Placeholder, false), new Item
+                    {
+                        Type = value => searchBar.Text = value,
+                        Tap = () => searchBar.OnSearchButtonPressed()
+                    });
+                    return;
+                case Entry entry:
+                    Line(sb, depth, "entry", Shown(entry.Text, entry.Placeholder, entry.IsPassword) + Disabled(entry), new Item { Type = value => { if (entry.IsEnabled && !entry.IsReadOnly) entry.Text = value; }, Tap = tap });
+                    return;
+                case Editor editor:
+                    Line(sb, depth, "entry", Shown(editor.Text, editor.Placeholder, false) + Disabled(editor), new Item { Type = value => { if (editor.IsEnabled && !editor.IsReadOnly) editor.Text = value; } });
+                    return;
+                case Switch toggle:
+                    Line(sb, depth, "switch", (toggle.IsToggled ? "on" : "off") + Disabled(toggle), new Item { Tap = () => { if (toggle.IsEnabled) toggle.IsToggled = !toggle.IsToggled; } });
+                    return;
+                case CheckBox checkBox:
+                    Line(sb, depth, "checkbox", (checkBox.IsChecked ? "checked" : "unchecked") + Disabled(checkBox), new Item { Tap = () => { if (checkBox.IsEnabled) checkBox.IsChecked = !checkBox.IsChecked; } });
+                    return;
+                case RadioButton radioButton:
+                    Line(sb, depth, "radio", $"{radioButton.Content} {(radioButton.IsChecked ? "(selected)" : "")}".TrimEnd(), new Item { Tap = () => radioButton.IsChecked = true });
+                    return;
+                case Picker picker:
+                    var options = picker.Items.Select((option, index) => $"{index + 1}={option}");
+                    Line(sb, depth, "picker", $"{picker.Title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "(none)")}  options: {string.Join(", ", options)}",
+                        new Item { Type = value => picker.SelectedIndex = PickerIndex(picker, value) });
+                    return;
+                case DatePicker datePicker:
+                    Line(sb, depth, "date", datePicker.Date.ToString(datePicker.Format ?? "d"), new Item { Type = value => datePicker.Date = DateTime.Parse(value) });
+                    return;
+                case Image image when image.Source is StreamImageSource streamSource:
+                    Line(sb, depth, "image", SaveImage(image, streamSource), new Item { Tap = tap });
+                    return;
+                case GarviRex.Forms.Features.Pin.PinButton pinButton:
+                    // Drawn by the Android head's PinButtonViewRenderer, which runs the key's command on a tap.
+                    Line(sb, depth, "button", Oneline(pinButton.Text), new Item
+                    {
+                        Tap = () =>
+                        {
+                            if (pinButton.Command?.CanExecute(pinButton.CommandParameter) == true)
+                                pinButton.Command.Execute(pinButton.CommandParameter);
+                        }
+                    });
+                    return;
+                case SKCanvasView canvas:
+                    Line(sb, depth, "image", SaveCanvas(canvas), new Item { Tap = tap });
+                    return;
+                case ListView listView:
+                    ListViewItems(sb, listView, depth);
+                    return;
+                case TableView tableView:
+                    TableViewRows(sb, tableView, depth);
+                    return;
+                case ItemsView itemsView:
+                    ItemsViewItems(sb, itemsView, depth);
+                    return;
+            }
+
+            if (tap != null)
+            {
+                Line(sb, depth, "tap", Heading(element), new Item { Tap = tap });
+                depth++;
+                textsShown = true;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+            {
+                if (child is Page)
+                    continue;
+                Walk(sb, child, depth, textsShown);
+            }
+        }
+
+        void ListViewItems(StringBuilder sb, ListView listView, int depth)
+        {
+            if (listView.Header is View header)
+                Walk(sb, header, depth);
+            var templated = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
+            if (listView.IsGroupingEnabled)
+            {
+                for (var group = 0; group < templated.Count; group++)
+                {
+                    Cell(sb, templated[group], depth, null);
+                    var groupItems = templated.GetGroup(group);
+                    for (var index = 0; index < groupItems.Count; index++)
+                    {
+                        var (g, i) = (group, index);
+                        var cell = groupItems[index];
+                        Cell(sb, cell, depth + 1, () => listView.NotifyRowTapped(g, i, cell));
+                    }
+                }
+            }
+            else
+            {
+                for (var index = 0; index < templated.Count; index++)
+                {
+                    var i = index;
+                    var cell = templated[index];
+                    Cell(sb, cell, depth, () => listView.NotifyRowTapped(i, cell));
+                }
+            }
+            if (listView.Footer is View footer)
+                Walk(sb, footer, depth);
+        }
+
+        /// <summary>A table's sections and rows; a tap selects the row, as the table's renderer does.</summary>
+        void TableViewRows(StringBuilder sb, TableView tableView, int depth)
+        {
+            var model = ((ITableViewController)tableView).Model;
+            for (var section = 0; section < model.GetSectionCount(); section++)
+            {
+                var title = model.GetSectionTitle(section);
+                if (!string.IsNullOrWhiteSpace(title))
+                    Line(sb, depth, "label", Oneline(title), new Item());
+                for (var row = 0; row < model.GetRowCount(section); row++)
+                {
+                    var (s, r) = (section, row);
+                    Cell(sb, model.GetCell(section, row), depth, () => model.RowSelected(s, r));
+                }
+            }
+        }
+
+        void Cell(StringBuilder sb, Cell cell, int depth, Action tap)
+        {
+            switch (cell)
+            {
+                case ViewCell viewCell when viewCell.View != null:
+                    if (!viewCell.View.IsVisible)
+                        return;
+                    Line(sb, depth, "item", Heading(viewCell.View), new Item { Tap = tap });
+                    Walk(sb, viewCell.View, depth + 1, true);
+                    break;
+                case TextCell textCell:
+                    Line(sb, depth, "item", Oneline($"{textCell.Text} {textCell.Detail}".Trim()), new Item { Tap = tap });
+                    break;
+                case SwitchCell switchCell:
+                    Line(sb, depth, "switch", $"{switchCell.Text}: {(switchCell.On ? "on" : "off")}", new Item { Tap = () => switchCell.On = !switchCell.On });
+                    break;
+                case EntryCell entryCell:
+                    Line(sb, depth, "entry", $"{entryCell.Label}: {Shown(entryCell.Text, entryCell.Placeholder, false)}", new Item { Type = value => entryCell.Text = value });
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// CollectionView and CarouselView items, made from the item template as their renderers
+        /// make them, and kept for as long as the item is in the list.
+        /// </summary>
+        void ItemsViewItems(StringBuilder sb, ItemsView itemsView, int depth)
+        {
+            var source = itemsView.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var views = itemView(itemsView);
+            foreach (var stale in views.Keys.Where(key => !source.Contains(key)).ToList())
+                views.Remove(stale);
+
+            if (source.Count == 0)
+            {
+                switch (itemsView.EmptyView)
+                {
+                    case View emptyView:
+                        Walk(sb, emptyView, depth);
+                        break;
+                    case string emptyText:
+                        Line(sb, depth, "label", Oneline(emptyText), new Item());
+                        break;
+                }
+                return;
+            }
+
+            foreach (var item in source)
+            {
+                if (!views.TryGetValue(item, out var view))
+                {
+                    var template = itemsView.ItemTemplate is DataTemplateSelector selector
+                        ? selector.SelectTemplate(item, itemsView)
+                        : itemsView.ItemTemplate;
+                    var content = template?.CreateContent();
+                    view = content as View ?? (content as ViewCell)?.View ?? new Label { Text = item?.ToString() };
+                    view.BindingContext = item;
+                    view.Parent = itemsView;
+                    views[item] = view;
+                }
+                if (!view.IsVisible)
+                    continue;
+                Action tap = null;
+                if (itemsView is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                    tap = () => selectable.SelectedItem = item;
+                else if (itemsView is CarouselView carousel)
+                    tap = () => carousel.CurrentItem = item;
+                Line(sb, depth, "item", Heading(view), new Item { Tap = tap });
+                Walk(sb, view, depth + 1, true);
+            }
+        }
+
+        Dictionary<object, View> itemView(ItemsView itemsView) =>
+            itemViews.GetValue(itemsView, _ => new Dictionary<object, View>(ReferenceEqualityComparer.Instance));
+
+        /// <summary>An image made in memory (a barcode, say), as its view's file.</summary>
+        string SaveImage(Image view, StreamImageSource source)
+        {
+            var shown = imageFiles.GetValue(view, _ => new ImageFile());
+            if (shown.Source != source)
+            {
+                using var stream = source.Stream(CancellationToken.None).GetAwaiter().GetResult();
+                using var bytes = new MemoryStream();
+                stream.CopyTo(bytes);
+                shown.Source = source;
+                Write(shown, bytes.ToArray());
+            }
+            return shown.Path;
+        }
+
+        /// <summary>A canvas drawn as the platform draws it, at its size (or 300 when it has none), as its view's PNG file.</summary>
+        string SaveCanvas(SKCanvasView canvas)
+        {
+            var width = (int)Math.Ceiling(canvas.Width > 0 ? canvas.Width : canvas.WidthRequest > 0 ? canvas.WidthRequest : 300);
+            var height = (int)Math.Ceiling(canvas.Height > 0 ? canvas.Height : canvas.HeightRequest > 0 ? canvas.HeightRequest : 300);
+            var info = new SKImageInfo(width, height, SKImageInfo.PlatformColorType, SKAlphaType.Premul);
+            using var surface = SKSurface.Create(info);
+            surface.Canvas.Clear(SKColors.White);
+            OnPaintSurface.Invoke(canvas, new object[] { new SKPaintSurfaceEventArgs(surface, info) });
+            surface.Canvas.Flush();
+            using var image = surface.Snapshot();
+            using var png = image.Encode(SKEncodedImageFormat.Png, 100);
+            var shown = imageFiles.GetValue(canvas, _ => new ImageFile());
+            Write(shown, png.ToArray());
+            return shown.Path;
+        }
+
+        /// <summary>
+        /// Each image view has one file (screen/image-N.png under the data folder), rewritten
+        /// whole when what it shows changes.
+        /// </summary>
+        void Write(ImageFile shown, byte[] bytes)
+        {
+            var hash = SHA256.HashData(bytes);
+            if (shown.Path == null)
+            {
+                var folder = Path.Combine(Xamarin.Essentials.Platform.DataFolder, "screen");
+                Directory.CreateDirectory(folder);
+                shown.Path = Path.Combine(folder, $"image-{++imageCount}.png");
+            }
+            else if (shown.Hash != null && hash.AsSpan().SequenceEqual(shown.Hash))
+            {
+                return;
+            }
+            var temporary = shown.Path + ".tmp";
+            File.WriteAllBytes(temporary, bytes);
+            File.Move(temporary, shown.Path, true);
+            shown.Hash = hash;
+        }
+
+        sealed class ImageFile
+        {
+            public string Path;
+            public byte[] Hash;
+            public ImageSource Source;
+        }
+
+        /// <summary>The tap of a view's tap gesture recognizers, or null when it has none.</summary>
+        static Action TapOf(View view)
+        {
+            var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+            if (taps.Count == 0)
+                return null;
+            var singles = taps.Where(t => t.NumberOfTapsRequired <= 1).ToList();
+            var chosen = singles.Count > 0 ? singles : taps;
+            return () =>
+            {
+                if (!view.IsEnabled)
+                    return;
+                foreach (var recognizer in chosen)
+                    recognizer.SendTapped(view);
+            };
+        }
+
+        static int PickerIndex(Picker picker, string value)
+        {
+            var byText = picker.Items.IndexOf(value);
+            if (byText >= 0)
+                return byText;
+            if (int.TryParse(value, out var number) && number >= 1 && number <= picker.Items.Count)
+                return number - 1;
+            throw new ArgumentException($"\"{value}\" is not one of the picker's options");
+        }
+
+        static string LabelText(Label label) =>
+            label.FormattedText != null
+                ? string.Concat(label.FormattedText.Spans.Select(span => span.Text))
+                : label.Text;
+
+        /// <summary>A container's one-line heading: its texts, else what it is.</summary>
+        static string Heading(Element element)
+        {
+            var summary = Summary(element);
+            if (summary.Length > 0)
+                return summary;
+            var id = (element as VisualElement)?.AutomationId;
+            return $"({element.GetType().Name}{(string.IsNullOrEmpty(id) ? "" : " " + id)})";
+        }
+
+        /// <summary>The texts a container shows.</summary>
+        static string Summary(Element element)
+        {
+            var texts = new List<string>();
+            Collect(element, texts);
+            return string.Join(" | ", texts.Select(Oneline).Where(text => text.Length > 0));
+        }
+
+        static void Collect(Element element, List<string> texts)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+                return;
+            switch (element)
+            {
+                case Label label when !string.IsNullOrWhiteSpace(LabelText(label)):
+                    texts.Add(LabelText(label));
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Collect(child, texts);
+        }
+
+        static string Shown(string text, string placeholder, bool password)
+        {
+            if (string.IsNullOrEmpty(text))
+                return $"({placeholder ?? ""})";
+            return password ? new string('*', text.Length) : Oneline(text);
+        }
+
+        static string Name(VisualElement element) => element.AutomationId ?? element.StyleId ?? "(image)";
+
+        static string Disabled(VisualElement element) => element.IsEnabled ? "" : " (disabled)";
+
+        static string Oneline(string text) => (text ?? "").Replace("\r", "").Replace("\n", " / ").Trim();
+    }
+}
