@@ -414,14 +414,15 @@ namespace Common.Iso18013.SessionManagers.Present
                         // example, a request for family_name and age_over_18 against configured
                         // family_name and given_name returns family_name alone. Requested elements
                         // with no configured item are silently omitted.
-                        var requestedProperties = deserializedOfflineRequest.DocRequests.SelectMany(
-                            y => y.ItemsRequest.Namespaces.MdlDataElements.Select(z=> z)).ToArray();
-                        var responseIssuerSignedItems = this.config.IssuerSigned.NameSpaces.MdlDataElements.Values.Where(x =>
-                            requestedProperties.Any(y => y.Key == x.ElementIdentifier) && (approvedKeys == null || approvedKeys.Contains(x.ElementIdentifier))).ToList();
-                        var requestedAamvaProperties = deserializedOfflineRequest.DocRequests.SelectMany(
-                            y => y.ItemsRequest.Namespaces.AamvaDataElements ?? new Dictionary<string, bool>()).ToArray();
-                        var responseAamvaItems = this.config.IssuerSigned.NameSpaces.AamvaDataElements?.Values.Where(x =>
-                            requestedAamvaProperties.Any(y => y.Key == x.ElementIdentifier) && (approvedKeys == null || approvedKeys.Contains(x.ElementIdentifier))).ToList();
+                        List<T> RequestedItems<T>(IEnumerable<T> items, Func<NameSpaces, Dictionary<string, bool>> requested) where T : IIssuerSignedItem
+                        {
+                            var requestedProperties = deserializedOfflineRequest.DocRequests.SelectMany(
+                                y => requested(y.ItemsRequest.Namespaces) ?? new Dictionary<string, bool>()).ToArray();
+                            return items?.Where(x =>
+                                requestedProperties.Any(y => y.Key == x.ElementIdentifier) && (approvedKeys == null || approvedKeys.Contains(x.ElementIdentifier))).ToList();
+                        }
+                        var responseIssuerSignedItems = RequestedItems(this.config.IssuerSigned.NameSpaces.MdlDataElements.Values, n => n.MdlDataElements);
+                        var responseAamvaItems = RequestedItems(this.config.IssuerSigned.NameSpaces.AamvaDataElements?.Values, n => n.AamvaDataElements);
 
                         var deviceResponse = new DeviceResponse()
                         {
