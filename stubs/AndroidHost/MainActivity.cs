@@ -92,6 +92,11 @@ namespace GarviRex.AndroidHost
             // Xamarin.Essentials.Platform.Init: the device's storage and camera.
             Xamarin.Essentials.Platform.DataFolder = Path.GetFullPath(Option("data") ?? "hostdata");
             Directory.CreateDirectory(Xamarin.Essentials.Platform.DataFolder);
+            // Each Android app has a files folder of its own: the special folders the app writes
+            // (Personal, LocalApplicationData) are the data folder's "files".
+            var files = Directory.CreateDirectory(Path.Combine(Xamarin.Essentials.Platform.DataFolder, "files")).FullName;
+            Environment.SetEnvironmentVariable("HOME", files);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", files);
             Xamarin.Essentials.Platform.Requested += request => Console.WriteLine("[device] " + request);
             Microsoft.AppCenter.AppCenter.InstallIdPath = Path.Combine(Xamarin.Essentials.Platform.DataFolder, "appcenter-installid");
             Plugin.Media.CrossMedia.PhotoPath = Option("photo");

@@ -290,6 +290,11 @@ namespace GarviRex.AndroidHost
                 case SKCanvasView canvas:
                     Line(sb, depth, "image", SaveCanvas(canvas), new Item { Tap = tap });
                     return;
+                case StackLayout row when row.Children.Count > 0 && row.Children.All(child => child is Image { Source: FileImageSource }):
+                    // A row of pictures from the app's resources (the PIN's circles, say), by name.
+                    sb.Append(new string(' ', 4 + (depth - 1) * 2)).Append("[images] ")
+                        .AppendLine(string.Join(" ", row.Children.Select(child => ((FileImageSource)((Image)child).Source).File)));
+                    return;
                 case ListView listView:
                     ListViewItems(sb, listView, depth);
                     return;

@@ -28,7 +28,10 @@ namespace ApiServer
     {
         public const string BasePath = "/api/v1";
 
-        public static void Main(string[] args)
+        public static void Main(string[] args) => Start(args).WaitForShutdown();
+
+        /// <summary>Starts the server (the tests start it in their own process) and returns it running.</summary>
+        public static WebApplication Start(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
             builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
@@ -89,8 +92,7 @@ namespace ApiServer
                 File.WriteAllText(appSettingsPath, appSettings);
                 Console.WriteLine($"Wrote {Path.GetFullPath(appSettingsPath)}");
             }
-
-            app.WaitForShutdown();
+            return app;
         }
 
         /// <summary>

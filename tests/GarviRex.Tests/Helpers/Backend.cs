@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using ApiServer;
+using GarviRex.Common.Unified.TestData;
+
+namespace GarviRex.Tests.Helpers
+{
+    /// <summary>
+    /// The back end of the tests: stubs/ApiServer started in this process on 127.0.0.1 with a free
+    /// port, its own data folder and store. Its state is static, so one runs for all the tests; they
+    /// keep out of each other's way by registering accounts of their own.
+    /// </summary>
+    public sealed class Backend
+    {
+        static readonly Lazy<Backend> shared = new Lazy<Backend>(() => new Backend());
+
+        public static Backend Shared => shared.Value;
+
+        /// <summary>The server's folder; the appsettings.json it wrote for the app lies here.</summary>
+        public string Folder { get; }
+
+        public string Url { get; }
+
+        public Store Store => Envelope.Store;
+
+        readonly HashSet<TestLicenseBase> taken = new HashSet<TestLicenseBase>();
+
+        Backend()
+        {
+            Folder = NewFolder("server");
+            var app = Program.Start(new[]
+            {
+                "--urls", "http://127.0.0.1:0",
+                "--DataFolder", Folder,
+                "--StoreFile", Path.Combine(Folder, "store.json"),
+                "--appsettings", Path.Combine(Folder, "appsettings.json")
+            });
+            Url = app.Urls.First();
+        }
+
+        /// <summary>The code the server last "e-mailed" for the purpose, as the user reads it.</summary>
+        public string CodeFor(string purpose, string email) => Store.FindCode(purpose, email)?.Code;
+
+        /// <summary>
+        /// A sample licence of 009's test data that no other test links (a licence links to one
+        /// account only), the first that fits when a test needs a kind.
+        /// </summary>
+        public TestLicenseBase TakeLicense(Func<TestLicenseBase, bool> fits = null)
+        {
+            lock (taken)
+            {
+                var license = TestLicenseHelper.TestLicenses.First(l => !taken.Contains(l) && (fits == null || fits(l)));
+                taken.Add(license);
+                return license;
+            }
+        }
+
+        /// <summary>A new empty folder for one server or device.</summary>
+        public static string NewFolder(string name) =>
+            Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "garvirex-tests", $"{name}-{Guid.NewGuid():N}")).FullName;
+    }
+}
