@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.PlatformServices;
 using GarviRex.Forms.Helpers;
+using GarviRex.Forms.Resource.Helpers;
 
 namespace GarviRex.Forms.Features.License
 {

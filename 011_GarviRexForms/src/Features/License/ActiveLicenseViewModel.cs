@@ -2,6 +2,7 @@ using GarviRex.Common.Unified.Compatibility;
 using GarviRex.Common.Unified.Helpers;
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Helpers;
+using GarviRex.Forms.Resource.Helpers;
 using GarviRex.Forms.Network;
 using System;
 using Xamarin.Forms;
