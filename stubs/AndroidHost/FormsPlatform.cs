@@ -1,8 +1,10 @@
 // Stands in for Xamarin.Forms.Platform.Android's Forms.Init: what Xamarin.Forms needs from a
 // platform (Device.PlatformServices, Device.Info, the idiom, the system styles through an
-// ISystemResourcesProvider, a Ticker for animations), with the host's MainLoop as the main thread.
+// ISystemResourcesProvider, a Ticker for animations), with the host's MainLoop as the main thread,
+// and for the modal stack that its activity's LoadApplication gives each main page.
 // There are no renderers: nothing is drawn or laid out; Screen shows the elements as text.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Reflection;
@@ -25,6 +27,72 @@ namespace GarviRex.AndroidHost
             Device.SetFlowDirection(FlowDirection.LeftToRight);
             DependencyService.Register<ISystemResourcesProvider, HostResourcesProvider>();
         }
+
+        /// <summary>
+        /// As Forms' Android activity does in LoadApplication: each main page the application sets
+        /// gets a platform of its own, whose modal stack starts empty, so the modal pages above the
+        /// old main page go with it.
+        /// </summary>
+        public static void LoadApplication(Application application)
+        {
+            application.NavigationProxy.Inner = new ModalStackNavigation();
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                    application.NavigationProxy.Inner = new ModalStackNavigation();
+            };
+        }
+    }
+
+    /// <summary>
+    /// The navigation of Forms' Android Platform: the modal pages over the main page; pages are
+    /// pushed only within a NavigationPage.
+    /// </summary>
+    sealed class ModalStackNavigation : INavigation
+    {
+        readonly List<Page> modalStack = new List<Page>();
+
+        public IReadOnlyList<Page> ModalStack => modalStack;
+
+        public IReadOnlyList<Page> NavigationStack => new List<Page>();
+
+        public Task PushModalAsync(Page modal) => PushModalAsync(modal, true);
+
+        public Task PushModalAsync(Page modal, bool animated)
+        {
+            modalStack.Add(modal);
+            return Task.CompletedTask;
+        }
+
+        public Task<Page> PopModalAsync() => PopModalAsync(true);
+
+        public Task<Page> PopModalAsync(bool animated)
+        {
+            if (modalStack.Count == 0)
+                throw new InvalidOperationException("PopModal must not be called if ModalStack is empty");
+            var modal = modalStack[^1];
+            modalStack.RemoveAt(modalStack.Count - 1);
+            return Task.FromResult(modal);
+        }
+
+        public Task PushAsync(Page page) => throw NotGlobal("PushAsync");
+
+        public Task PushAsync(Page page, bool animated) => throw NotGlobal("PushAsync");
+
+        public Task<Page> PopAsync() => throw NotGlobal("PopAsync");
+
+        public Task<Page> PopAsync(bool animated) => throw NotGlobal("PopAsync");
+
+        public Task PopToRootAsync() => throw NotGlobal("PopToRootAsync");
+
+        public Task PopToRootAsync(bool animated) => throw NotGlobal("PopToRootAsync");
+
+        public void InsertPageBefore(Page page, Page before) => throw NotGlobal("InsertPageBefore");
+
+        public void RemovePage(Page page) => throw NotGlobal("RemovePage");
+
+        static InvalidOperationException NotGlobal(string method) =>
+            new InvalidOperationException($"{method} is not supported globally on Android, please use a NavigationPage.");
     }
 
     sealed class HostPlatformServices : IPlatformServices

@@ -3,15 +3,19 @@
 // size, the FormsApp, the deep link), then the activity's start and resume, and typed commands stand
 // in for the user's touches and the OS's lifecycle calls.
 //
-// Run: dotnet run --project stubs/AndroidHost -- [--data DIR] [--assets DIR] [--face FILE] [--photo FILE] [LINK]
+// Run: dotnet run --project stubs/AndroidHost -- [--data DIR] [--assets DIR] [--face FILE] [--photo FILE]
+//        [--location LAT,LON] [--biometric yes|no] [LINK]
 //   --data DIR    the device's storage (Xamarin.Essentials' Preferences, SecureStorage, files); default ./hostdata
 //   --assets DIR  the app's packaged files (an APK's assets); default Assets beside the program
 //   --face FILE   the image the FaceTec stand-in answers a liveness check with
 //   --photo FILE  the image the camera (Plugin.Media stand-in) takes
+//   --location LAT,LON  the phone's location fix (Geolocation); without it the phone has no fix
+//   --biometric yes|no  a biometric sensor whose prompt the user passes (yes) or cancels (no); without it, no sensor
 //   LINK          a link the app is opened with (the launching intent's data)
-// Commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | show | quit
+// Commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | push [open] KEY=VALUE... | show | quit
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -22,6 +26,7 @@ using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.Dashboard;
 using GarviRex.Forms.Features.Scanner;
 using GarviRex.Forms.PlatformServices;
+using Plugin.FirebasePushNotification;
 using Serilog;
 using Serilog.Events;
 using Xamarin.Forms;
@@ -56,6 +61,10 @@ namespace GarviRex.AndroidHost
                 else
                     link ??= args[index];
             }
+
+            // The phone's locale: a phone in the state runs in en-US (this machine's C locale would
+            // give the invariant culture).
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
 
             var activity = new MainActivity(options, link);
             MainLoop.Current.Run(activity.Launch, activity.OnIdle);
@@ -96,6 +105,9 @@ namespace GarviRex.AndroidHost
             Microsoft.AppCenter.AppCenter.InstallIdPath = Path.Combine(Xamarin.Essentials.Platform.DataFolder, "appcenter-installid");
             Plugin.Media.CrossMedia.PhotoPath = Option("photo");
             FaceTecService.FaceImagePath = Option("face");
+            if (Option("location")?.Split(',') is [var latitude, var longitude])
+                Xamarin.Essentials.Platform.Location = new Xamarin.Essentials.Location(double.Parse(latitude, CultureInfo.InvariantCulture), double.Parse(longitude, CultureInfo.InvariantCulture));
+            BiometricService.UserPasses = Option("biometric") switch { "yes" => true, "no" => false, _ => null };
             if (Option("assets") != null)
                 FileOpener.PackageFolder = Path.GetFullPath(Option("assets"));
 
@@ -109,6 +121,7 @@ namespace GarviRex.AndroidHost
             Forms.Configuration.App.ScreenWidth = (int)(display.Width / display.Density);
 
             formsApp = new Forms.Configuration.FormsApp(container, AppDomain.CurrentDomain.GetAssemblies());
+            FormsPlatform.LoadApplication(formsApp);
 
             if (launchLink?.IsFirebaseLink() == true)
             {
@@ -171,12 +184,14 @@ namespace GarviRex.AndroidHost
             formsApp.SendSleep();
         }
 
-        void Foreground()
+        void Foreground(Action onNewIntent = null)
         {
             Console.WriteLine("[device] the app is in the foreground");
             inBackground = false;
             // The activity's restart: Forms resumes the application.
             formsApp.SendResume();
+            // An intent that brings the activity back (a tapped notification) comes before its resume.
+            onNewIntent?.Invoke();
             OnResume();
         }
 
@@ -237,6 +252,9 @@ namespace GarviRex.AndroidHost
                 case "link" when parts.Length >= 2:
                     OnNewIntent(line.Substring(4).Trim());
                     break;
+                case "push" when parts.Length >= 2:
+                    error = Push(line.Substring(4).Trim());
+                    break;
                 case "tap" or "type" or "back" or "scan" when inBackground:
                     error = "the app is in the background (fg brings it back)";
                     break;
@@ -253,7 +271,7 @@ namespace GarviRex.AndroidHost
                     error = await Scan(line.Substring(4).Trim());
                     break;
                 default:
-                    error = "commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | show | quit";
+                    error = "commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | push [open] KEY=VALUE... | show | quit";
                     break;
             }
             if (error != null)
@@ -290,6 +308,38 @@ namespace GarviRex.AndroidHost
                 return $"no barcode found in {path}";
             Console.WriteLine($"[camera] {result.Symbology}: {result.BarcodeData.Length} characters");
             await consumer(result);
+            return null;
+        }
+
+        /// <summary>
+        /// The phone's push service: a notification's data (KEY=VALUE words; a word without "="
+        /// goes on the value before it) arrives while the app runs, or with "open" the user taps it
+        /// in the tray, which brings the app to the front and hands the data over from OnNewIntent
+        /// (as FirebasePushNotificationManager.ProcessIntent does).
+        /// </summary>
+        string Push(string text)
+        {
+            var words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var open = words[0] == "open";
+            var data = new Dictionary<string, object>();
+            string key = null;
+            foreach (var word in words.Skip(open ? 1 : 0))
+            {
+                var equals = word.IndexOf('=');
+                if (equals > 0)
+                    data[key = word.Substring(0, equals)] = word.Substring(equals + 1);
+                else if (key != null)
+                    data[key] += " " + word;
+                else
+                    return "push [open] KEY=VALUE...";
+            }
+            var push = (FirebasePushNotificationManager)CrossFirebasePushNotification.Current;
+            if (!open)
+                push.Receive(data);
+            else if (inBackground)
+                Foreground(() => push.Open(data));
+            else
+                push.Open(data);
             return null;
         }
 

@@ -268,7 +268,7 @@ namespace GarviRex.AndroidHost
                 case Picker picker:
                     var options = picker.Items.Select((option, index) => $"{index + 1}={option}");
                     Line(sb, depth, "picker", $"{picker.Title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "(none)")}  options: {string.Join(", ", options)}",
-                        new Item { Type = value => picker.SelectedIndex = PickerIndex(picker, value) });
+                        new Item { Type = value => Pick(picker, PickerIndex(picker, value)) });
                     return;
                 case DatePicker datePicker:
                     Line(sb, depth, "date", datePicker.Date.ToString(datePicker.Format ?? "d"), new Item { Type = value => datePicker.Date = DateTime.Parse(value) });
@@ -516,6 +516,17 @@ namespace GarviRex.AndroidHost
                 foreach (var recognizer in chosen)
                     recognizer.SendTapped(view);
             };
+        }
+
+        /// <summary>
+        /// As the picker's renderer does: a tap focuses it and opens its list, the pick sets the
+        /// selected index, and the list's closing unfocuses it.
+        /// </summary>
+        static void Pick(Picker picker, int index)
+        {
+            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            picker.SelectedIndex = index;
+            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
         }
 
         static int PickerIndex(Picker picker, string value)
