@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // The phone's parts that stubs/AndroidHost plays: storage of its own, restarts.
+    // The phone's parts that stubs/AndroidHost plays: storage of its own across restarts, push notifications.
     public class HostTests
     {
         [Fact]
@@ -22,6 +22,15 @@ namespace GarviRex.Tests
             restarted.WaitFor("Purchase License");
             restarted.Settle();
             Assert.Equal("", restarted.Errors);
+        }
+
+        [Fact]
+        public void APushedLogoutReachesTheWelcomePage()
+        {
+            using var device = new Device(Backend.Shared);
+            device.Register();
+            device.Send("push logout=1");
+            device.WaitFor("PAGE Welcome");
         }
     }
 }
