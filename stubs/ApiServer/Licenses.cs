@@ -68,8 +68,7 @@ namespace ApiServer
             LastUpdateDateUtc = user.LicenseLinkedUtc,
             SecretBytes = user.LicenseSecretBytes,
             SecretId = user.LicenseSecretId,
-            // A purchase answer: this stand-in answers unpaid.
-            IsPurchased = false
+            IsPurchased = user.IsPurchased
         };
 
         static object AddLicense(Call call, LicenseContract contract)

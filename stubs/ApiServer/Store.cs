@@ -26,6 +26,14 @@ namespace ApiServer
         public int LicenseSecretId { get; set; }
 
         public bool FacialMatchPassed { get; set; }
+
+        /// <summary>
+        /// Whether the linked licence was purchased. This stand-in takes no payment: it starts
+        /// false, is never read from the store file, and no route, option or setting sets it; only a
+        /// test's own call in this process can.
+        /// </summary>
+        [System.Text.Json.Serialization.JsonIgnore]
+        public bool IsPurchased { get; internal set; }
         public List<IssuedCredential> Credentials { get; set; } = new();
     }
 

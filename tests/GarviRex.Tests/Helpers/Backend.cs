@@ -43,6 +43,9 @@ namespace GarviRex.Tests.Helpers
         /// <summary>The code the server last "e-mailed" for the purpose, as the user reads it.</summary>
         public string CodeFor(string purpose, string email) => Store.FindCode(purpose, email)?.Code;
 
+        /// <summary>The test's own call that marks the account's licence purchased; nothing else can.</summary>
+        public void MarkPurchased(string email) => Store.FindUser(email).IsPurchased = true;
+
         /// <summary>
         /// A sample licence of 009's test data that no other test links (a licence links to one
         /// account only), the first that fits when a test needs a kind.
