@@ -81,15 +81,16 @@ public class VehicleRegistrationService : IVehicleRegistrationService
             LoadingMessage = config.LoadingMessage,
             ShowLoading = config.ShowLoading
         };
-        var somethingWentWrong = await credentialService.Delete(newConfig, referenceId, CredentialType.LAVehicleRegistrationCertificate);
-        if (somethingWentWrong && config.ShowErrors)
+        // The cached copy is read before the delete drops it, and is flagged as removed by the
+        // user whether or not the remote delete failed, so it can be listed as removed and later
+        // recovered.
+        var deletionModel = await cacheService.Get(referenceId, CredentialType.LAVehicleRegistrationCertificate);
+        var removed = await credentialService.Delete(newConfig, referenceId, CredentialType.LAVehicleRegistrationCertificate);
+        if (!removed && config.ShowErrors)
         {
             await DialogService.ShowError("There was an issue removing this Vehicle Registration. Please try again.", "Oops", "Close");
         }
 
-        // The cached copy is flagged as removed by the user whether or not the remote delete
-        // failed, so it can be listed as removed and later recovered.
-        var deletionModel = await cacheService.Get(referenceId, CredentialType.LAVehicleRegistrationCertificate);
         if (deletionModel is not null)
         {
             var credentialDto = JsonConvert.DeserializeObject<CredentialDto>(deletionModel.Data);
@@ -99,9 +100,7 @@ public class VehicleRegistrationService : IVehicleRegistrationService
             deletionModel.Data = JsonConvert.SerializeObject(credentialDto);
             await cacheService.CreateOrUpdate(deletionModel);
         }
-        // The service reports failure as true, so the result is inverted: true means the delete
-        // succeeded.
-        return !somethingWentWrong;
+        return removed;
     }
 
     public async Task<List<VehicleRegistrationViewModel>> FetchList(RequestConfig config)
