@@ -53,12 +53,24 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
             this.RefreshCommand = new AsyncCommand(Refresh);
             this.OpenMenuCommand = new AsyncCommand(OpenMenu);
 
-            // This subscription holds this instance as the subscriber. No unsubscribe appears in
-            // this class.
+            // This subscription holds this instance as the subscriber; it is dropped while the
+            // page is hidden (OnDisappearing) and taken again when it shows (OnReturning), so a
+            // list page left behind doesn't re-add a registration a second time.
+            this.SubscribeToRecover();
+        }
+
+        private void SubscribeToRecover()
+        {
             MessagingCenter.Subscribe<GenericMessageCenterSubscriber, VehicleRegistrationViewModel>(
                 this,
                 "RecoverVehicleRegistration",
                 async (sender, arg) => { await this.RecoverVehicleRegistration(arg); });
+        }
+
+        public override Task OnDisappearing()
+        {
+            MessagingCenter.Unsubscribe<GenericMessageCenterSubscriber, VehicleRegistrationViewModel>(this, "RecoverVehicleRegistration");
+            return base.OnDisappearing();
         }
 
         public ICommand LinkCommand { get; set; }
@@ -200,6 +212,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
         /// </summary>
         public override async Task OnReturning()
         {
+            this.SubscribeToRecover();
             if (!this.IsInitialized)
             {
                 await this.OnInitialize();
