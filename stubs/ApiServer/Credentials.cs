@@ -148,6 +148,8 @@ namespace ApiServer
             Add("IsRenewalPending", "False", CredentialDataElementType.Boolean);
             Add("IsRemovedByUser", (issued?.Removed ?? false).ToString(), CredentialDataElementType.Boolean);
             Add("UpdatedDateUtc", Date(issued?.IssuedUtc), CredentialDataElementType.Date);
+            if (searchResult == SearchVehicleRegistrationResponseType.Found)
+                elements.AddRange(VehicleRegistrations.Details(registration));
 
             return new CredentialDto
             {

@@ -35,9 +35,9 @@ namespace ApiServer
         const decimal MotorcycleFee = 8.00m;
         const decimal LateFee = 5.00m;
         const decimal CajunFee = 2.00m;
-        const decimal ConvenienceFee = 3.50m;
-        const decimal RegistrationFee = 40.00m;
-        const decimal RegistrationPenaltyFee = 10.00m;
+        public const decimal ConvenienceFee = 3.50m;
+        public const decimal RegistrationFee = 40.00m;
+        public const decimal RegistrationPenaltyFee = 10.00m;
 
         public static void Map(RouteGroupBuilder api)
         {
