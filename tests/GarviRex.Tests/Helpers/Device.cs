@@ -125,6 +125,12 @@ namespace GarviRex.Tests.Helpers
         public string WaitFor(string text) => Wait(() => Screens(mark).LastOrDefault(screen => screen.Contains(text)), $"a screen with \"{text}\"");
 
         /// <summary>
+        /// Waits until the host writes, after the last command, the text outside a screen: the
+        /// "[device] ..." lines of what the app asks of the phone (a link opened, a call, a share).
+        /// </summary>
+        public void WaitForOutput(string text) => Wait(() => output.ToString().IndexOf(text, mark, StringComparison.Ordinal) >= 0 ? text : null, $"the output \"{text}\"");
+
+        /// <summary>
         /// Waits until the host has taken every command and is idle, with nothing loading, and
         /// returns the screen then: "show" prints the screen once the host is idle, and that is the
         /// only print that repeats the one before it.
