@@ -3,6 +3,7 @@ using GarviRex.Forms.Controls.Labels;
 using GarviRex.Forms.Credentials.Services;
 using Xamarin.CommunityToolkit.Converters;
 using Xamarin.Forms;
+using Identifiers = GarviRex.Forms.Configuration.Identifiers;
 
 namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 {
@@ -31,6 +32,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 		/// </summary>
 		private void InitializeComponent()
 		{
+			AutomationId = Identifiers.HomePage.Id;
 			imgBackgroundImage = new Image { Aspect = Aspect.AspectFill };
 
 			NavigationBar = new StackLayout();
@@ -38,10 +40,10 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 			var credentialsLayout = new StackLayout();
 
 			credentialsLayout.Children.Add(
-				CreateCredentialTile(nameof(HomePageViewModel.IsShowingSampleImage), nameof(HomePageViewModel.ConcealedCarryPermitCommand)));
+				CreateCredentialTile(nameof(HomePageViewModel.IsShowingSampleImage), nameof(HomePageViewModel.ConcealedCarryPermitCommand), Identifiers.HomePage.ConcealedCarryPermitCard));
 
 			var vehicleRegistrationTile =
-				CreateCredentialTile(nameof(HomePageViewModel.IsVREnabled), nameof(HomePageViewModel.VehicleRegistrationCommand));
+				CreateCredentialTile(nameof(HomePageViewModel.IsVREnabled), nameof(HomePageViewModel.VehicleRegistrationCommand), Identifiers.HomePage.VehicleRegistrationCard);
 			var lblVehicleRegistrationCount = new HeavyLabel();
 			lblVehicleRegistrationCount.SetBinding(Label.TextProperty, s_vehicleRegistrationCountPath);
 			lblVehicleRegistrationCount.SetBinding(VisualElement.IsVisibleProperty, s_vehicleRegistrationCountPath, converter: new IsNotNullOrEmptyConverter());
@@ -50,12 +52,12 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 
 			var mcoLayout = new StackLayout();
 			mcoLayout.SetBinding(VisualElement.IsVisibleProperty, nameof(HomePageViewModel.IsMCOEnabled));
-			mcoLayout.Children.Add(CreateCredentialTile(null, nameof(HomePageViewModel.MedicaidCardCommand)));
-			mcoLayout.Children.Add(CreateCredentialTile(null, nameof(HomePageViewModel.HealthCardCommand)));
+			mcoLayout.Children.Add(CreateCredentialTile(null, nameof(HomePageViewModel.MedicaidCardCommand), Identifiers.HomePage.MedicaidCard));
+			mcoLayout.Children.Add(CreateCredentialTile(null, nameof(HomePageViewModel.HealthCardCommand), Identifiers.HomePage.HealthCard));
 			credentialsLayout.Children.Add(mcoLayout);
 
 			ldwfLayout = new StackLayout();
-			ldwfFrame = new Frame { Content = ldwfLayout };
+			ldwfFrame = new Frame { Content = ldwfLayout, AutomationId = Identifiers.HomePage.WildlifeCard };
 			AddTapCommand(ldwfFrame, nameof(HomePageViewModel.RaldeviaActionCommand));
 
 			credentialsLayout.Children.Add(
@@ -109,9 +111,9 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 		/// <summary>
 		/// Creates a tappable credential tile, optionally bound to a visibility flag.
 		/// </summary>
-		private static Frame CreateCredentialTile(string visibilityPath, string commandPath)
+		private static Frame CreateCredentialTile(string visibilityPath, string commandPath, string automationId = null)
 		{
-			var tile = new Frame();
+			var tile = new Frame { AutomationId = automationId };
 
 			// A null path leaves the tile always visible; its visibility then follows the
 			// enclosing layout, as with the MCO tiles.
