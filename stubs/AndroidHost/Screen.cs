@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Rg.Plugins.Popup.Services;
 using SkiaSharp;
@@ -35,6 +36,7 @@ namespace GarviRex.AndroidHost
         readonly List<Item> items = new List<Item>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         readonly ConditionalWeakTable<VisualElement, ImageFile> imageFiles = new ConditionalWeakTable<VisualElement, ImageFile>();
+        readonly ConditionalWeakTable<NavigationPage, object> popsLater = new ConditionalWeakTable<NavigationPage, object>();
         int imageCount;
         static readonly MethodInfo OnPaintSurface = typeof(SKCanvasView).GetMethod("OnPaintSurface", BindingFlags.Instance | BindingFlags.NonPublic);
         List<Page> shownPages = new List<Page>();
@@ -55,7 +57,11 @@ namespace GarviRex.AndroidHost
             if (root != null)
                 root = root.Navigation.ModalStack.LastOrDefault() ?? root;
             for (var page = root; page != null; page = Inner(page))
+            {
                 now.Add(page);
+                if (page is NavigationPage navigationPage)
+                    PopLater(navigationPage);
+            }
             if (now.SequenceEqual(shownPages))
                 return false;
             var gone = shownPages.Where(p => !now.Contains(p)).Reverse().ToList();
@@ -66,6 +72,23 @@ namespace GarviRex.AndroidHost
             foreach (var page in come)
                 page.SendAppearing();
             return true;
+        }
+
+        /// <summary>
+        /// As the Android renderer does, a pop ends on a later turn of the main loop, so navigation
+        /// asked for meanwhile (through the leaving page's Navigation, say) goes on after it.
+        /// </summary>
+        void PopLater(NavigationPage page)
+        {
+            if (popsLater.TryGetValue(page, out _))
+                return;
+            popsLater.Add(page, null);
+            ((INavigationPageController)page).PopRequested += (sender, args) =>
+            {
+                var popped = new TaskCompletionSource<bool>();
+                MainLoop.Current.Post(() => popped.SetResult(true));
+                args.Task = popped.Task;
+            };
         }
 
         static Page Inner(Page page)
@@ -436,6 +459,8 @@ namespace GarviRex.AndroidHost
                     tap = () => selectable.SelectedItem = item;
                 else if (itemsView is CarouselView carousel)
                     tap = () => carousel.CurrentItem = item;
+                else
+                    tap = TapOf(view); // a touch on the item lands on its view
                 Line(sb, depth, "item", Heading(view), new Item { Tap = tap });
                 Walk(sb, view, depth + 1, true);
             }
