@@ -1,7 +1,8 @@
 // Stand-in for the app's back end: credential routes. Vehicle registrations come from 009 TestData
 // (TestVehicleRegistrationHelper, and the seed licence's own GetCredentials) and are issued to the
 // user whose linked licence they belong to. Requests arrive as SignedRequest<T>, answers go back as
-// EncryptedResponse<T>.
+// EncryptedResponse<T>. Health cards, concealed carry permits and Medicaid cards are issued and
+// kept by KeptCredentials.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -174,7 +175,7 @@ namespace ApiServer
         }
 
         static List<CredentialDto> AllOfType(User user, CredentialType? type)
-            => user.Credentials
+            => type is CredentialType kept && KeptCredentials.Serves(kept) ? KeptCredentials.AllOfType(user, kept) : user.Credentials
                 .Where(c => !c.Removed && (CredentialType)c.Type == type && c.Payload == null)
                 .Select(c => Registration(c.Id))
                 .Where(r => r != null)
@@ -201,6 +202,8 @@ namespace ApiServer
         static object OneCredential(Call call, User user)
         {
             var issued = Issued(call, user);
+            if (issued != null && KeptCredentials.Serves((CredentialType)issued.Type))
+                return Encrypted(call, KeptCredentials.ToDto(issued));
             if (issued?.Payload != null)
                 return Encrypted(call, Mdl.ToDto(issued));
             var registration = issued == null ? null : Registration(issued.Id);
@@ -257,6 +260,8 @@ namespace ApiServer
         {
             if (dto.Type == CredentialType.LAmDL && link)
                 return Mdl.Provision(call, user, dto);
+            if (KeptCredentials.Serves(dto.Type) && link)
+                return KeptCredentials.Provision(call, user, dto);
             if (dto.Type != VehicleRegistration)
                 return Account.Fail<EncryptedResponse<CredentialDto>>(nameof(dto.Type), "This credential can't be provisioned from this server yet.");
 

@@ -14,6 +14,7 @@ using System.Text.Json;
 using Common.Crypto;
 using GarviRex.Common.Unified.Features.Config;
 using GarviRex.Common.Unified.Features.DigitalCertificates;
+using GarviRex.Common.Unified.Features.HealthCards.CovidSearch;
 using GarviRex.Common.Unified.Features.Hotlines;
 using GarviRex.Common.Unified.Features.VerifyYou;
 using Microsoft.AspNetCore.Builder;
@@ -55,6 +56,7 @@ namespace ApiServer
 
             Mdl.Init(dataFolder);
             FaceTec.Init(dataFolder);
+            HealthCards.Init(dataFolder);
 
             var config = DefaultConfig();
             settings.GetSection("AppConfig").Bind(config);
@@ -71,6 +73,7 @@ namespace ApiServer
             VerifyYou.Map(api, config);
             Renewals.Map(api);
             Wildlife.Map(api);
+            HealthCards.Map(app);
 
             app.Start();
 
@@ -114,6 +117,7 @@ namespace ApiServer
             WildlifeTextToTagNumber = "5550101",
             VerifyYouProCompanies = new List<VerifyYouProCompanyContract>(),
             TrustedIssuers = new(),
+            KnownVaccinations = CovidVaccinationHelper.List,
             MdlAllowed = true,
             VRAllowed = true,
             VRRenewalAllowed = true,

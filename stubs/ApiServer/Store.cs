@@ -74,7 +74,10 @@ namespace ApiServer
         public string Number { get; set; }
         public DateTime IssuedUtc { get; set; }
         public bool Removed { get; set; }
-        /// <summary>For an mDL: the signed issuer data handed to the device, kept as issued.</summary>
+        /// <summary>
+        /// For an mDL: the signed issuer data handed to the device, kept as issued; for a health
+        /// card, permit or Medicaid card: the credential's JSON as issued (KeptCredentials.cs).
+        /// </summary>
         public string Payload { get; set; }
     }
 
