@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using ApiServer;
 using GarviRex.Common.Unified.TestData;
+using GarviRex.Common.Unified.TestData.ConcealedCarryPermits;
+using GarviRex.Common.Unified.TestData.Licenses;
 
 namespace GarviRex.Tests.Helpers
 {
@@ -48,13 +50,16 @@ namespace GarviRex.Tests.Helpers
 
         /// <summary>
         /// A sample licence of 009's test data that no other test links (a licence links to one
-        /// account only), the first that fits when a test needs a kind.
+        /// account only), the first that fits when a test needs a kind; one that 009's health-card
+        /// and permit samples name only when no other fits, as the tests of those need them.
         /// </summary>
         public TestLicenseBase TakeLicense(Func<TestLicenseBase, bool> fits = null)
         {
             lock (taken)
             {
-                var license = TestLicenseHelper.TestLicenses.First(l => !taken.Contains(l) && (fits == null || fits(l)));
+                var license = TestLicenseHelper.TestLicenses
+                    .OrderBy(l => SampleLicenseNumbers.HealthCardSampleLicenses.Contains(l.DriversLicenseNumber) || ConcealedCarryPermitSample.IsSample(l.DriversLicenseNumber))
+                    .First(l => !taken.Contains(l) && (fits == null || fits(l)));
                 taken.Add(license);
                 return license;
             }

@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using ApiServer;
+using GarviRex.Common.Unified.Features.Credentials;
+using GarviRex.Common.Unified.Features.Credentials.Helpers;
+using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Contracts;
+using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Extensions;
+using GarviRex.Common.Unified.TestData.ConcealedCarryPermits;
+using GarviRex.Common.Unified.TestData.Licenses;
+using GarviRex.Tests.Helpers;
+using Xunit;
+
+namespace GarviRex.Tests
+{
+    // Credentials from Home's tiles (jobs 28, 30, 31) and the health card assistance form (job 29).
+    public class CredentialTests
+    {
+        /// <summary>The number of the nth item of the screen printed as the given kind and text (1 is the first).</summary>
+        static string Nth(string screen, string line, int nth)
+            => Regex.Matches(screen, @"^\s*(\d+) " + Regex.Escape(line) + "$", RegexOptions.Multiline).ElementAtOrDefault(nth - 1)?.Groups[1].Value ?? throw new Exception(screen);
+
+        [Fact]
+        public void HealthCardsOfTheHolderAndADependentAreAddedVerifiedExportedRefreshedAndRemoved()
+        {
+            var license = Backend.Shared.TakeLicense(l => l.DriversLicenseNumber == SampleLicenseNumbers.SampleUserBoosterVaccinated);
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            device.Settle();
+            device.Tap("btnHealthCard");
+            device.Tap("Add My SMART Health Card");
+            device.WaitFor("Primary");
+            device.Tap("(image)");
+            var qrCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
+            device.Tap("Dismiss");
+            device.Tap("Scan");
+            device.WaitFor("PAGE Scan VerifyYou Code");
+            device.Settle();
+            device.Send($"scan {qrCode}");
+            Assert.Contains($"{license.FirstName} {license.LastName}", device.WaitFor("Verified"));
+            device.Tap("Dismiss");
+            device.Tap("Home");
+
+            device.Tap("(icon)");
+            device.Tap("Add Dependent");
+            device.Tap("Accept");
+            device.Type("First Name", "AVA");
+            device.Type("Date of Birth", "03/14/2015");
+            device.Type("Zip Code", "70806");
+            device.WaitFor("[button] Add Dependent (disabled)");
+            device.Type("Last Name", "DOE");
+            device.Tap("Add Dependent");
+            // one dot a card under the title menu's icon; the second is the dependent's
+            device.Send($"tap {Nth(device.WaitFor("7 [tap] (Frame)"), "[tap] (Frame)", 2)}");
+            device.WaitFor("AVA DOE");
+            device.Send($"tap {Nth(device.Screen, "[tap] (Frame)", 1)}");
+            device.WaitFor("Primary");
+
+            device.Tap("•••");
+            device.Tap("Export");
+            device.WaitFor("[label] Primary");
+            var primary = Backend.Shared.Store.FindUser(email).Credentials.Select(KeptCredentials.ToDto).Single(c => c.Ownership == Ownership.Self);
+            Assert.Contains(primary.Elements.GetElementValue("JWS"), File.ReadAllText(Path.Combine(device.DataFolder, "files", "covid-immunization.smart-health-card")));
+            device.Tap("•••");
+            device.Tap("Refresh");
+            device.WaitFor("Your SMART Health Card was successfully refreshed");
+            device.Tap("Close");
+            device.Tap("Remove");
+            device.Tap("Yes");
+            var left = device.WaitFor("Dependent");
+            Assert.DoesNotContain("Primary", left);
+            Assert.Single(Regex.Matches(left, @"\[tap\] \(Frame\)$", RegexOptions.Multiline));
+        }
+
+        [Fact]
+        public void TheAssistanceFormAsksForAReasonThenSendsThePhoto()
+        {
+            var license = Backend.Shared.TakeLicense();
+            var photo = Path.Combine(Backend.NewFolder("camera"), "vaccination-card.jpg");
+            File.WriteAllBytes(photo, license.LicenseMedia.First(m => m.LicenseMediaType == "FrontPortrait").Data);
+            using var device = new Device(Backend.Shared, null, "--photo", photo);
+            device.Register();
+            device.LinkLicense(license);
+            device.Tap("Menu");
+            device.Tap("Health Card Assistance");
+            device.Tap("My Health Card");
+            device.Tap("Yes");
+            device.Tap("Submit");
+            device.WaitFor("You need to select a reason for escalation from the dropdown field.");
+            device.Tap("Close");
+            device.Type("Select Reason for Escalation", "Card Not Found");
+            device.Tap("Take Photo");
+            device.Tap("Accept");
+            device.WaitFor("Retake Photo");
+            device.Tap("Submit");
+            device.WaitFor("Your information has been submitted");
+        }
+
+        /// <summary>
+        /// Home shows its permit tile while it shows the sample licence, as a new user's Home does;
+        /// its own refresh hides the tile once it has the licence, but a licence linked on another
+        /// device of the account arrives with the server's refreshLicense push and leaves Home as it
+        /// is. The user leaves the app and comes back (the PIN), then goes back to Home.
+        /// </summary>
+        [Fact]
+        public void AConcealedCarryPermitIsLinkedViewedAndRemoved()
+        {
+            var license = Backend.Shared.TakeLicense(l => ConcealedCarryPermitSample.GetSample(l.DriversLicenseNumber) is { } permit
+                && new ConcealedCarryPermitDto { PermitStatus = permit.PermitStatus }.IsProvisionable());
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            using (var other = new Device(Backend.Shared))
+            {
+                other.Tap("Login");
+                other.Type("Email", email);
+                other.Type("Password", "Passw0rd!");
+                other.Tap("Login");
+                other.WaitFor("Activation Code");
+                other.Type("Activation Code", Backend.Shared.CodeFor("login", email));
+                other.Tap("Submit Code");
+                other.EnterPin("Create a 4 digit PIN");
+                other.EnterPin("Confirm PIN");
+                other.WaitFor("Enable License Expiration Reminders");
+                other.Tap("No");
+                other.LinkLicense(license);
+            }
+            device.Send("push refreshLicense=1");
+            device.Send("bg");
+            device.Send("fg");
+            device.EnterPin("Enter your PIN");
+            device.WaitFor("PAGE Add License");
+            device.Send("back");
+            device.Tap("btnConcealedCarryPermitCard");
+            device.Tap("Add My Permit");
+            var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);
+            Assert.Contains(license.LastName, permitShown);
+            device.Tap("Remove");
+            device.WaitFor("DIALOG Remove Permit?");
+            device.Tap("Remove");
+            device.WaitFor("btnConcealedCarryPermitCard");
+            Assert.DoesNotContain(Backend.Shared.Store.FindUser(email).Credentials, c => !c.Removed);
+        }
+
+        [Fact]
+        public void AMedicaidCardIsLinkedViewedWithAHouseholdMemberAndRemoved()
+        {
+            var license = Backend.Shared.TakeLicense();
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            device.Settle();
+            device.Tap("btnMedicaidCard");
+            device.Tap("Add My Medicaid Health Plan Card");
+            device.Tap("Use CCN");
+            device.WaitFor("[label] Medicaid CCN");
+            device.Type("Medicaid CCN", "1234567890123");
+            device.WaitFor("[button] Submit (disabled)");
+            device.Tap("Use SSN");
+            device.WaitFor("[label] Social Security Number");
+            device.Type("Social Security Number", "123-45-6780");
+            device.Tap("Submit");
+            device.WaitFor("This Medicaid health plan card has been added to GarviRex!");
+            device.Tap("Dismiss");
+            var card = device.WaitFor("Medicaid CCN");
+            Assert.DoesNotContain("Details currently unavailable", card);
+
+            device.Tap("(icon)");
+            device.Tap("Add Household Member");
+            device.Type("First Name", "AVA");
+            device.Type("Last Name", license.LastName);
+            device.Type("Date of Birth", "03/14/2015");
+            device.Type("Social Security Number", "123-45-6789");
+            device.Tap("Submit");
+            device.WaitFor("HOUSEHOLD MEMBER | AVA");
+            device.Tap("(icon)");
+            device.Tap("Medicaid Assistance");
+            device.WaitFor("Medicaid Customer Service");
+            device.Tap("Close");
+            device.Tap("HEAD OF HOUSEHOLD");
+            device.Tap("Remove");
+            device.WaitFor("DIALOG Remove Medicaid Health Plan Card");
+            device.Tap("Remove");
+            device.WaitFor("btnMedicaidCard");
+            Assert.Equal(new[] { Ownership.Dependent }, KeptCredentials.AllOfType(Backend.Shared.Store.FindUser(email), CredentialType.LAMedicaidCard).Select(c => c.Ownership));
+        }
+    }
+}
