@@ -106,6 +106,7 @@ namespace GarviRex.AndroidHost
             var files = Directory.CreateDirectory(Path.Combine(Xamarin.Essentials.Platform.DataFolder, "files")).FullName;
             Environment.SetEnvironmentVariable("HOME", files);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", files);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", files);
             Xamarin.Essentials.Platform.Requested += request => Console.WriteLine("[device] " + request);
             Microsoft.AppCenter.AppCenter.InstallIdPath = Path.Combine(Xamarin.Essentials.Platform.DataFolder, "appcenter-installid");
             Plugin.Media.CrossMedia.PhotoPath = Option("photo");

@@ -131,9 +131,9 @@ namespace GarviRex.Tests.Helpers
         public void WaitForOutput(string text) => Wait(() => output.ToString().IndexOf(text, mark, StringComparison.Ordinal) >= 0 ? text : null, $"the output \"{text}\"");
 
         /// <summary>
-        /// Waits until the host has taken every command and is idle, with nothing loading, and
-        /// returns the screen then: "show" prints the screen once the host is idle, and that is the
-        /// only print that repeats the one before it.
+        /// Waits until the host is idle, with nothing loading, and returns the screen then: each
+        /// "show" prints the screen once more, so two prints alike in a row mean nothing changed
+        /// in between.
         /// </summary>
         public string Settle()
         {
@@ -142,19 +142,22 @@ namespace GarviRex.Tests.Helpers
                 Send("show");
                 var screen = Wait(() =>
                 {
+                    if (Screens(mark).Count == 0)
+                        return null;
                     var all = Screens(0);
-                    for (var index = Math.Max(1, all.Count - Screens(mark).Count); index < all.Count; index++)
-                    {
-                        if (all[index] == all[index - 1])
-                            return all[index];
-                    }
-                    return null;
+                    return all.Count >= 2 && all[^1] == all[^2] ? all[^1] : "";
                 }, "the host to settle");
-                if (!screen.Contains("(loading:"))
+                if (screen.Contains("(loading:"))
+                {
+                    // what loads shows when it is done
+                    lock (output)
+                        mark = output.Length;
+                    Wait(() => Screens(mark).Count > 0 ? "" : null, "the loading to end");
+                }
+                else if (screen != "")
+                {
                     return screen;
-                // what loads shows when it is done
-                var printed = Screens(mark).Count;
-                Wait(() => Screens(mark).Count > printed ? "" : null, "the loading to end");
+                }
             }
         }
 
