@@ -1,6 +1,7 @@
 // Stand-in for the app's back end: licence routes. A licence is linked from the seed licences in
 // 009 TestData (TestLicenseHelper) when the typed or scanned fields match one.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using GarviRex.Common.Unified.Compatibility;
@@ -118,8 +119,9 @@ namespace ApiServer
                 IssueDate = license.LicenseDocument?.IssueDate ?? default,
                 DornetoCredential = license.DornetoCredential,
                 LicenseMedia = license.LicenseMedia,
-                LicenseEndorsements = license.LicenseEndorsements,
-                LicenseRestrictions = license.LicenseRestrictions
+                // A licence without endorsements or restrictions has empty lists, as a server answers.
+                LicenseEndorsements = license.LicenseEndorsements ?? new List<LicenseEndorsementContract>(),
+                LicenseRestrictions = license.LicenseRestrictions ?? new List<LicenseRestrictionContract>()
             });
         }
 
