@@ -290,6 +290,15 @@ namespace GarviRex.AndroidHost
                 case SKCanvasView canvas:
                     Line(sb, depth, "image", SaveCanvas(canvas), new Item { Tap = tap });
                     return;
+                case WebView webView:
+                    // Its URL; a tap loads the page, whose text and links show below it.
+                    var web = WebViewRenderer.Of(webView);
+                    Line(sb, depth, "web", web.Shown ?? "(no page)", new Item { Tap = web.Load });
+                    if (!string.IsNullOrEmpty(web.Text))
+                        Line(sb, depth + 1, "label", web.Text, new Item());
+                    foreach (var (url, linkText) in web.Links)
+                        Line(sb, depth + 1, "link", linkText, new Item { Tap = () => web.Navigate(url) });
+                    return;
                 case StackLayout row when row.Children.Count > 0 && row.Children.All(child => child is Image { Source: FileImageSource }):
                     // A row of pictures from the app's resources (the PIN's circles, say), by name.
                     sb.Append(new string(' ', 4 + (depth - 1) * 2)).Append("[images] ")

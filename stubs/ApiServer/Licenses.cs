@@ -69,7 +69,9 @@ namespace ApiServer
             LastUpdateDateUtc = user.LicenseLinkedUtc,
             SecretBytes = user.LicenseSecretBytes,
             SecretId = user.LicenseSecretId,
-            IsPurchased = user.IsPurchased
+            IsPurchased = user.IsPurchased,
+            IsRenewalPending = Renewals.IsRenewalPending(user, license),
+            IsEligibleForRenewal = Renewals.Ineligibility(user, license, false) == null
         };
 
         static object AddLicense(Call call, LicenseContract contract)

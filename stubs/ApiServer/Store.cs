@@ -35,6 +35,32 @@ namespace ApiServer
         [System.Text.Json.Serialization.JsonIgnore]
         public bool IsPurchased { get; internal set; }
         public List<IssuedCredential> Credentials { get; set; } = new();
+        public List<Order> Orders { get; set; } = new();
+    }
+
+    /// <summary>
+    /// A renewal or duplicate of the linked licence, or a registration renewal, from its payment
+    /// token to its purchase.
+    /// </summary>
+    public class Order
+    {
+        public string Token { get; set; }
+        /// <summary>"renewal", "duplicate" or "registration".</summary>
+        public string Kind { get; set; }
+        /// <summary>The licence number, or the registration's id.</summary>
+        public string ReferenceId { get; set; }
+        public decimal Total { get; set; }
+        public DateTime CreatedUtc { get; set; }
+        /// <summary>When the app reported the purchase of the paid order and it was recorded.</summary>
+        public DateTime? PurchasedUtc { get; set; }
+
+        /// <summary>
+        /// Whether the order was paid. The payment stand-in page declines every payment: this
+        /// starts false, is never read from the store file, and no route, option or setting sets
+        /// it; only a test's own call in this process can.
+        /// </summary>
+        [System.Text.Json.Serialization.JsonIgnore]
+        public bool IsPaid { get; internal set; }
     }
 
     /// <summary>

@@ -46,6 +46,9 @@ namespace GarviRex.Tests.Helpers
         /// <summary>The test's own call that marks the account's licence purchased; nothing else can.</summary>
         public void MarkPurchased(string email) => Store.FindUser(email).IsPurchased = true;
 
+        /// <summary>The test's own call that pays the account's latest payment order; nothing else can.</summary>
+        public void MarkOrderPaid(string email) => Store.FindUser(email).Orders.Last().IsPaid = true;
+
         /// <summary>
         /// A sample licence of 009's test data that no other test links (a licence links to one
         /// account only), the first that fits when a test needs a kind.

@@ -188,6 +188,9 @@ namespace GarviRex.Forms.Features.Dashboard
                         await this.SettingsTab.PushAsync(App.Resolve<RenewalPaymentPage>().Initialize(obj?.DisplayStyle));
                     });
             
+            // Cancel on the renewal and duplicate pages closes them.
+            MessagingCenter.Subscribe<BaseViewModel>(this, MessageCenterKeys.CloseRenewalModals, async obj => await this.Navigation.PopAllModals());
+
             MessagingCenter.Subscribe<ConfirmAddressPageViewModel, string>(
                 this,
                 MessageCenterKeys.NavigateToOrderSuccessAndRenewPage,
