@@ -360,9 +360,8 @@ namespace GarviRex.Forms.Features.Dashboard
                 return;
             }
 
-            // Offered when never offered before, or again within a session once the user has said
-            // Yes.
-            if (!userState.PushNotificationsOffered || pushNotificationOfferedForSession)
+            // Offered when never offered before, and once a session at most.
+            if (!userState.PushNotificationsOffered && !pushNotificationOfferedForSession)
             {
                 var tcs = new TaskCompletionSource<object>();
                 var popup = new Popup("licenseExpirationReminderPopup", "Enable License Expiration Reminders and Official Messages");

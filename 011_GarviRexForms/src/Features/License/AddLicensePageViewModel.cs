@@ -181,7 +181,7 @@ namespace GarviRex.Forms.Features.License
             };
             // A null result means no usable response came back, as distinct from a response that
             // carries validation errors.
-            var result = await api.Execute(c => c.AddLicense(vm), true);
+            var result = await api.Execute(c => c.AddLicense(vm), true, false);
             ButtonEnabled = true;
 
             if (result == null)

@@ -45,9 +45,9 @@ namespace GarviRex.Forms.Features.VerifyYou
 			canvasFrame.HeightRequest = canvasView.HeightRequest;
 			// The toggle handlers flip these flags rather than reading the switch value, so these
 			// starting values must match the switches' initial state.
-			ageEnabled = true;
-			nameEnabled = true;
-			licenseNumberEnabled = true;
+			ageEnabled = false;
+			nameEnabled = false;
+			licenseNumberEnabled = false;
 		}
 		
 		public bool VerifyYouLabelVisible { get => (bool)this.GetValue(VerifyYouLabelVisibleProperty); set => this.SetValue(VerifyYouLabelVisibleProperty, value); }
