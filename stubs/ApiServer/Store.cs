@@ -221,12 +221,16 @@ namespace ApiServer
             Save();
         }
 
+        /// <summary>The last e-mail to each address, as its owner reads it.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Mailbox = new(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>
         /// The server's e-mail: a line on the console.
         /// </summary>
         public static void Mail(string to, string text)
         {
             Console.WriteLine($"=== E-MAIL to {to}: {text}");
+            Mailbox[to] = text;
         }
 
         public static (string salt, string hash) HashPassword(string password)

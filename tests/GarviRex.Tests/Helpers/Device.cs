@@ -131,6 +131,7 @@ namespace GarviRex.Tests.Helpers
         /// </summary>
         public string Settle()
         {
+            var until = DateTime.UtcNow + Timeout;
             while (true)
             {
                 Send("show");
@@ -142,12 +143,17 @@ namespace GarviRex.Tests.Helpers
                         if (all[index] == all[index - 1])
                             return all[index];
                     }
-                    return null;
+                    // a print that differs from the one before: the screen was still changing, show it again
+                    return Screens(mark).Count > 0 ? "" : null;
                 }, "the host to settle");
+                if (screen == "" && DateTime.UtcNow > until)
+                    throw new TimeoutException($"Waited for the host to settle; the screen is:\n{Screen}");
+                if (screen == "")
+                    continue;
                 if (!screen.Contains("(loading:"))
                     return screen;
-                // what loads shows when it is done
-                var printed = Screens(mark).Count;
+                // what loads shows when it is done (it may have shown already, after the settled screen)
+                var printed = Screens(mark).LastIndexOf(screen) + 1;
                 Wait(() => Screens(mark).Count > printed ? "" : null, "the loading to end");
             }
         }

@@ -1,0 +1,264 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Json;
+using System.Threading;
+using GarviRex.Common.Rendering.PDF417;
+using GarviRex.Common.Unified.Features.Aamva;
+using GarviRex.Common.Unified.Features.VerifyYou;
+using GarviRex.Common.Unified.Features.VerifyYouRemote;
+using GarviRex.Common.Unified.Helpers;
+using GarviRex.Common.Unified.TestData;
+using GarviRex.Common.Unified.TestData.Licenses;
+using GarviRex.Tests.Helpers;
+using SkiaSharp;
+using ZXing;
+using Xunit;
+
+namespace GarviRex.Tests
+{
+    // The driver-licence jobs (13-20) from the start against the back end.
+    public class LicenseTests
+    {
+        /// <summary>A valid sample licence no other test links.</summary>
+        static TestLicenseBase ValidLicense() => Backend.Shared.TakeLicense(license => LicenseStatusHelper.IsValid(license.PersonalStatus));
+
+        /// <summary>Registers, has the test's own call purchase the account's licence, and links it up to Home; returns the e-mail.</summary>
+        static string LinkPurchased(Device device, TestLicenseBase license)
+        {
+            var email = device.Register();
+            Backend.Shared.MarkPurchased(email);
+            device.Type("(First Name)", license.FirstName);
+            device.Type("(Last Name)", license.LastName);
+            device.Type("(123456789)", license.DriversLicenseNumber);
+            device.Type("(1234)", license.AuditNumber);
+            device.Tap("Add License");
+            device.WaitFor("Tap to View");
+            return email;
+        }
+
+        /// <summary>The text of the barcode in an image file.</summary>
+        static string Decode(string path)
+        {
+            using var bitmap = SKBitmap.Decode(path).Copy(SKColorType.Bgra8888);
+            var reader = new BarcodeReaderGeneric { Options = { TryHarder = true } };
+            return reader.Decode(new RGBLuminanceSource(bitmap.Bytes, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
+        }
+
+        /// <summary>The first line after the line showing the text that holds the marker (an image's path, a switch's number).</summary>
+        static string LineAfter(string screen, string text, string marker) =>
+            screen.Substring(screen.IndexOf(text, StringComparison.Ordinal)).Split('\n').First(line => line.Contains(marker));
+
+        [Fact]
+        public void LinkAScannedSampleLicense()
+        {
+            var license = ValidLicense();
+            var file = Path.Combine(Backend.NewFolder("card"), "back.png");
+            var barcode = new RenderPdf417Code { Pdf417Contents = new AamvaBarcodeContract { LicenseInfo = license }.BuildAamvaString() };
+            using (var surface = SKSurface.Create(new SKImageInfo(barcode.TargetWidth + 40, 600)))
+            {
+                surface.Canvas.Clear(SKColors.White);
+                surface.Canvas.Translate(20, 20);
+                barcode.OnPainting(surface.Canvas);
+                using var png = surface.Snapshot().Encode(SKEncodedImageFormat.Png, 100);
+                File.WriteAllBytes(file, png.ToArray());
+            }
+
+            using var device = new Device(Backend.Shared);
+            device.Register();
+            device.WaitFor("Scan License Barcode");
+            device.Settle();
+            device.Tap("Scan License Barcode");
+            device.WaitFor("Scan the back of your license");
+            device.Send($"scan {file}");
+            device.WaitFor("[entry] " + license.DriversLicenseNumber);
+            device.Tap("Add License");
+            device.WaitFor("Purchase License");
+        }
+
+        [Fact]
+        public void AFailedLinkShowsItsErrorOnce()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            device.Register();
+            device.Type("(First Name)", license.FirstName);
+            device.Type("(Last Name)", license.LastName);
+            device.Type("(123456789)", license.DriversLicenseNumber);
+            device.Type("(1234)", license.AuditNumber == "0000" ? "0001" : "0000");
+            device.Tap("Add License");
+            // the view model's error, not the API service's "Oops" before it
+            Assert.Contains("POPUP (Popup)\n  1 [label] Not Found\n", device.WaitFor("We could not find a license matching"));
+            device.Tap("Dismiss");
+            device.WaitFor("[button] Add License\n");
+        }
+
+        [Fact]
+        public void HomeShowsTheStatusAndARestartRefreshesIt()
+        {
+            var license = ValidLicense();
+            string data;
+            using (var device = new Device(Backend.Shared))
+            {
+                var email = device.Register();
+                device.LinkLicense(license);
+                Backend.Shared.MarkPurchased(email);
+                data = device.DataFolder;
+            }
+            using var restarted = new Device(Backend.Shared, data);
+            restarted.EnterPin("Enter your PIN");
+            restarted.WaitFor("Tap to View");
+            // a licence that expires within the renewal window is offered its renewal
+            restarted.Tap("Renew License");
+            restarted.WaitFor("Check Renewal Eligibility");
+        }
+
+        [Fact]
+        public void APurchasedLicenceShowsItsDetailsAndFullScreen()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            LinkPurchased(device, license);
+            device.Tap("Tap to View");
+            var details = device.WaitFor("PAGE License Details");
+            Assert.Contains($"[label] {license.LicenseDocument.ExpirationDate:MMM d, yyyy}", details);
+            Assert.Contains("[button] Renew Now", details);
+            device.Tap("(Image)");
+            device.WaitFor("PAGE License (LicenseFullScreenPage)");
+        }
+
+        [Fact]
+        public void UnlinkALicense()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            device.Tap("Menu");
+            device.Tap("Unlink License From Account");
+            device.WaitFor("Unlink?");
+            device.Tap("Unlink");
+            device.WaitFor("Your license has been successfully unlinked from this account.");
+            Assert.Null(Backend.Shared.Store.FindUser(email).DriverLicenseNumber);
+        }
+
+        /// <summary>The secret the server issued with an account's licence.</summary>
+        sealed class AccountSecret : ISharedSecretProvider
+        {
+            readonly ApiServer.User user;
+            public AccountSecret(ApiServer.User user) => this.user = user;
+            public SecretResult GetSecretById(int secretId) => new SecretResult { DeviceSecretId = secretId, SecretKey = user.LicenseSecretBytes };
+            public bool ValidNonce(long nonce, int resultDeviceSecretId) => true;
+        }
+
+        [Fact]
+        public void TheVerifyYouCodeCarriesTheChosenData()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            var email = LinkPurchased(device, license);
+            device.Tap("Share");
+            var screen = device.WaitFor("[label] NAME");
+            device.Send("tap " + LineAfter(screen, "[label] NAME", "[switch]").Split('[')[0].Trim());
+            var provider = new VerifyYouProvider(new AccountSecret(Backend.Shared.Store.FindUser(email)), TimeSpan.FromMinutes(5));
+            var code = LineAfter(screen, "Verify You", "[image]").Split("[image] ")[1];
+            Assert.True(SpinWait.SpinUntil(() => provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNameAccess), 10000));
+            Assert.False(provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNumberAccess));
+        }
+
+        [Fact]
+        public void ARemoteVerificationByCodeIsApprovedOrDenied()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            LinkPurchased(device, license);
+            using var requester = new HttpClient { BaseAddress = new Uri(Backend.Shared.Url) };
+            foreach (var answer in new[] { "Approve", "Deny" })
+            {
+                var session = requester.PostAsJsonAsync("/api/v1/verify-you-remote/session?dataScopes=Name", new StartVerifyYouRemoteSessionRequestContract { ByUser = "clerk@example.com" }).Result
+                    .Content.ReadFromJsonAsync<StartVerifyYouRemoteSessionResultContract>().Result;
+                device.Tap("Share");
+                device.Tap("Remote Verify");
+                device.Type("Remote Verify You Code", session.Code);
+                device.Tap("Submit");
+                device.WaitFor("clerk@example.com asks to verify your name.");
+                device.Tap(answer);
+                device.WaitFor(answer == "Approve" ? "Remote Verification Successful" : "Remote Verification Rejected");
+                device.Tap("Close");
+                var result = requester.GetFromJsonAsync<VerifyYouProRemoteSessionResponse>($"/api/v1/verify-you-remote/session/{session.Code}").Result;
+                Assert.Equal(answer == "Approve", result.Approved);
+            }
+        }
+
+        [Fact]
+        public void ARenewalIsDeclinedUntilTheTestPaysItThenTheServerRecordsIt()
+        {
+            var license = ValidLicense();
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            device.Tap("Menu");
+            device.Tap("Renew Physical License/ID");
+            device.Tap("Cancel");
+            device.WaitFor("PAGE Menu");
+            device.Tap("Renew Physical License/ID");
+            device.Tap("Check Renewal Eligibility");
+            device.WaitFor("Your License is eligible for online renewal!");
+            device.Tap("Continue");
+            device.WaitFor("Confirm Address");
+            device.Tap("Confirm");
+            device.Tap("/payment/");
+            device.WaitFor("Payment declined");
+            Backend.Shared.MarkOrderPaid(email);
+            device.Tap("/payment/");
+            device.WaitFor("Payment Approved");
+            device.Settle();
+            Assert.NotNull(Backend.Shared.Store.FindUser(email).Orders.Single().PurchasedUtc);
+        }
+
+        /// <summary>A licence of the test's own, far from expiry, that the server's seeds hold.</summary>
+        sealed class FarFromExpiry : TestLicenseBase
+        {
+            public FarFromExpiry() => LicenseDocument.ExpirationDate = DateTime.Today.AddYears(3);
+            public override string EmailAddress => "far.from.expiry@wallet-test.example";
+            public override string DriversLicenseNumber => "020000001";
+            public override string PersonalStatus => PersonalStatuses.Valid;
+            public override string LicenseDocumentKind => "PEDL_H";
+        }
+
+        [Fact]
+        public void ADuplicateOfALicenceFarFromExpiryIsCancelledThenPaidByTheTest()
+        {
+            var license = new FarFromExpiry();
+            TestLicenseHelper.TestLicenses = TestLicenseHelper.TestLicenses.Append(license).ToList();
+            Backend.Shared.TakeLicense(seed => seed == license);
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            device.Tap("Menu");
+            device.Tap("Order Duplicate License/ID");
+            device.Tap("Check Eligibility");
+            device.WaitFor("Your license is eligible for duplication!");
+            device.Tap("Continue");
+            device.WaitFor("Confirm Address");
+            device.Tap("Confirm");
+            device.Tap("/payment/");
+            device.WaitFor("Payment declined");
+            device.Tap("Return to GarviRex");
+            device.WaitFor("PAGE Menu");
+            device.Tap("Order Duplicate License/ID");
+            device.Tap("Check Eligibility");
+            device.WaitFor("Your license is eligible for duplication!");
+            device.Tap("Continue");
+            device.WaitFor("Confirm Address");
+            device.Tap("Confirm");
+            device.WaitFor("[web]");
+            Backend.Shared.MarkOrderPaid(email);
+            device.Tap("/payment/");
+            device.WaitFor("Thank you for ordering a duplicate");
+            device.Settle();
+            Assert.Equal("duplicate", Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null).Kind);
+        }
+    }
+}
