@@ -1,6 +1,7 @@
 // Stand-in for the app's back end: licence routes. A licence is linked from the seed licences in
 // 009 TestData (TestLicenseHelper) when the typed or scanned fields match one.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using GarviRex.Common.Unified.Compatibility;
@@ -68,7 +69,9 @@ namespace ApiServer
             LastUpdateDateUtc = user.LicenseLinkedUtc,
             SecretBytes = user.LicenseSecretBytes,
             SecretId = user.LicenseSecretId,
-            IsPurchased = user.IsPurchased
+            IsPurchased = user.IsPurchased,
+            IsRenewalPending = Renewals.IsRenewalPending(user, license),
+            IsEligibleForRenewal = Renewals.Ineligibility(user, license, false) == null
         };
 
         static object AddLicense(Call call, LicenseContract contract)
@@ -118,8 +121,9 @@ namespace ApiServer
                 IssueDate = license.LicenseDocument?.IssueDate ?? default,
                 DornetoCredential = license.DornetoCredential,
                 LicenseMedia = license.LicenseMedia,
-                LicenseEndorsements = license.LicenseEndorsements,
-                LicenseRestrictions = license.LicenseRestrictions
+                // A licence without endorsements or restrictions has empty lists, as a server answers.
+                LicenseEndorsements = license.LicenseEndorsements ?? new List<LicenseEndorsementContract>(),
+                LicenseRestrictions = license.LicenseRestrictions ?? new List<LicenseRestrictionContract>()
             });
         }
 

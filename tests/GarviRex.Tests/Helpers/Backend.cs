@@ -2,10 +2,9 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using ApiServer;
 using GarviRex.Common.Unified.TestData;
-using GarviRex.Common.Unified.TestData.ConcealedCarryPermits;
-using GarviRex.Common.Unified.TestData.Licenses;
 
 namespace GarviRex.Tests.Helpers
 {
@@ -48,21 +47,38 @@ namespace GarviRex.Tests.Helpers
         /// <summary>The test's own call that marks the account's licence purchased; nothing else can.</summary>
         public void MarkPurchased(string email) => Store.FindUser(email).IsPurchased = true;
 
+        /// <summary>The test's own call that pays the account's latest payment order; nothing else can.</summary>
+        public void MarkOrderPaid(string email) => Store.FindUser(email).Orders.Last().IsPaid = true;
+
         /// <summary>
-        /// A sample licence of 009's test data that no other test links (a licence links to one
-        /// account only), the first that fits when a test needs a kind; one that 009's health-card
-        /// and permit samples name only when no other fits, as the tests of those need them.
+        /// A licence for a test that no other test links (a licence links to one account only): a
+        /// fresh one of the tests' own, added to the server's seeds, when it fits (or the test asks
+        /// for no kind), else the first of 009's samples that fits.
         /// </summary>
         public TestLicenseBase TakeLicense(Func<TestLicenseBase, bool> fits = null)
         {
             lock (taken)
             {
-                var license = TestLicenseHelper.TestLicenses
-                    .OrderBy(l => SampleLicenseNumbers.HealthCardSampleLicenses.Contains(l.DriversLicenseNumber) || ConcealedCarryPermitSample.IsSample(l.DriversLicenseNumber))
-                    .First(l => !taken.Contains(l) && (fits == null || fits(l)));
+                var fresh = new OwnLicense();
+                var license = fits == null || fits(fresh) ? fresh : TestLicenseHelper.TestLicenses.First(l => !taken.Contains(l) && fits(l));
+                if (license == fresh)
+                    TestLicenseHelper.TestLicenses = TestLicenseHelper.TestLicenses.Append(fresh).ToList();
                 taken.Add(license);
                 return license;
             }
+        }
+
+        /// <summary>A valid licence made as 009's samples are, under a number of its own.</summary>
+        sealed class OwnLicense : TestLicenseBase
+        {
+            static int count;
+            // set before TestLicenseBase's constructor reads the number
+            readonly string number = $"03{Interlocked.Increment(ref count):D7}";
+
+            public override string EmailAddress => $"own.{number}@wallet-test.example";
+            public override string DriversLicenseNumber => number;
+            public override string PersonalStatus => PersonalStatuses.Valid;
+            public override string LicenseDocumentKind => "PEDL_H";
         }
 
         /// <summary>A new empty folder for one server or device.</summary>

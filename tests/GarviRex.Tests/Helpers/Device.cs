@@ -137,8 +137,11 @@ namespace GarviRex.Tests.Helpers
         /// </summary>
         public string Settle()
         {
+            var until = DateTime.UtcNow + Timeout;
             while (true)
             {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException($"Waited for the host to settle; the screen is:\n{Screen}");
                 Send("show");
                 var screen = Wait(() =>
                 {
