@@ -238,9 +238,9 @@ namespace GarviRex.Forms.Features.Dashboard
 
             this.CurrentPage = HomeTab;
 
-            // After switching, CurrentPage is the Home navigation page; the popup is shown only
-            // when its binding context is a HomePageViewModel.
-            if (!(this.CurrentPage.BindingContext is Pages.Home.HomePageViewModel vm))
+            // The popup is shown only when the Home tab's root page is bound to a
+            // HomePageViewModel.
+            if (!(this.HomeTab.RootPage.BindingContext is Pages.Home.HomePageViewModel vm))
             {
                 return;
             }
