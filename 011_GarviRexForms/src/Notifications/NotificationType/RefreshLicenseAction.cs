@@ -86,5 +86,6 @@ public class RefreshLicenseAction : NotificationAction
         });
 
         await Task.WhenAll(getLicenseTask, getLicenseDetailsTask, getLicenseFileTask);
+        MessagingCenter.Send(App.MessageCenterSubscriber, MessageCenterKeys.RefreshLicense);
     }
 }
