@@ -14,6 +14,7 @@ using System.Text.Json;
 using Common.Crypto;
 using GarviRex.Common.Unified.Features.Config;
 using GarviRex.Common.Unified.Features.DigitalCertificates;
+using GarviRex.Common.Unified.Features.HealthCards.CovidSearch;
 using GarviRex.Common.Unified.Features.Hotlines;
 using GarviRex.Common.Unified.Features.VerifyYou;
 using Microsoft.AspNetCore.Builder;
@@ -114,6 +115,7 @@ namespace ApiServer
             WildlifeTextToTagNumber = "5550101",
             VerifyYouProCompanies = new List<VerifyYouProCompanyContract>(),
             TrustedIssuers = new(),
+            KnownVaccinations = CovidVaccinationHelper.List,
             MdlAllowed = true,
             VRAllowed = true,
             VRRenewalAllowed = true,
