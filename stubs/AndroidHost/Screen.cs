@@ -10,7 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
@@ -38,7 +37,6 @@ namespace GarviRex.AndroidHost
         readonly ConditionalWeakTable<VisualElement, ImageFile> imageFiles = new ConditionalWeakTable<VisualElement, ImageFile>();
         readonly ConditionalWeakTable<NavigationPage, object> popsLater = new ConditionalWeakTable<NavigationPage, object>();
         int imageCount;
-        static readonly MethodInfo OnPaintSurface = typeof(SKCanvasView).GetMethod("OnPaintSurface", BindingFlags.Instance | BindingFlags.NonPublic);
         List<Page> shownPages = new List<Page>();
         string lastPrinted;
 
@@ -493,16 +491,14 @@ namespace GarviRex.AndroidHost
             return shown.Path;
         }
 
-        /// <summary>A canvas drawn as the platform draws it, at its size (or 300 when it has none), as its view's PNG file.</summary>
+        /// <summary>A canvas drawn as the platform draws it (SKCanvasView paints at its size, or 300 when it has none), as its view's PNG file.</summary>
         string SaveCanvas(SKCanvasView canvas)
         {
-            var width = (int)Math.Ceiling(canvas.Width > 0 ? canvas.Width : canvas.WidthRequest > 0 ? canvas.WidthRequest : 300);
-            var height = (int)Math.Ceiling(canvas.Height > 0 ? canvas.Height : canvas.HeightRequest > 0 ? canvas.HeightRequest : 300);
-            var info = new SKImageInfo(width, height, SKImageInfo.PlatformColorType, SKAlphaType.Premul);
-            using var surface = SKSurface.Create(info);
+            canvas.InvalidateSurface();
+            // the view's white background shows through where the canvas is not painted
+            using var surface = SKSurface.Create(new SKImageInfo(canvas.LastImage.Width, canvas.LastImage.Height));
             surface.Canvas.Clear(SKColors.White);
-            OnPaintSurface.Invoke(canvas, new object[] { new SKPaintSurfaceEventArgs(surface, info) });
-            surface.Canvas.Flush();
+            surface.Canvas.DrawImage(canvas.LastImage, 0, 0);
             using var image = surface.Snapshot();
             using var png = image.Encode(SKEncodedImageFormat.Png, 100);
             var shown = imageFiles.GetValue(canvas, _ => new ImageFile());

@@ -19,6 +19,9 @@ namespace SkiaSharp.Views.Forms
         /// <summary>Pixel size of the surface last painted.</summary>
         public SKSize CanvasSize { get; private set; }
 
+        /// <summary>What was painted last (the screen the host shows draws it); null before the first paint.</summary>
+        public SKImage LastImage { get; private set; }
+
         public void InvalidateSurface()
         {
             if (painting)
@@ -66,6 +69,8 @@ namespace SkiaSharp.Views.Forms
                 CanvasSize = new SKSize(width, height);
                 OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
                 surface.Canvas.Flush();
+                LastImage?.Dispose();
+                LastImage = surface.Snapshot();
             }
         }
 

@@ -107,7 +107,8 @@ namespace GarviRex.Tests
         [Fact]
         public void AConcealedCarryPermitIsLinkedViewedAndRemoved()
         {
-            var license = Backend.Shared.TakeLicense(l => ConcealedCarryPermitSample.GetSample(l.DriversLicenseNumber) is { } permit
+            // a permit holder whose vehicle registrations no other test needs
+            var license = Backend.Shared.TakeLicense(l => ConcealedCarryPermitSample.GetSample(l.DriversLicenseNumber) is { } permit && !l.GetCredentials().Any()
                 && new ConcealedCarryPermitDto { PermitStatus = permit.PermitStatus }.IsProvisionable());
             using var device = new Device(Backend.Shared);
             var email = device.Register();
@@ -132,6 +133,7 @@ namespace GarviRex.Tests
             device.EnterPin("Enter your PIN");
             device.WaitFor("PAGE Add License");
             device.Send("back");
+            device.Settle();
             device.Tap("btnConcealedCarryPermitCard");
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);

@@ -159,12 +159,14 @@ namespace GarviRex.Tests
             using var device = new Device(Backend.Shared);
             var email = LinkPurchased(device, license);
             device.Tap("Share");
-            var screen = device.WaitFor("[label] NAME");
-            device.Send("tap " + LineAfter(screen, "[label] NAME", "[switch]").Split('[')[0].Trim());
+            device.WaitFor("[label] LICENSE NUMBER");
+            var screen = device.Settle();
+            // the number is switched off; the name stays on
+            device.Send("tap " + LineAfter(screen, "[label] LICENSE NUMBER", "[switch]").Split('[')[0].Trim());
             var provider = new VerifyYouProvider(new AccountSecret(Backend.Shared.Store.FindUser(email)), TimeSpan.FromMinutes(5));
             var code = LineAfter(screen, "Verify You", "[image]").Split("[image] ")[1];
-            Assert.True(SpinWait.SpinUntil(() => provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNameAccess), 10000));
-            Assert.False(provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNumberAccess));
+            Assert.True(SpinWait.SpinUntil(() => !provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNumberAccess), 10000));
+            Assert.True(provider.Decode(Decode(code)).VerifyYouDataScopesFlags.HasFlag(VerifyYouDataScopes.LicenseNameAccess));
         }
 
         [Fact]

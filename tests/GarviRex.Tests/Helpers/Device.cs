@@ -143,24 +143,20 @@ namespace GarviRex.Tests.Helpers
                 if (DateTime.UtcNow > until)
                     throw new TimeoutException($"Waited for the host to settle; the screen is:\n{Screen}");
                 Send("show");
+                var printed = 0;
                 var screen = Wait(() =>
                 {
                     if (Screens(mark).Count == 0)
                         return null;
                     var all = Screens(0);
+                    printed = all.Count;
                     return all.Count >= 2 && all[^1] == all[^2] ? all[^1] : "";
                 }, "the host to settle");
+                // what loads shows when it is done
                 if (screen.Contains("(loading:"))
-                {
-                    // what loads shows when it is done
-                    lock (output)
-                        mark = output.Length;
-                    Wait(() => Screens(mark).Count > 0 ? "" : null, "the loading to end");
-                }
+                    Wait(() => Screens(0).Count > printed ? "" : null, "the loading to end");
                 else if (screen != "")
-                {
                     return screen;
-                }
             }
         }
 
