@@ -57,13 +57,17 @@ namespace ApiServer
         public static void Map(WebApplication app)
         {
             app.MapGet("/.well-known/jwks.json", () =>
-            {
-                var jwk = PublicKey();
-                jwk.kid = kid;
-                jwk.use = "sig";
-                jwk.alg = "ES256";
-                return Results.Text(JsonConvert.SerializeObject(new JwkDto { keys = new[] { jwk } }, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }), "application/json");
-            });
+                Results.Text(JsonConvert.SerializeObject(Jwks(), new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }), "application/json"));
+        }
+
+        /// <summary>The issuer's public key set.</summary>
+        public static JwkDto Jwks()
+        {
+            var jwk = PublicKey();
+            jwk.kid = kid;
+            jwk.use = "sig";
+            jwk.alg = "ES256";
+            return new JwkDto { keys = new[] { jwk } };
         }
 
         /// <summary>

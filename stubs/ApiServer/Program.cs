@@ -79,6 +79,8 @@ namespace ApiServer
 
             var url = app.Urls.First().TrimEnd('/')
                 .Replace("://0.0.0.0", "://127.0.0.1").Replace("://[::]", "://127.0.0.1").Replace("://+", "://127.0.0.1").Replace("://*", "://127.0.0.1");
+            // The app trusts the server's own health-card issuer, at the address it is reached on.
+            config.TrustedIssuers[url] = HealthCards.Jwks();
             var appSettings = JsonSerializer.Serialize(new Dictionary<string, string>
             {
                 ["ApiUrl"] = url + BasePath,

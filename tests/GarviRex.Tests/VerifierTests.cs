@@ -327,6 +327,7 @@ namespace GarviRex.Tests
             foreach (var (link, page) in new[]
             {
                 ("renew", "PAGE (AddRenewalPage)"),
+                ("health-card", "(HealthCardListPage)"),
                 ("verify-you-pro", "PAGE Scan VerifyYou Code (ScanVerifyYouPage)"),
                 ("display-remote-verify-you", "PAGE Remote Verify (DisplayVerifyYouCodePage)"),
                 ("remote-verify-you-link", "PAGE Remote Verify (DisplayVerifyYouCodePage)"),

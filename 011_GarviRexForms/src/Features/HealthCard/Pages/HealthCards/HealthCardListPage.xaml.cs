@@ -1,10 +1,13 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using GarviRex.Forms.AppLinks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace GarviRex.Forms.Features.HealthCard.Pages.HealthCards
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class HealthCardListPage : BaseContentPage
+    public partial class HealthCardListPage : BaseContentPage, IUriNavigatablePage
     {
         private readonly HealthCardListPageViewModel viewModel;
         public HealthCardListPage(HealthCardListPageViewModel viewModel)
@@ -15,6 +18,11 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.HealthCards
             viewModel.Navigation = Navigation;
             BindingContext = this.viewModel = viewModel;
         }
+
+        public Page Page => this;
+
+        /// <summary>The link needs no set-up: the cards load when the page appears.</summary>
+        public Task Initialize(Dictionary<string, string> parameters = null) => Task.CompletedTask;
 
         protected async override void OnAppearing()
         {
