@@ -31,33 +31,6 @@ namespace GarviRex.Tests
             device.WaitFor("tabs:");
         }
 
-        /// <summary>
-        /// Registers a new account as Device.Register does, answering the popups that follow the PIN
-        /// (pairs of a popup's text and the button tapped); returns its e-mail address.
-        /// </summary>
-        static string Register(Device device, params string[] popupsAndAnswers)
-        {
-            var email = $"user-{System.Guid.NewGuid():N}@example.com";
-            device.Tap("Create Account");
-            device.Tap("Accept Terms and Conditions");
-            device.Type("Enter Email", email);
-            device.Type("Enter Password", "Passw0rd!");
-            device.Type("Retype Password", "Passw0rd!");
-            device.Tap("Create an Account");
-            device.WaitFor("Activation Code Sent");
-            device.Type("Activation Code", Backend.Shared.CodeFor("register", email));
-            device.Tap("Submit Code");
-            device.EnterPin("Create a 4 digit PIN");
-            device.EnterPin("Confirm PIN");
-            for (var index = 0; index < popupsAndAnswers.Length; index += 2)
-            {
-                device.WaitFor(popupsAndAnswers[index]);
-                device.Tap(popupsAndAnswers[index + 1]);
-            }
-            device.WaitFor("tabs:");
-            return email;
-        }
-
         [Fact]
         public void ForgotPasswordMailsATemporaryPasswordThatLogsIn()
         {
@@ -214,7 +187,7 @@ namespace GarviRex.Tests
         public void TheRemindersChoiceReachesTheServerAndIsAskedOnce()
         {
             using var device = new Device(Backend.Shared);
-            var email = Register(device, "Enable License Expiration Reminders", "Yes");
+            var email = device.Register("Enable License Expiration Reminders", "Yes");
             device.Send("bg");
             device.Send("fg");
             device.EnterPin("Enter your PIN");
@@ -233,7 +206,7 @@ namespace GarviRex.Tests
         public void TheBiometricSwitchUnlocksWithoutThePin()
         {
             using var device = new Device(Backend.Shared, null, "--biometric", "yes");
-            Register(device, "Enable Biometric", "No", "Enable License Expiration Reminders", "No");
+            device.Register("Enable Biometric", "No", "Enable License Expiration Reminders", "No");
             device.Tap("Menu");
             device.Tap("Use Biometric");
             device.WaitFor("[switch] on");

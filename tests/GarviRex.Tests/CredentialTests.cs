@@ -133,8 +133,14 @@ namespace GarviRex.Tests
             device.EnterPin("Enter your PIN");
             device.WaitFor("PAGE Add License");
             device.Send("back");
-            device.Settle();
-            device.Tap("btnConcealedCarryPermitCard");
+            // while Home still loads the credentials, it asks the user to try again
+            while (true)
+            {
+                device.Tap("btnConcealedCarryPermitCard");
+                if (!device.Settle().Contains("DIALOG Gathering Data"))
+                    break;
+                device.Tap("Close");
+            }
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);
             Assert.Contains(license.LastName, permitShown);

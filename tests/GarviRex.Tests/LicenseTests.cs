@@ -29,12 +29,7 @@ namespace GarviRex.Tests
         {
             var email = device.Register();
             Backend.Shared.MarkPurchased(email);
-            device.Type("(First Name)", license.FirstName);
-            device.Type("(Last Name)", license.LastName);
-            device.Type("(123456789)", license.DriversLicenseNumber);
-            device.Type("(1234)", license.AuditNumber);
-            device.Tap("Add License");
-            device.WaitFor("Tap to View");
+            device.LinkLicense(license, purchased: true);
             return email;
         }
 

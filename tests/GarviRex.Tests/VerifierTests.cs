@@ -32,10 +32,6 @@ namespace GarviRex.Tests
     // links, VerifyYou Pro), the garvirex://credential links and the push notifications.
     public class VerifierTests
     {
-        /// <summary>A valid licence none of the other jobs needs (no registrations, permits, vaccinations, renewal cases, wildlife or mDL).</summary>
-        static TestLicenseBase PlainLicense()
-            => Backend.Shared.TakeLicense(l => l is Veteran or DisabledVeteran or Autism or AutismWithAccommodation or Offender or NonDomiciled);
-
         /// <summary>A new account on the Scan tab (it has no licence, so Home has gone on to Add License).</summary>
         static Device Verifier()
         {
@@ -48,16 +44,6 @@ namespace GarviRex.Tests
             return verifier;
         }
 
-        /// <summary>Links the licence by typing it, for an account already marked purchased.</summary>
-        static void LinkPurchased(Device device, TestLicenseBase license)
-        {
-            device.Type("(First Name)", license.FirstName);
-            device.Type("(Last Name)", license.LastName);
-            device.Type("(123456789)", license.DriversLicenseNumber);
-            device.Type("(1234)", license.AuditNumber);
-            device.Tap("Add License");
-            device.WaitFor("Tap to View");
-        }
 
         static string Picture(int width, int height, Action<SKCanvas> draw)
         {
@@ -105,10 +91,10 @@ namespace GarviRex.Tests
         [Fact]
         public void AVerifyYouCodeShownByAnotherUserGivesTheChosenDataAndRandomTextIsInvalid()
         {
-            var license = PlainLicense();
+            var license = Backend.Shared.TakeLicense();
             using var holder = new Device(Backend.Shared);
             Backend.Shared.MarkPurchased(holder.Register());
-            LinkPurchased(holder, license);
+            holder.LinkLicense(license, purchased: true);
             holder.Tap("Share");
             var share = holder.WaitFor("LICENSE NUMBER");
             // the holder keeps the age and licence number and turns the name off
@@ -197,7 +183,7 @@ namespace GarviRex.Tests
                 return "https://link.garvirex.com/?link=" + Uri.EscapeDataString("garvirex://verifyyouremotelink?token=" + token);
             }
 
-            var license = PlainLicense();
+            var license = Backend.Shared.TakeLicense();
             using var holder = new Device(Backend.Shared);
             holder.Register();
             holder.LinkLicense(license);
@@ -270,27 +256,6 @@ namespace GarviRex.Tests
                 }
             }
 
-            /// <summary>Registers a new account on the device, as Device.Register does on the shared server.</summary>
-            public string Register(Device device)
-            {
-                var email = $"user-{Guid.NewGuid():N}@example.com";
-                device.Tap("Create Account");
-                device.Tap("Accept Terms and Conditions");
-                device.Type("Enter Email", email);
-                device.Type("Enter Password", "Passw0rd!");
-                device.Type("Retype Password", "Passw0rd!");
-                device.Tap("Create an Account");
-                device.WaitFor("Activation Code Sent");
-                device.Type("Activation Code", Line($"E-MAIL to {email}:").Split(' ').Last());
-                device.Tap("Submit Code");
-                device.EnterPin("Create a 4 digit PIN");
-                device.EnterPin("Confirm PIN");
-                device.WaitFor("Enable License Expiration Reminders");
-                device.Tap("No");
-                device.WaitFor("tabs:");
-                return email;
-            }
-
             public void Dispose()
             {
                 process.Kill(true);
@@ -303,7 +268,8 @@ namespace GarviRex.Tests
         {
             using var server = new OwnServer("--AppConfig:VerifyYouProCompanies:0:Id", "7", "--AppConfig:VerifyYouProCompanies:0:Name", "Acme Bar");
             using var scanner = new Device(server.Folder, null, "--location", "30.45,-91.19");
-            var email = server.Register(scanner);
+            scanner.CodeFor = (purpose, email) => server.Line($"E-MAIL to {email}: Your activation code ({purpose})").Split(' ').Last();
+            var email = scanner.Register();
             scanner.Send("tap 3");
             scanner.Type("Personal Use", "Acme Bar");
             scanner.WaitFor("Currently Scanning For: Acme Bar");
@@ -323,7 +289,7 @@ namespace GarviRex.Tests
         {
             using var device = new Device(Backend.Shared);
             device.Register();
-            device.LinkLicense(PlainLicense());
+            device.LinkLicense(Backend.Shared.TakeLicense());
             foreach (var (link, page) in new[]
             {
                 ("renew", "PAGE (AddRenewalPage)"),
@@ -360,7 +326,7 @@ namespace GarviRex.Tests
         [Fact]
         public void PushedLicenceChangesReachHome()
         {
-            var license = PlainLicense();
+            var license = Backend.Shared.TakeLicense();
             using var device = new Device(Backend.Shared);
             var email = device.Register();
             device.LinkLicense(license);

@@ -23,7 +23,6 @@ namespace GarviRex.Tests.Helpers
         readonly Process process;
         readonly StringBuilder output = new StringBuilder();
         readonly StringBuilder errors = new StringBuilder();
-        readonly Backend backend;
         int mark;
 
         public string DataFolder { get; }
@@ -35,7 +34,7 @@ namespace GarviRex.Tests.Helpers
         public Device(Backend backend, string dataFolder = null, params string[] arguments)
             : this(backend.Folder, dataFolder, arguments)
         {
-            this.backend = backend;
+            CodeFor = backend.CodeFor;
         }
 
         public Device(string workingFolder, string dataFolder, params string[] arguments)
@@ -186,36 +185,48 @@ namespace GarviRex.Tests.Helpers
             }, $"an item \"{text}\""));
         }
 
-        /// <summary>Registers a new account as a user does, up to the Dashboard; returns its e-mail address.</summary>
-        public string Register(string password = "Passw0rd!")
+        /// <summary>Reads the code the server "e-mailed" for a purpose to an address: the test backend's, unless the test runs a server of its own.</summary>
+        public Func<string, string, string> CodeFor { get; set; }
+
+        /// <summary>
+        /// Registers a new account as a user does, up to the Dashboard, answering the popups after
+        /// the PIN (pairs of a popup's text and the button tapped; by default "No" to the reminders);
+        /// returns its e-mail address.
+        /// </summary>
+        public string Register(params string[] popupsAndAnswers)
         {
             var email = $"user-{Guid.NewGuid():N}@example.com";
             Tap("Create Account");
             Tap("Accept Terms and Conditions");
             Type("Enter Email", email);
-            Type("Enter Password", password);
-            Type("Retype Password", password);
+            Type("Enter Password", "Passw0rd!");
+            Type("Retype Password", "Passw0rd!");
             Tap("Create an Account");
             WaitFor("Activation Code Sent");
-            Type("Activation Code", backend.CodeFor("register", email));
+            Type("Activation Code", CodeFor("register", email));
             Tap("Submit Code");
             EnterPin("Create a 4 digit PIN");
             EnterPin("Confirm PIN");
-            WaitFor("Enable License Expiration Reminders");
-            Tap("No");
+            if (popupsAndAnswers.Length == 0)
+                popupsAndAnswers = new[] { "Enable License Expiration Reminders", "No" };
+            for (var index = 0; index < popupsAndAnswers.Length; index += 2)
+            {
+                WaitFor(popupsAndAnswers[index]);
+                Tap(popupsAndAnswers[index + 1]);
+            }
             WaitFor("tabs:");
             return email;
         }
 
-        /// <summary>Links a sample licence by typing it on the Add License page, up to Home.</summary>
-        public void LinkLicense(TestLicenseBase license)
+        /// <summary>Links a licence by typing it on the Add License page, up to Home (which offers its purchase, or shows it when purchased).</summary>
+        public void LinkLicense(TestLicenseBase license, bool purchased = false)
         {
             Type("(First Name)", license.FirstName);
             Type("(Last Name)", license.LastName);
             Type("(123456789)", license.DriversLicenseNumber);
             Type("(1234)", license.AuditNumber);
             Tap("Add License");
-            WaitFor("Purchase License");
+            WaitFor(purchased ? "Tap to View" : "Purchase License");
         }
 
         /// <summary>Taps the PIN on the PIN pad once it asks with the given text and its circles are empty.</summary>
