@@ -12,7 +12,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Jobs 32, 33 and 35-40: vehicle registrations, wildlife licences and the Menu's services.
+    // Jobs 32-40: vehicle registrations and their renewal, wildlife licences and the Menu's services.
     public class MenuAndVehicleTests
     {
         /// <summary>The seed registrations on file for the licence (its own number or listed by it).</summary>
@@ -80,6 +80,43 @@ namespace GarviRex.Tests
             Assert.Contains("VIN ABC00000000000002", device.WaitFor("VIN ABC00000000000001"));
             lock (Backend.Shared.Store.Lock)
                 Assert.DoesNotContain(Backend.Shared.Store.Users.Single(u => u.DriverLicenseNumber == license.DriversLicenseNumber).Credentials, c => c.Removed);
+        }
+
+        /// <summary>Renews the first registration of the list up to the payment page.</summary>
+        static void RenewToCheckout(Device device)
+        {
+            device.Tap("Renew Now");
+            device.Tap("Confirm");
+            device.Tap("unchecked");
+            device.WaitFor("[button] Checkout $53.50\n");
+            device.Tap("Checkout");
+            device.WaitFor("[web]");
+        }
+
+        [Fact]
+        public void ARegistrationRenewalIsDeclinedUntilTheTestPaysItThenTheServerRecordsIt()
+        {
+            // the sample registrations are in this holder's name, so only this holder may renew them
+            var license = Backend.Shared.TakeLicense(l => l.DriversLicenseNumber == SampleLicenseNumbers.SampleUserVaccinated);
+            using var device = new Device(Backend.Shared);
+            var email = device.Register();
+            device.LinkLicense(license);
+            TapTile(device, 1);
+            device.Tap("Find My Vehicle Registrations");
+            device.Tap("Dismiss");
+            // the first is the expired one
+            RenewToCheckout(device);
+            device.Tap("/payment/");
+            device.WaitFor("Payment declined");
+            device.Tap("Return to GarviRex");
+            device.WaitFor("PAGE Vehicle Registrations");
+            RenewToCheckout(device);
+            Backend.Shared.MarkOrderPaid(email);
+            device.Tap("/payment/");
+            device.WaitFor("Payment Approved");
+            device.Settle();
+            var recorded = Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null);
+            Assert.Equal(("registration", TestVehicleRegistrationHelper.Expired.ReferenceId.ToString()), (recorded.Kind, recorded.ReferenceId));
         }
 
         [Fact]
