@@ -4,13 +4,14 @@
 // in for the user's touches and the OS's lifecycle calls.
 //
 // Run: dotnet run --project stubs/AndroidHost -- [--data DIR] [--assets DIR] [--face FILE] [--photo FILE]
-//        [--location LAT,LON] [--biometric yes|no] [LINK]
+//        [--location LAT,LON] [--biometric yes|no] [--nfc-port N] [LINK]
 //   --data DIR    the device's storage (Xamarin.Essentials' Preferences, SecureStorage, files); default ./hostdata
 //   --assets DIR  the app's packaged files (an APK's assets); default Assets beside the program
 //   --face FILE   the image the FaceTec stand-in answers a liveness check with
 //   --photo FILE  the image the camera (Plugin.Media stand-in) takes
 //   --location LAT,LON  the phone's location fix (Geolocation); without it the phone has no fix
 //   --biometric yes|no  a biometric sensor whose prompt the user passes (yes) or cancels (no); without it, no sensor
+//   --nfc-port N  the loopback port of the NFC field (default 18013); both hosts of one presentation use the same
 //   LINK          a link the app is opened with (the launching intent's data)
 // Commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | push [open] KEY=VALUE... | show | quit
 using System;
@@ -113,6 +114,8 @@ namespace GarviRex.AndroidHost
             if (Option("location")?.Split(',') is [var latitude, var longitude])
                 Xamarin.Essentials.Platform.Location = new Xamarin.Essentials.Location(double.Parse(latitude, CultureInfo.InvariantCulture), double.Parse(longitude, CultureInfo.InvariantCulture));
             BiometricService.UserPasses = Option("biometric") switch { "yes" => true, "no" => false, _ => null };
+            if (Option("nfc-port") != null)
+                Loopback.NfcPort = int.Parse(Option("nfc-port"));
             if (Option("assets") != null)
                 FileOpener.PackageFolder = Path.GetFullPath(Option("assets"));
 
@@ -126,6 +129,7 @@ namespace GarviRex.AndroidHost
             Forms.Configuration.App.ScreenWidth = (int)(display.Width / display.Density);
 
             formsApp = new Forms.Configuration.FormsApp(container, AppDomain.CurrentDomain.GetAssemblies());
+            screen.Follow(formsApp);
             FormsPlatform.LoadApplication(formsApp);
 
             if (launchLink?.IsFirebaseLink() == true)

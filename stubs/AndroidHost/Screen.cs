@@ -1,6 +1,7 @@
 // Stands in for the Android screen and touch: what Xamarin.Forms' Android renderers would show of
 // the app is written out as text (the page on top, any popup and dialog above it, with their visible
-// labels, buttons, entries and switches, numbered), and typed commands touch those numbered items.
+// labels, buttons, entries and switches, numbered; one that shows no text, an icon, by the command it
+// runs), and typed commands touch those numbered items.
 // Images the app makes (barcodes, drawn canvases) are written to files under the data folder's
 // "screen" folder (one file per image view, kept up to date), so another host's camera can scan
 // them. Like the renderers, it tells pages when
@@ -15,6 +16,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Windows.Input;
 using Acr.UserDialogs;
 using Rg.Plugins.Popup.Services;
 using SkiaSharp;
@@ -66,6 +68,25 @@ namespace GarviRex.AndroidHost
             foreach (var page in come)
                 page.SendAppearing();
             return true;
+        }
+
+        /// <summary>
+        /// As Forms' Android platform does, the pages on top are told they disappear while a modal
+        /// page is pushed over them or popped, before the push or pop returns; the pages then on top
+        /// appear at the next idle.
+        /// </summary>
+        public void Follow(Application application)
+        {
+            application.ModalPushing += (sender, e) => SendDisappearing();
+            application.ModalPopping += (sender, e) => SendDisappearing();
+        }
+
+        void SendDisappearing()
+        {
+            var gone = Enumerable.Reverse(shownPages).ToList();
+            shownPages = new List<Page>();
+            foreach (var page in gone)
+                page.SendDisappearing();
         }
 
         static Page Inner(Page page)
@@ -207,12 +228,14 @@ namespace GarviRex.AndroidHost
 
         void Toolbar(StringBuilder sb, Page page)
         {
-            // A page's toolbar items show in the navigation bar of its NavigationPage.
+            // A page's toolbar items and title view show in the navigation bar of its NavigationPage.
             foreach (var toolbarItem in page.ToolbarItems)
             {
                 var menuItem = toolbarItem;
-                Line(sb, 1, "toolbar", menuItem.Text ?? "(icon)", new Item { Tap = () => ((IMenuItemController)menuItem).Activate() });
+                Line(sb, 1, "toolbar", Named(menuItem.Text ?? "", menuItem, menuItem.Command, "(icon)"), new Item { Tap = () => ((IMenuItemController)menuItem).Activate() });
             }
+            if (page.Parent is NavigationPage && NavigationPage.GetHasNavigationBar(page) && NavigationPage.GetTitleView(page) is View titleView)
+                Walk(sb, titleView, 1);
         }
 
         void Walk(StringBuilder sb, Element element, int depth, bool textsShown = false)
@@ -226,7 +249,7 @@ namespace GarviRex.AndroidHost
                 case Label label:
                     var text = LabelText(label);
                     if ((!string.IsNullOrWhiteSpace(text) && !textsShown) || tap != null)
-                        Line(sb, depth, tap != null ? "label, tap" : "label", Oneline(text), new Item { Tap = tap });
+                        Line(sb, depth, tap != null ? "label, tap" : "label", Named(Oneline(text), label, TapCommand(label)), new Item { Tap = tap });
                     if (label.FormattedText != null)
                     {
                         foreach (var span in label.FormattedText.Spans)
@@ -238,10 +261,10 @@ namespace GarviRex.AndroidHost
                     }
                     return;
                 case Button button:
-                    Line(sb, depth, "button", Oneline(button.Text) + Disabled(button), new Item { Tap = () => { if (button.IsEnabled) { button.SendPressed(); button.SendReleased(); button.SendClicked(); } } });
+                    Line(sb, depth, "button", Named(Oneline(button.Text), button, button.Command) + Disabled(button), new Item { Tap = () => { if (button.IsEnabled) { button.SendPressed(); button.SendReleased(); button.SendClicked(); } } });
                     return;
                 case ImageButton imageButton:
-                    Line(sb, depth, "image button", Name(imageButton) + Disabled(imageButton), new Item { Tap = () => { if (imageButton.IsEnabled) { imageButton.SendPressed(); imageButton.SendReleased(); imageButton.SendClicked(); } } });
+                    Line(sb, depth, "image button", Named(Name(imageButton), imageButton, imageButton.Command, "(image)") + Disabled(imageButton), new Item { Tap = () => { if (imageButton.IsEnabled) { imageButton.SendPressed(); imageButton.SendReleased(); imageButton.SendClicked(); } } });
                     return;
                 case SearchBar searchBar:
                     Line(sb, depth, "search", Shown(searchBar.Text, searchBar.Placeholder, false), new Item
@@ -407,6 +430,9 @@ namespace GarviRex.AndroidHost
                 switch (itemsView.EmptyView)
                 {
                     case View emptyView:
+                        // As the renderer does, the empty view binds to what the list binds to.
+                        if (emptyView.BindingContext != itemsView.BindingContext)
+                            BindableObject.SetInheritedBindingContext(emptyView, itemsView.BindingContext);
                         Walk(sb, emptyView, depth);
                         break;
                     case string emptyText:
@@ -429,7 +455,8 @@ namespace GarviRex.AndroidHost
                     view.Parent = itemsView;
                     views[item] = view;
                 }
-                if (!view.IsVisible)
+                // A carousel that takes no swipes shows only its current item.
+                if (!view.IsVisible || (itemsView is CarouselView { IsSwipeEnabled: false } fixedCarousel && fixedCarousel.CurrentItem != item))
                     continue;
                 Action tap = null;
                 if (itemsView is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
@@ -556,7 +583,8 @@ namespace GarviRex.AndroidHost
             if (summary.Length > 0)
                 return summary;
             var id = (element as VisualElement)?.AutomationId;
-            return $"({element.GetType().Name}{(string.IsNullOrEmpty(id) ? "" : " " + id)})";
+            var command = element is View view ? Named("", view, TapCommand(view)).Trim('(', ')') : "";
+            return $"({element.GetType().Name}{(string.IsNullOrEmpty(id) ? "" : " " + id)}{(command.Length > 0 ? " " + command : "")})";
         }
 
         /// <summary>The texts a container shows.</summary>
@@ -588,7 +616,24 @@ namespace GarviRex.AndroidHost
             return password ? new string('*', text.Length) : Oneline(text);
         }
 
-        static string Name(VisualElement element) => element.AutomationId ?? element.StyleId ?? "(image)";
+        static string Name(VisualElement element) => element.AutomationId ?? element.StyleId ?? "";
+
+        /// <summary>
+        /// What a view shows, or when it shows no text (an icon, or an icon font's glyph from
+        /// Unicode's private use area), the name of the view model's command it runs, as a screen
+        /// reader names an icon by its description: "(ShareCommand)".
+        /// </summary>
+        static string Named(string shown, BindableObject element, ICommand command, string unnamed = "")
+        {
+            if (shown.Any(c => c < '\uE000' || c > '\uF8FF'))
+                return shown;
+            var context = element.BindingContext;
+            var property = command == null || context == null ? null : context.GetType().GetProperties()
+                .FirstOrDefault(p => typeof(ICommand).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0 && p.GetValue(context) == command);
+            return property != null ? $"({property.Name})" : shown.Length > 0 ? shown : unnamed;
+        }
+
+        static ICommand TapCommand(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()?.Command;
 
         static string Disabled(VisualElement element) => element.IsEnabled ? "" : " (disabled)";
 

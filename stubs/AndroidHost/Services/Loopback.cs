@@ -11,8 +11,11 @@ namespace GarviRex.AndroidHost.Services
 {
     static class Loopback
     {
-        /// <summary>The "NFC field" a reading host opens and presenting hosts come into.</summary>
-        public const int NfcPort = 18013;
+        /// <summary>
+        /// The "NFC field" a reading host opens and presenting hosts come into (the host's
+        /// --nfc-port option; both hosts of one presentation use the same).
+        /// </summary>
+        public static int NfcPort { get; set; } = 18013;
 
         /// <summary>
         /// The port a GATT service with this UUID is "advertised" on: the UUID, which the two sides

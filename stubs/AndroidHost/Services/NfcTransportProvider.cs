@@ -2,9 +2,11 @@
 // the phone presents a static NDEF tag (card emulation) or reads tags (reader mode). Between two
 // hosts on one machine this is a loopback over TCP on 127.0.0.1 (Loopback.cs): a reading host opens
 // the "field" (listens on Loopback.NfcPort), and a presenting host comes into it (connects there)
-// and hands over its NDEF message once per StartPresentingNdefV4Tag, as one tap does. As on the
-// device, one host does one of the two at a time; a field another host holds is "in use".
+// and hands over its NDEF message once per StartPresentingNdefV4Tag, as one tap does; it learns
+// that it was read before the reader goes on. As on the device, one host does one of the two at a
+// time; a field another host holds is "in use".
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -44,16 +46,19 @@ namespace GarviRex.AndroidHost.Services
                 {
                     await client.ConnectAsync(IPAddress.Loopback, Loopback.NfcPort, stop);
                     await Loopback.WriteFrame(client.GetStream(), new SemaphoreSlim(1, 1), Tag, Guid.Empty, configuration.BytesToPresent);
-                    // The reader closes the link once it has the message.
-                    await Loopback.ReadFrame(client.GetStream());
+                    // The reader answers once it has the message.
+                    if (await Loopback.ReadFrame(client.GetStream()) == null)
+                        throw new IOException("the reader left the field");
                 }
                 catch (Exception)
                 {
                     try { await Task.Delay(300, stop); } catch (OperationCanceledException) { }
                     continue;
                 }
+                // As with the card emulation service, the app hears of the read before the reader
+                // goes on with what it read: the reader waits for this link to close.
                 if (!stop.IsCancellationRequested)
-                    MainLoop.Current.Post(() => configuration.OnTagRead?.Invoke());
+                    MainLoop.Current.Send(_ => configuration.OnTagRead?.Invoke(), null);
                 return;
             }
         }
@@ -109,6 +114,16 @@ namespace GarviRex.AndroidHost.Services
                     var frame = await Loopback.ReadFrame(client.GetStream());
                     if (frame == null || frame.Kind != Tag)
                         continue;
+                    // The presenting host takes the read in, then lets go of the link.
+                    try
+                    {
+                        await Loopback.WriteFrame(client.GetStream(), new SemaphoreSlim(1, 1), Tag, Guid.Empty, null);
+                    }
+                    catch (Exception)
+                    {
+                        continue;
+                    }
+                    await Loopback.ReadFrame(client.GetStream());
                     var callback = configuration.OnTagFound;
                     MainLoop.Current.Post(() =>
                     {
