@@ -28,11 +28,11 @@ namespace Common.Iso18013.OfflineRetrieval
         #region Person Information
 
         [HasType(typeof(string))]
-        [HumanizedDescription("First Name", PersonInformation)]
+        [HumanizedDescription("Last Name", PersonInformation)]
         public const string FamilyName = "family_name";
 
         [HasType(typeof(string))]
-        [HumanizedDescription("Last Name", PersonInformation + 1)]
+        [HumanizedDescription("First Name", PersonInformation + 1)]
         public const string GivenName = "given_name";
 
         [HasType(typeof(string))]

@@ -77,10 +77,11 @@ public class MdlApprovalPageViewModel : BasePageViewModel
     }
 
     /// <summary>
-    /// This list is rebuilt from the current selection on every read.
+    /// This list is rebuilt from the current selection on every read. Rows that share a key (the
+    /// date of birth and the coarse age both show birth_date) send it only when all are selected.
     /// </summary>
     public List<MdlApprovedItemModel> ApprovedItems => RequestedItems
-        .Where(x => x.IsSelected)
+        .Where(x => x.IsSelected && RequestedItems.All(y => y.Key != x.Key || y.IsSelected))
         .Select(x => new MdlApprovedItemModel
         {
             Key = x.Key,
@@ -206,8 +207,8 @@ public class MdlApprovalPageViewModel : BasePageViewModel
                 break;
             case "driving_privileges":
                 // Each privilege becomes its own row, and every row shares the element key.
-                // Selecting or clearing any of them therefore stands for the whole element when
-                // approved items are built.
+                // Clearing any of them therefore withholds the whole element when approved items
+                // are built.
                 var privileges = dataElement.ElementValue as List<DrivingPrivilege>;
                 if (privileges != null)
                 {

@@ -166,7 +166,7 @@ public class MdlSettingsPageViewModel : BasePageViewModel
 
     private void CloseSettings()
     {
-        // Navigation happens only if some subscriber listens for this exact message string.
+        // The share page under this one listens for it (MdlSharePageViewModel).
         MessagingCenter.Send(App.MessageCenterSubscriber, "NavigateToMdlDownload");
     }
 

@@ -113,6 +113,16 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             RefreshCommand = new AsyncCommand(Refresh);
             SettingsCommand = new AsyncCommand(OpenSettings);
             HyperlinkCommand = new AsyncCommand(OpenHyperlink);
+
+            // Applied developer settings take effect once the mDL is downloaded again with them:
+            // the share page the settings were opened from closes them, downloads and configures.
+            MessagingCenter.Subscribe<GenericMessageCenterSubscriber>(this, "NavigateToMdlDownload", async subscriber =>
+            {
+                if (Navigation?.NavigationStack.LastOrDefault() is not MdlSettingsPage)
+                    return;
+                await Navigation.PopAsync(false);
+                await Refresh();
+            });
         }
 
         public event EventHandler SharingEngagementEnded;
@@ -873,6 +883,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             {
                 // A null QR code becomes empty, which hides the barcode.
                 BarcodeValue = session.MdlPresentInitialization?.QrCode;
+                CurrentShareState = ShareState.Listening;
                 Status = "Share for scan...";
                 IsLoading = false;
 
