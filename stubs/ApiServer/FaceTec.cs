@@ -1,6 +1,7 @@
 // Stand-in for the app's back end: the face scan routes (FaceTec keys, session tokens and the
 // liveness and face match check). There is no face matching service here: a scan is accepted
-// when it was made in a session this server opened for the user and carries a readable face image.
+// when it was made in a session this server opened for the user and its face image matches the
+// portrait of the user's licence (both made small and grey, and compared pixel by pixel).
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -89,6 +90,26 @@ namespace ApiServer
             }
         }
 
+        /// <summary>The mean difference of grey levels (0-255) under which two faces match.</summary>
+        const double Tolerance = 24;
+
+        /// <summary>
+        /// An image decoded to 32x32 grey levels, or null when it is no image.
+        /// </summary>
+        static byte[] Greyscale(byte[] image)
+        {
+            using var bitmap = SKBitmap.Decode(image);
+            using var small = bitmap?.Resize(new SKImageInfo(32, 32), SKFilterQuality.Medium);
+            return small?.Pixels.Select(p => (byte)((p.Red * 299 + p.Green * 587 + p.Blue * 114) / 1000)).ToArray();
+        }
+
+        static bool Matches(string faceBase64, byte[] portrait)
+        {
+            var face = Greyscale(Convert.FromBase64String(faceBase64));
+            var expected = portrait == null ? null : Greyscale(portrait);
+            return face != null && expected != null && face.Zip(expected, (a, b) => Math.Abs(a - b)).Average() < Tolerance;
+        }
+
         /// <summary>
         /// Marks the user's face match as passed when the scan is accepted; the session is used up
         /// either way.
@@ -102,6 +123,8 @@ namespace ApiServer
                 result.ErrorMessages.Add(Licenses.NoLicenseFound);
             else if (string.IsNullOrEmpty(dto.FaceScan) || !IsImage(dto.AuditTrailImage))
                 result.ErrorMessages.Add("No face was found in the scan. Please try again.");
+            else if (!Matches(dto.AuditTrailImage, Licenses.LinkedLicense(user).LicenseMedia?.FirstOrDefault(m => m.LicenseMediaType == "FrontPortrait")?.Data))
+                Console.WriteLine($"Facial match failed for {user.Email}: the face is not the licence's portrait");
             else
             {
                 result.Succeeded = true;

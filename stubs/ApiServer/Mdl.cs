@@ -2,7 +2,7 @@
 // device key (/credential/challenge), answers it in its mDL provisioning request, and gets back
 // the issuer-signed data (003 IssuerSigned and its MSO) for its linked licence, signed with a
 // document signer certificate under an IACA, both made once with 003's CertGeneration and kept in
-// the data folder.
+// the data folder, as is an authority of readers the configuration lists beside the IACA.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -64,9 +64,11 @@ namespace ApiServer
         static string folder;
         static ICertificateHelper iaca;
         static ICertificateHelper documentSigner;
+        static ICertificateHelper readerAuthority;
 
         /// <summary>
-        /// Loads the IACA and document signer from the data folder, making whichever is missing.
+        /// Loads the IACA, document signer and reader authority from the data folder, making the
+        /// IACA and reader authority when missing.
         /// </summary>
         public static void Init(string dataFolder)
         {
@@ -79,6 +81,12 @@ namespace ApiServer
                 Console.WriteLine($"Made the mDL IACA: {iaca.GetBcCertificate().SubjectDN}");
             }
             documentSigner = Load("document-signer");
+            readerAuthority = Load("reader-authority");
+            if (readerAuthority == null)
+            {
+                readerAuthority = CertGeneration.GenerateIssuingAuthorityCert(new IaCaRequest { Subject = "CN=Sample Reader Authority, O=Sample Verifier, ST=ZZ, C=US" });
+                Save("reader-authority", readerAuthority);
+            }
         }
 
         static ICertificateHelper Load(string name)
@@ -127,6 +135,20 @@ namespace ApiServer
             AuthorityFriendlyName = iaca.GetBcCertificate().SubjectDN.ToString(),
             SubjectKeyIdentifier = iaca.GetSubjectKeyIdentifier(),
             CertificateData = iaca.ExportCert()
+        };
+
+        /// <summary>
+        /// The authority of readers as the app's trust list carries it, so the holder may trust
+        /// the readers it issues (the Trusted Readers page).
+        /// </summary>
+        public static DigitalCertificateTrustContract ReaderTrust() => new DigitalCertificateTrustContract
+        {
+            Id = 2,
+            IsTestOnly = true,
+            CanIssueReaders = true,
+            AuthorityFriendlyName = readerAuthority.GetBcCertificate().SubjectDN.ToString(),
+            SubjectKeyIdentifier = readerAuthority.GetSubjectKeyIdentifier(),
+            CertificateData = readerAuthority.ExportCert()
         };
 
         public static void Map(RouteGroupBuilder api)

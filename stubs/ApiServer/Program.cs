@@ -59,6 +59,7 @@ namespace ApiServer
             var config = DefaultConfig();
             settings.GetSection("AppConfig").Bind(config);
             config.DigitalCertificateTrustContracts.Add(Mdl.IssuerTrust());
+            config.DigitalCertificateTrustContracts.Add(Mdl.ReaderTrust());
 
             var app = builder.Build();
             var api = app.MapGroup(BasePath);
