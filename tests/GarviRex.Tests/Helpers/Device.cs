@@ -133,6 +133,8 @@ namespace GarviRex.Tests.Helpers
         {
             while (true)
             {
+                // Twice: the first may print a change made as it was taken, which the second repeats.
+                Send("show");
                 Send("show");
                 var screen = Wait(() =>
                 {
