@@ -73,7 +73,9 @@ namespace GarviRex.Tests
         {
             var reader = new Device(Backend.Shared, null, "--nfc-port", nfcPort.ToString());
             reader.Register();
-            reader.Tap("Scan");
+            // A new user without a licence is asked for one first (on the Home tab, whose Add
+            // License page has a "Scan License Barcode" button): the reader taps the Scan tab.
+            reader.Send("tap " + Regex.Match(reader.WaitFor("PAGE Add License"), @"(\d+)\. Scan ").Groups[1].Value);
             reader.WaitFor("Scanning will happen automatically");
             return reader;
         }
