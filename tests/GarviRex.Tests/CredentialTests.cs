@@ -32,7 +32,7 @@ namespace GarviRex.Tests
             device.Tap("btnHealthCard");
             device.Tap("Add My SMART Health Card");
             device.WaitFor("Primary");
-            device.Tap("(image)");
+            device.Tap("(ExpandQRCommand)");
             var qrCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
             device.Tap("Dismiss");
             device.Tap("Scan");
@@ -43,7 +43,7 @@ namespace GarviRex.Tests
             device.Tap("Dismiss");
             device.Tap("Home");
 
-            device.Tap("(icon)");
+            device.Tap("(OpenTitleMenuCommand)");
             device.Tap("Add Dependent");
             device.Tap("Accept");
             device.Type("First Name", "AVA");
@@ -174,7 +174,7 @@ namespace GarviRex.Tests
             var card = device.WaitFor("Medicaid CCN");
             Assert.DoesNotContain("Details currently unavailable", card);
 
-            device.Tap("(icon)");
+            device.Tap("(OpenMenuCommand)");
             device.Tap("Add Household Member");
             device.Type("First Name", "AVA");
             device.Type("Last Name", license.LastName);
@@ -182,7 +182,7 @@ namespace GarviRex.Tests
             device.Type("Social Security Number", "123-45-6789");
             device.Tap("Submit");
             device.WaitFor("HOUSEHOLD MEMBER | AVA");
-            device.Tap("(icon)");
+            device.Tap("(OpenMenuCommand)");
             device.Tap("Medicaid Assistance");
             device.WaitFor("Medicaid Customer Service");
             device.Tap("Close");

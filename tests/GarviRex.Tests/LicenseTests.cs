@@ -119,7 +119,7 @@ namespace GarviRex.Tests
             var details = device.WaitFor("PAGE License Details");
             Assert.Contains($"[label] {license.LicenseDocument.ExpirationDate:MMM d, yyyy}", details);
             Assert.Contains("[button] Renew Now", details);
-            device.Tap("(Image)");
+            device.Tap("(Image FullScreenCommand)");
             device.WaitFor("PAGE License (LicenseFullScreenPage)");
         }
 

@@ -244,6 +244,7 @@ namespace GarviRex.Tests
             device.Tap("off");
             device.WaitFor("[switch] on");
             device.Send("back");
+            device.WaitFor("PAGE Menu");
             device.Tap("Diagnostic Logging");
             Assert.Contains("[switch] on", device.WaitFor("PAGE Diagnostic Logs"));
         }
