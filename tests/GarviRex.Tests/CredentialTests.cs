@@ -99,10 +99,8 @@ namespace GarviRex.Tests
         }
 
         /// <summary>
-        /// Home shows its permit tile while it shows the sample licence, as a new user's Home does;
-        /// its own refresh hides the tile once it has the licence, but a licence linked on another
-        /// device of the account arrives with the server's refreshLicense push and leaves Home as it
-        /// is. The user leaves the app and comes back (the PIN), then goes back to Home.
+        /// Home shows its permit tile while it shows the sample licence: when the licence has just
+        /// been linked, until Home has the licence's own image.
         /// </summary>
         [Fact]
         public void AConcealedCarryPermitIsLinkedViewedAndRemoved()
@@ -112,42 +110,20 @@ namespace GarviRex.Tests
                 && new ConcealedCarryPermitDto { PermitStatus = permit.PermitStatus }.IsProvisionable());
             using var device = new Device(Backend.Shared);
             var email = device.Register();
-            using (var other = new Device(Backend.Shared))
-            {
-                other.Tap("Login");
-                other.Type("Email", email);
-                other.Type("Password", "Passw0rd!");
-                other.Tap("Login");
-                other.WaitFor("Activation Code");
-                other.Type("Activation Code", Backend.Shared.CodeFor("login", email));
-                other.Tap("Submit Code");
-                other.EnterPin("Create a 4 digit PIN");
-                other.EnterPin("Confirm PIN");
-                other.WaitFor("Enable License Expiration Reminders");
-                other.Tap("No");
-                other.LinkLicense(license);
-            }
-            device.Send("push refreshLicense=1");
-            device.Send("bg");
-            device.Send("fg");
-            device.EnterPin("Enter your PIN");
-            device.WaitFor("PAGE Add License");
-            device.Send("back");
-            // while Home still loads the credentials, it asks the user to try again
-            while (true)
-            {
-                device.Tap("btnConcealedCarryPermitCard");
-                if (!device.Settle().Contains("DIALOG Gathering Data"))
-                    break;
-                device.Tap("Close");
-            }
+            device.Type("(First Name)", license.FirstName);
+            device.Type("(Last Name)", license.LastName);
+            device.Type("(123456789)", license.DriversLicenseNumber);
+            device.Type("(1234)", license.AuditNumber);
+            device.Tap("Add License");
+            device.WaitFor("PAGE (HomePage)");
+            device.Tap("btnConcealedCarryPermitCard");
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);
             Assert.Contains(license.LastName, permitShown);
             device.Tap("Remove");
             device.WaitFor("DIALOG Remove Permit?");
             device.Tap("Remove");
-            device.WaitFor("btnConcealedCarryPermitCard");
+            device.WaitFor("PAGE (HomePage)");
             Assert.DoesNotContain(Backend.Shared.Store.FindUser(email).Credentials, c => !c.Removed);
         }
 

@@ -3,11 +3,14 @@ using GarviRex.Common.Unified.Features.Credentials;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using NeoSmart.AsyncLock;
 
 namespace GarviRex.Forms.Credentials.Services
 {
     public class CredentialCacheService : ICredentialCacheService
     {
+        private static readonly AsyncLock writeLock = new AsyncLock();
+
         private readonly ICredentialRepository repository;
 
         public CredentialCacheService(ICredentialRepository repository)
@@ -40,21 +43,28 @@ namespace GarviRex.Forms.Credentials.Services
 
         public async Task<CredentialCacheModel> CreateOrUpdate(CredentialCacheModel model)
         {
-            var cache = await this.Get(model.ReferenceId, model.Type);
-            if(cache == null)
+            // One write at a time, so two writers of one credential (a list refresh and a
+            // provision, say) can't both find no row and insert two.
+            using (await writeLock.LockAsync())
             {
-                await Create(model);
-            }
-            else
-            {
-                // Only Ownership, Status, Data and Metadata move onto the cached row. Any other
-                // fields on the passed model are dropped.
-                await Update(model, cache);
-            }
+                var cache = await this.Get(model.ReferenceId, model.Type);
+                if(cache == null)
+                {
+                    await Create(model);
+                }
+                // A new entry from a list refresh carries no data: it leaves a row stored
+                // meanwhile (by a provision, say) as it is.
+                else if (model.Data != null)
+                {
+                    // Only Ownership, Status, Data and Metadata move onto the cached row. Any other
+                    // fields on the passed model are dropped.
+                    await Update(model, cache);
+                }
 
-            // Re-reads after the write so the caller gets the stored row. After an update, that
-            // row keeps its own values for everything except the four copied fields.
-            return await this.Get(model.ReferenceId, model.Type);
+                // Re-reads after the write so the caller gets the stored row. After an update, that
+                // row keeps its own values for everything except the four copied fields.
+                return await this.Get(model.ReferenceId, model.Type);
+            }
         }
 
         private async Task Create(CredentialCacheModel model)

@@ -727,8 +727,8 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
             {
                 if (App.LicenseState != null)
                 {
-                    this.CredentialSummary = await this.credentialService.GetSummary(RequestConfig.Background);
                     isCredentialSummaryInitialized = true;
+                    this.CredentialSummary = await this.credentialService.GetSummary(RequestConfig.Background);
                 }
             }
         }
