@@ -199,19 +199,28 @@ namespace GarviRex.Tests
             device.Tap("Renew Physical License/ID");
             device.Tap("Cancel");
             device.WaitFor("PAGE Menu");
-            device.Tap("Renew Physical License/ID");
-            device.Tap("Check Renewal Eligibility");
-            device.WaitFor("Your License is eligible for online renewal!");
-            device.Tap("Continue");
-            device.WaitFor("Confirm Address");
-            device.Tap("Confirm");
-            device.Tap("/payment/");
-            device.WaitFor("Payment declined");
+            // declined, and back to the Menu (the Menu appeared again after the modal pages: one
+            // payment page still, not one per appearance); then paid
+            foreach (var paid in new[] { false, true })
+            {
+                device.Tap("Renew Physical License/ID");
+                device.Tap("Check Renewal Eligibility");
+                device.WaitFor("Your License is eligible for online renewal!");
+                device.Tap("Continue");
+                device.WaitFor("Confirm Address");
+                device.Tap("Confirm");
+                device.Tap("/payment/");
+                device.WaitFor("Payment declined");
+                if (paid)
+                    break;
+                device.Tap("Return to GarviRex");
+                device.WaitFor("PAGE Menu");
+            }
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Payment Approved");
             device.Settle();
-            Assert.NotNull(Backend.Shared.Store.FindUser(email).Orders.Single().PurchasedUtc);
+            Assert.NotNull(Backend.Shared.Store.FindUser(email).Orders.Last().PurchasedUtc);
         }
 
         [Fact]

@@ -176,6 +176,12 @@ namespace GarviRex.Forms.Features.Dashboard
                 });
             }
 
+            // These stay subscribed while a modal covers the page (the renewal pages send them), so
+            // each appearance first drops the last one's, else a payment page is pushed twice.
+            MessagingCenter.Unsubscribe<BaseViewModel>(this, MessageCenterKeys.NavigateToRenewPage);
+            MessagingCenter.Unsubscribe<BaseViewModel>(this, MessageCenterKeys.CloseRenewalModals);
+            MessagingCenter.Unsubscribe<ConfirmAddressPageViewModel, string>(this, MessageCenterKeys.NavigateToOrderSuccessAndRenewPage);
+            MessagingCenter.Unsubscribe<ConfirmAddressPageViewModel, string>(this, MessageCenterKeys.NavigateToOrderSuccessAndDuplicatePage);
             MessagingCenter.Subscribe<BaseViewModel>(
                     this,
                     MessageCenterKeys.NavigateToRenewPage,
