@@ -120,6 +120,14 @@ namespace GarviRex.Tests
         {
             var ports = FreePorts(2);
             using var phone = Holder("--nfc-port", ports[0].ToString());
+            // with diagnostic logging on, the share is kept as a log entry (job 40)
+            phone.Tap("Menu");
+            phone.Tap("Diagnostic Logging");
+            phone.Tap("off");
+            phone.WaitFor("[switch] on");
+            phone.Send("back");
+            phone.Tap("Home");
+            phone.WaitFor("(ShareCommand)");
             using var reader = Reader(ports[1]);
             phone.Tap("(ShareCommand)");
             reader.Send("scan " + Regex.Match(phone.WaitFor("screen/image"), @"\[image\] (\S+)").Groups[1].Value);
@@ -127,6 +135,10 @@ namespace GarviRex.Tests
             var result = reader.WaitFor("mDL Scan Result");
             Assert.Contains($"First Name:  / {holder.Value.License.FirstName}", result);
             Assert.Contains("mDL issued by: / CN=Sample Licensing Authority", result);
+            phone.Tap("(CloseCommand)");
+            phone.Tap("Menu");
+            phone.Tap("Diagnostic Logging");
+            Assert.Contains("LAmDL Share", phone.WaitFor("You shared your credential with someone else"));
         }
 
         [Fact]

@@ -526,7 +526,9 @@ namespace GarviRex.Forms.Features.Mdl.Pages
                     throw new PermissionException("Bluetooth permission was not granted");
 
                 #endregion
-                
+
+                // With full diagnostics on, what is logged during the share is kept as a log entry.
+                await using var presentationLog = presentLogService.BeginLoggingPresentationFor(GarviRex.Common.Unified.Features.Credentials.CredentialType.LAmDL);
                 IsSharing = true;
                 IsLoading = true;
                 var timer = Task.Delay(sessionLengthMs);
