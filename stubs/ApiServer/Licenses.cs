@@ -158,40 +158,54 @@ namespace ApiServer
             if (license == null)
                 return null;
 
+            var portrait = license.LicenseMedia?.FirstOrDefault(m => m.LicenseMediaType != "ApplicantSignature" && m.Data != null);
+            var signature = license.LicenseMedia?.FirstOrDefault(m => m.LicenseMediaType == "ApplicantSignature" && m.Data != null);
+            var png = Card(new SKColor(0xF4, 0xF1, 0xE8), (license.State ?? "") + "  DRIVER'S LICENSE", 44, 62, 360,
+                canvas =>
+                {
+                    DrawImage(canvas, portrait?.Data, new SKRect(30, 115, 330, 515));
+                    DrawImage(canvas, signature?.Data, new SKRect(30, 530, 330, 620));
+                },
+                ("DL NO / CLASS", license.DriversLicenseNumber + "   CLASS " + license.LicenseClass),
+                ("NAME", $"{license.LastName}, {license.FirstName} {license.MiddleName} {license.Suffix}".Trim()),
+                ("ADDRESS", $"{license.AddressLine1} {license.AddressLine2}".Trim()),
+                ("", $"{license.City}, {license.State} {license.ZipCode}"),
+                ("DOB / ISS / EXP", $"{license.DateOfBirth:MM/dd/yyyy}   {license.LicenseDocument?.IssueDate:MM/dd/yyyy}   {license.LicenseDocument?.ExpirationDate:MM/dd/yyyy}"),
+                ("SEX / HGT / WGT / EYES", $"{license.SexType}   {license.Height}   {license.Weight}   {license.EyeColor}"),
+                ("STATUS / AUDIT", $"{license.PersonalStatus}   {license.AuditNumber}"));
+            return new RawContent { Data = png, ContentType = "image/png" };
+        }
+
+        /// <summary>
+        /// A card of the server's own drawing (the licence, a registration certificate) as a PNG:
+        /// the background, the title band, its pictures, then each labelled line from x.
+        /// </summary>
+        internal static byte[] Card(SKColor background, string heading, float headingSize, float headingY, float x,
+            Action<SKCanvas> pictures, params (string Name, string Value)[] lines)
+        {
             const int width = 1012, height = 638;
             using var surface = SKSurface.Create(new SKImageInfo(width, height));
             var canvas = surface.Canvas;
-            canvas.Clear(new SKColor(0xF4, 0xF1, 0xE8));
+            canvas.Clear(background);
             using var band = new SKPaint { Color = new SKColor(0x1D, 0x3B, 0x6E) };
             canvas.DrawRect(0, 0, width, 90, band);
-            using var title = new SKPaint { Color = SKColors.White, TextSize = 44, IsAntialias = true, Typeface = SKTypeface.FromFamilyName(null, SKFontStyle.Bold) };
-            canvas.DrawText((license.State ?? "") + "  DRIVER'S LICENSE", 30, 62, title);
-
-            var portrait = license.LicenseMedia?.FirstOrDefault(m => m.LicenseMediaType != "ApplicantSignature" && m.Data != null);
-            var signature = license.LicenseMedia?.FirstOrDefault(m => m.LicenseMediaType == "ApplicantSignature" && m.Data != null);
-            DrawImage(canvas, portrait?.Data, new SKRect(30, 115, 330, 515));
-            DrawImage(canvas, signature?.Data, new SKRect(30, 530, 330, 620));
+            using var title = new SKPaint { Color = SKColors.White, TextSize = headingSize, IsAntialias = true, Typeface = SKTypeface.FromFamilyName(null, SKFontStyle.Bold) };
+            canvas.DrawText(heading, 30, headingY, title);
+            pictures?.Invoke(canvas);
 
             using var label = new SKPaint { Color = new SKColor(0x55, 0x55, 0x55), TextSize = 20, IsAntialias = true };
             using var text = new SKPaint { Color = SKColors.Black, TextSize = 30, IsAntialias = true, Typeface = SKTypeface.FromFamilyName(null, SKFontStyle.Bold) };
             var y = 130f;
-            void Line(string name, string value)
+            foreach (var (name, value) in lines)
             {
-                canvas.DrawText(name, 360, y, label);
-                canvas.DrawText(value ?? "", 360, y + 32, text);
+                canvas.DrawText(name, x, y, label);
+                canvas.DrawText(value ?? "", x, y + 32, text);
                 y += 70;
             }
-            Line("DL NO / CLASS", license.DriversLicenseNumber + "   CLASS " + license.LicenseClass);
-            Line("NAME", $"{license.LastName}, {license.FirstName} {license.MiddleName} {license.Suffix}".Trim());
-            Line("ADDRESS", $"{license.AddressLine1} {license.AddressLine2}".Trim());
-            Line("", $"{license.City}, {license.State} {license.ZipCode}");
-            Line("DOB / ISS / EXP", $"{license.DateOfBirth:MM/dd/yyyy}   {license.LicenseDocument?.IssueDate:MM/dd/yyyy}   {license.LicenseDocument?.ExpirationDate:MM/dd/yyyy}");
-            Line("SEX / HGT / WGT / EYES", $"{license.SexType}   {license.Height}   {license.Weight}   {license.EyeColor}");
-            Line("STATUS / AUDIT", $"{license.PersonalStatus}   {license.AuditNumber}");
 
             using var image = surface.Snapshot();
             using var png = image.Encode(SKEncodedImageFormat.Png, 100);
-            return new RawContent { Data = png.ToArray(), ContentType = "image/png" };
+            return png.ToArray();
         }
 
         static void DrawImage(SKCanvas canvas, byte[] data, SKRect rect)

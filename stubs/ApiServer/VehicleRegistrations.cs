@@ -54,36 +54,15 @@ namespace ApiServer
         /// </summary>
         static string Certificate(TestVehicleRegistrationBase registration)
         {
-            const int width = 1012, height = 638;
-            using var surface = SKSurface.Create(new SKImageInfo(width, height));
-            var canvas = surface.Canvas;
-            canvas.Clear(SKColors.White);
-            using var band = new SKPaint { Color = new SKColor(0x1D, 0x3B, 0x6E) };
-            canvas.DrawRect(0, 0, width, 90, band);
-            using var title = new SKPaint { Color = SKColors.White, TextSize = 40, IsAntialias = true, Typeface = SKTypeface.FromFamilyName(null, SKFontStyle.Bold) };
-            canvas.DrawText((registration.Address?.State ?? "") + "  VEHICLE REGISTRATION CERTIFICATE", 30, 60, title);
-
-            using var label = new SKPaint { Color = new SKColor(0x55, 0x55, 0x55), TextSize = 20, IsAntialias = true };
-            using var text = new SKPaint { Color = SKColors.Black, TextSize = 30, IsAntialias = true, Typeface = SKTypeface.FromFamilyName(null, SKFontStyle.Bold) };
-            var y = 130f;
-            void Line(string name, string value)
-            {
-                canvas.DrawText(name, 30, y, label);
-                canvas.DrawText(value ?? "", 30, y + 32, text);
-                y += 70;
-            }
             var description = registration.Description;
-            Line("OWNER", registration.OwnerName);
-            Line("ADDRESS", $"{registration.Address?.Street}, {registration.Address?.City}, {registration.Address?.State} {registration.Address?.ZipCode}");
-            Line("VIN", registration.VIN);
-            Line("PLATE / EXPIRES", $"{registration.LicensePlateNumber}   {registration.ExpirationDate:MM/dd/yyyy}");
-            Line("YEAR / MAKE / MODEL / BODY / COLOR", $"{description?.Year} {description?.Make} {description?.Model} {description?.Body} {description?.Color}");
-            Line("WEIGHT / ACQUIRED / FLAGS", $"{description?.Weight}   {registration.AcquiredDate:MM/dd/yyyy}   {registration.Flags}");
-            Line("DRIVER'S LICENSE", registration.DriversLicenseNumber);
-
-            using var image = surface.Snapshot();
-            using var png = image.Encode(SKEncodedImageFormat.Png, 100);
-            return Convert.ToBase64String(png.ToArray());
+            return Convert.ToBase64String(Licenses.Card(SKColors.White, (registration.Address?.State ?? "") + "  VEHICLE REGISTRATION CERTIFICATE", 40, 60, 30, null,
+                ("OWNER", registration.OwnerName),
+                ("ADDRESS", $"{registration.Address?.Street}, {registration.Address?.City}, {registration.Address?.State} {registration.Address?.ZipCode}"),
+                ("VIN", registration.VIN),
+                ("PLATE / EXPIRES", $"{registration.LicensePlateNumber}   {registration.ExpirationDate:MM/dd/yyyy}"),
+                ("YEAR / MAKE / MODEL / BODY / COLOR", $"{description?.Year} {description?.Make} {description?.Model} {description?.Body} {description?.Color}"),
+                ("WEIGHT / ACQUIRED / FLAGS", $"{description?.Weight}   {registration.AcquiredDate:MM/dd/yyyy}   {registration.Flags}"),
+                ("DRIVER'S LICENSE", registration.DriversLicenseNumber)));
         }
     }
 }
