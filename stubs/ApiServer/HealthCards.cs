@@ -1,9 +1,9 @@
 // Stand-in for the app's back end: the SMART Health Card issuer. A health card is the person's
 // SMART Health Card JWS (a FHIR bundle of 009's types: the Patient and, for the holder of one of
-// 009's health-card sample licences, the COVID-19 record it names; deflated and encoded with 009's
-// HealthCardEncoder), signed ES256 with an issuer key made once and kept in the data folder. The
-// issuer URL is the server's own address as the request reached it, and the key's public half is
-// served at {iss}/.well-known/jwks.json, where a verifier fetches it.
+// 009's health-card sample licences and the holder's dependents, the COVID-19 record it names;
+// deflated and encoded with 009's HealthCardEncoder), signed ES256 with an issuer key made once and
+// kept in the data folder. The issuer URL is the server's own address as the request reached it,
+// and the key's public half is served at {iss}/.well-known/jwks.json, where a verifier fetches it.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -148,8 +148,8 @@ namespace ApiServer
 
         /// <summary>
         /// The user's own card is the linked licence's holder; a dependent's is the typed person,
-        /// with the guardian fields naming the linked licence. A card named by ReferenceId is
-        /// issued again for the person on it.
+        /// with the guardian fields naming the linked licence, and the linked licence's records. A
+        /// card named by ReferenceId is issued again for the person on it.
         /// </summary>
         public static object Provision(Call call, User user, ProvisionCredentialDto dto)
         {
@@ -164,7 +164,7 @@ namespace ApiServer
             var ownership = kept == null ? dto.Ownership : KeptCredentials.ToDto(kept).Ownership;
             string firstName, middleName, lastName;
             DateTime dateOfBirth;
-            var records = Array.Empty<IFhirResource>();
+            var records = Records(license.DriversLicenseNumber) ?? Array.Empty<IFhirResource>();
             if (dto.ReferenceId != null)
             {
                 if (kept == null)
@@ -172,8 +172,6 @@ namespace ApiServer
                 var person = KeptCredentials.ToDto(kept).Elements;
                 (firstName, middleName, lastName) = (person.GetElementValue("FirstName"), person.GetElementValue("MiddleName"), person.GetElementValue("LastName"));
                 KeptCredentials.TryParseDate(person.GetElementValue("DateOfBirth"), out dateOfBirth);
-                if (ownership == Ownership.Self)
-                    records = Records(license.DriversLicenseNumber) ?? records;
             }
             else if (dto.Ownership == Ownership.Self)
             {

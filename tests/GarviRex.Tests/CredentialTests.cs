@@ -55,7 +55,22 @@ namespace GarviRex.Tests
             // one dot a card under the title menu's icon; the second is the dependent's
             device.Send($"tap {Nth(device.WaitFor("7 [tap] (Frame)"), "[tap] (Frame)", 2)}");
             device.WaitFor("AVA DOE");
-            device.Send($"tap {Nth(device.Screen, "[tap] (Frame)", 1)}");
+            // the dependent's card, scanned on another phone
+            device.Tap("(ExpandQRCommand)");
+            var dependentCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
+            using (var verifier = new Device(Backend.Shared))
+            {
+                verifier.Register();
+                verifier.WaitFor("PAGE Add License");
+                verifier.Send("tap 3");
+                verifier.WaitFor("Scanning will happen automatically");
+                verifier.Send($"scan {dependentCode}");
+                var result = verifier.WaitFor("Health Card Status");
+                Assert.Contains("Verified", result);
+                Assert.Contains("AVA DOE", result);
+            }
+            device.Tap("Dismiss");
+            device.Send($"tap {Nth(device.WaitFor("AVA DOE"), "[tap] (Frame)", 1)}");
             device.WaitFor("Primary");
 
             device.Tap("•••");
