@@ -1,7 +1,7 @@
 // Stand-in for the app's back end: the credentials it issues from the request itself (health
 // cards, HealthCards.cs; concealed carry permits from 009's ConcealedCarryPermitSample for the linked
-// licence; Medicaid cards of the typed person) are kept as issued with the user's credentials, and the
-// credential routes (Credentials.cs) serve them back as kept.
+// licence; Medicaid cards of the typed person, front and back drawn by Licenses.Card) are kept as
+// issued with the user's credentials, and the credential routes (Credentials.cs) serve them back as kept.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,6 +18,7 @@ using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Extensions;
 using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Helpers;
 using GarviRex.Common.Unified.Features.TelvaNex.Constants;
 using GarviRex.Common.Unified.TestData.ConcealedCarryPermits;
+using SkiaSharp;
 using Keys = GarviRex.Common.Unified.Features.Credentials.CredentialDetailDisplayGroupKeys.MedicaidCardKeys;
 
 namespace ApiServer
@@ -156,6 +157,14 @@ namespace ApiServer
             Add(Keys.MedicaidCCN, ccn);
             Add(Keys.IsHeadOfHousehold, headOfHousehold.ToString(), CredentialDataElementType.Boolean);
             Add("ParentReferenceId", Given("ParentReferenceId"));
+            Add(Keys.MedicaidIdCardFront, Convert.ToBase64String(Licenses.Card(SKColors.White, "LOUISIANA MEDICAID", 44, 62, 30, null,
+                ("NAME", $"{Given(Keys.LastName)}, {Given(Keys.FirstName)}"),
+                ("DATE OF BIRTH", dateOfBirth.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)),
+                ("CARD CONTROL NUMBER (CCN)", ccn))));
+            Add(Keys.MedicaidIdCardBack, Convert.ToBase64String(Licenses.Card(SKColors.White, "LOUISIANA MEDICAID", 44, 62, 30, null,
+                ("CCN", ccn),
+                ("HOUSEHOLD", headOfHousehold ? "HEAD OF HOUSEHOLD" : "HOUSEHOLD MEMBER"),
+                ("ISSUED", DateTime.UtcNow.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))));
             credential.DetailDisplayGroups.Add(new CredentialDetailDisplayGroupDto
             {
                 GroupTitle = Keys.MedicaidCCNGroupName,

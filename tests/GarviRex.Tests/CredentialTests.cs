@@ -10,6 +10,7 @@ using GarviRex.Common.Unified.Features.LAConcealedCarryPermits.Extensions;
 using GarviRex.Common.Unified.TestData.ConcealedCarryPermits;
 using GarviRex.Common.Unified.TestData.Licenses;
 using GarviRex.Tests.Helpers;
+using SkiaSharp;
 using Xunit;
 
 namespace GarviRex.Tests
@@ -164,6 +165,12 @@ namespace GarviRex.Tests
             device.Tap("Dismiss");
             var card = device.WaitFor("Medicaid CCN");
             Assert.DoesNotContain("Details currently unavailable", card);
+            // the card's pictures the server drew, the front and then the back
+            var front = Regex.Match(device.Settle(), @"\[image\] (\S+)").Groups[1].Value;
+            device.Tap("Back");
+            var back = Regex.Match(device.Settle(), @"\[image\] (\S+)").Groups[1].Value;
+            Assert.NotEqual(front, back);
+            Assert.All(new[] { front, back }, picture => Assert.NotNull(SKBitmap.Decode(picture)));
 
             device.Tap("(OpenMenuCommand)");
             device.Tap("Add Household Member");
