@@ -114,10 +114,6 @@ namespace GarviRex.Tests
             device.WaitFor("Your information has been submitted");
         }
 
-        /// <summary>
-        /// Home shows its permit tile while it shows the sample licence: when the licence has just
-        /// been linked, until Home has the licence's own image.
-        /// </summary>
         [Fact]
         public void AConcealedCarryPermitIsLinkedViewedAndRemoved()
         {
@@ -126,12 +122,9 @@ namespace GarviRex.Tests
                 && new ConcealedCarryPermitDto { PermitStatus = permit.PermitStatus }.IsProvisionable());
             using var device = new Device(Backend.Shared);
             var email = device.Register();
-            device.Type("(First Name)", license.FirstName);
-            device.Type("(Last Name)", license.LastName);
-            device.Type("(123456789)", license.DriversLicenseNumber);
-            device.Type("(1234)", license.AuditNumber);
-            device.Tap("Add License");
-            device.WaitFor("PAGE (HomePage)");
+            device.LinkLicense(license);
+            // from a settled Home, with the licence's own image
+            device.Settle();
             device.Tap("btnConcealedCarryPermitCard");
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);

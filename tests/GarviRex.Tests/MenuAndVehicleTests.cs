@@ -25,7 +25,7 @@ namespace GarviRex.Tests
 
         /// <summary>
         /// Taps a Home tile; they show no text (HomePage.2.xaml.cs): after the licence, in order the
-        /// RALDEVIA licences, vehicle registrations, Medicaid, health cards and mDL.
+        /// RALDEVIA licences, the permit, vehicle registrations, Medicaid, health cards and mDL.
         /// </summary>
         static void TapTile(Device device, int tile)
         {
@@ -46,7 +46,7 @@ namespace GarviRex.Tests
         {
             var license = Backend.Shared.TakeLicense(HasRegistrations);
             using var device = WithLicense(license);
-            TapTile(device, 1);
+            TapTile(device, 2);
             device.Tap("Find My Vehicle Registrations");
             device.WaitFor("but not all registrations are eligible");
             device.Tap("Dismiss");
@@ -57,7 +57,7 @@ namespace GarviRex.Tests
             device.Send("back");
             // the tile counts the expired and expiring ones once Home has the new summary
             device.WaitFor("[tap] 2");
-            TapTile(device, 1);
+            TapTile(device, 2);
             device.WaitFor("PAGE Vehicle Registrations");
             // the first is the expired one, whose renewal has a penalty
             device.Tap("View Details");
@@ -101,7 +101,7 @@ namespace GarviRex.Tests
             using var device = new Device(Backend.Shared);
             var email = device.Register();
             device.LinkLicense(license);
-            TapTile(device, 1);
+            TapTile(device, 2);
             device.Tap("Find My Vehicle Registrations");
             device.Tap("Dismiss");
             // the first is the expired one
@@ -132,7 +132,7 @@ namespace GarviRex.Tests
                 File.WriteAllBytes(barcode, png.ToArray());
             }
             using var device = WithLicense(PlainLicense(), "--photo", barcode);
-            TapTile(device, 1);
+            TapTile(device, 2);
             device.Tap("Find My Vehicle Registrations");
             device.WaitFor("No Registrations Found");
             device.Tap("Submit Support Request");

@@ -40,7 +40,7 @@ namespace GarviRex.Forms.Features.Dashboard.Pages.Home
 			var credentialsLayout = new StackLayout();
 
 			credentialsLayout.Children.Add(
-				CreateCredentialTile(nameof(HomePageViewModel.IsShowingSampleImage), nameof(HomePageViewModel.ConcealedCarryPermitCommand), Identifiers.HomePage.ConcealedCarryPermitCard));
+				CreateCredentialTile(null, nameof(HomePageViewModel.ConcealedCarryPermitCommand), Identifiers.HomePage.ConcealedCarryPermitCard));
 
 			var vehicleRegistrationTile =
 				CreateCredentialTile(nameof(HomePageViewModel.IsVREnabled), nameof(HomePageViewModel.VehicleRegistrationCommand), Identifiers.HomePage.VehicleRegistrationCard);
