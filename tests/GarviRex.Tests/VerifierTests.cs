@@ -193,7 +193,8 @@ namespace GarviRex.Tests
             holder.Send("scan " + QrCode(approved));
             holder.WaitFor("Acme Rentals asks to verify");
             holder.Tap("Approve");
-            holder.WaitFor("Remote Verification Successful");
+            // the popup's title, its first line, over the server's message
+            Assert.Contains("POPUP (Popup)\n  1 [label] Remote Verification Successful\n", holder.WaitFor("Remote Verification Successful"));
             var answer = await requester.GetFromJsonAsync<VerifyYouProRemoteSessionResponse>("/api/v1/verify-you-remote/session/" + Uri.UnescapeDataString(approved).Split("token=")[1]);
             Assert.True(answer.Approved);
             Assert.Equal(license.DriversLicenseNumber, answer.DataAttributes["LicenseNumber"]);
@@ -202,7 +203,7 @@ namespace GarviRex.Tests
             var denied = await Link();
             holder.Send("scan " + QrCode(denied));
             holder.Tap("Deny");
-            holder.WaitFor("Remote Verification Rejected");
+            Assert.Contains("POPUP (Popup)\n  1 [label] Remote Verification Rejected\n", holder.WaitFor("Remote Verification Rejected"));
             answer = await requester.GetFromJsonAsync<VerifyYouProRemoteSessionResponse>("/api/v1/verify-you-remote/session/" + Uri.UnescapeDataString(denied).Split("token=")[1]);
             Assert.False(answer.Approved);
             Assert.Empty(answer.DataAttributes);

@@ -508,7 +508,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				CommandResultBase<VerifyYouRemoteContract> commandResultBase = await apiService.Execute((IApiClient c) => c.ValidateRemoteVerifyYouLink(linkToken), showLoading: true, validationErrorPopupTitle: "Oops");
 				if (commandResultBase == null)
 				{
-					await DialogService.ShowError("Error", "There was an error submitting your response, please try again.", "Close", async delegate
+					await DialogService.ShowError("There was an error submitting your response, please try again.", "Error", "Close", async delegate
 					{
 						await StartScanner();
 					});
@@ -517,7 +517,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				{
 					// A server message in the result takes precedence over the first command
 					// error.
-					await DialogService.ShowError("Error", commandResultBase.Result?.ErrorMessage ?? commandResultBase.Errors.First().ErrorMessage, "Close", async delegate
+					await DialogService.ShowError(commandResultBase.Result?.ErrorMessage ?? commandResultBase.Errors.First().ErrorMessage, "Error", "Close", async delegate
 					{
 						await StartScanner();
 					});
@@ -538,15 +538,15 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 					{
 						if (vm.SuccessfullyApproved)
 						{
-							await DialogService.ShowSuccess("Remote Verification Successful", vm.StatusMessage);
+							await DialogService.ShowSuccess(vm.StatusMessage, "Remote Verification Successful");
 						}
 						else if (vm.SuccessfullyRejected)
 						{
-							await DialogService.ShowSuccess("Remote Verification Rejected", vm.StatusMessage);
+							await DialogService.ShowSuccess(vm.StatusMessage, "Remote Verification Rejected");
 						}
 						else
 						{
-							await DialogService.ShowError("Error", vm.ErrorMessage ?? "An unknown error has occurred, please try again later.", "Close", null);
+							await DialogService.ShowError(vm.ErrorMessage ?? "An unknown error has occurred, please try again later.", "Error", "Close", null);
 						}
 						await StartScanner();
 					};

@@ -47,7 +47,7 @@ namespace GarviRex.Forms.Features.Diagnostics.Pages
             // With no entry passed in, the user is told to go back and Items stays unset.
             if (Model == null)
             {
-                await DialogService.ShowError("Error", "This log could not be found. Please return to the list page and try again", "Close", null, false);
+                await DialogService.ShowError("This log could not be found. Please return to the list page and try again", "Error", "Close", null, false);
                 return;
             }
 			
