@@ -119,6 +119,7 @@ namespace GarviRex.Tests
             var details = device.WaitFor("PAGE License Details");
             Assert.Contains($"[label] {license.LicenseDocument.ExpirationDate:MMM d, yyyy}", details);
             Assert.Contains("[button] Renew Now", details);
+            Assert.Contains("[button] Purchase Duplicate", details);
             device.Tap("(Image FullScreenCommand)");
             device.WaitFor("PAGE License (LicenseFullScreenPage)");
         }
@@ -226,7 +227,8 @@ namespace GarviRex.Tests
         [Fact]
         public void ADuplicateOfALicenceFarFromExpiryIsCancelledThenPaidByTheTest()
         {
-            // a licence of the test's own in the server's seeds, far from expiry
+            // a licence of the test's own in the server's seeds, far from expiry: the Menu offers
+            // the duplicate only to a licence it does not offer the renewal
             var license = Backend.Shared.TakeLicense();
             license.LicenseDocument.ExpirationDate = DateTime.Today.AddYears(3);
             using var device = new Device(Backend.Shared);

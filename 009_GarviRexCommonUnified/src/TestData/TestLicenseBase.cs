@@ -72,7 +72,10 @@ namespace GarviRex.Common.Unified.TestData
             LicenseDocument = new LicenseDocumentContract
             {
                 IssueDate = new DateTime(2020, 12, 12),
-                ExpirationDate = new DateTime(2026, 12, 16),
+                // The expiry is set relative to today, so on every run the license can be
+                // duplicated online (more than 90 days left) and renewed online (within the
+                // server's 180-day window).
+                ExpirationDate = DateTime.Now.AddDays(120).Date,
                 PrintReason = "InitialPrint",
                 DocumentStyle = "Permanent",
                 OfficeLocation = "088"
