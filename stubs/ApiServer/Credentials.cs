@@ -146,7 +146,7 @@ namespace ApiServer
             Add("Color", registration.Description?.Color);
             Add("Weight", registration.Description?.Weight);
             Add("IsEligibleForRenewal", VehicleRegistrationValidation.IsEligibleForRenewal(registration.Description?.Weight, registration.Flags).ToString(), CredentialDataElementType.Boolean);
-            Add("IsRenewalPending", "False", CredentialDataElementType.Boolean);
+            Add("IsRenewalPending", Renewals.IsRenewalPending(user, registration).ToString(), CredentialDataElementType.Boolean);
             Add("IsRemovedByUser", (issued?.Removed ?? false).ToString(), CredentialDataElementType.Boolean);
             Add("UpdatedDateUtc", Date(issued?.IssuedUtc), CredentialDataElementType.Date);
             if (searchResult == SearchVehicleRegistrationResponseType.Found)

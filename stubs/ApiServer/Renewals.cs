@@ -15,6 +15,7 @@ using GarviRex.Common.Unified.Features.SelriVex.Constants;
 using GarviRex.Common.Unified.Features.SelriVex.Helpers;
 using GarviRex.Common.Unified.Helpers;
 using GarviRex.Common.Unified.TestData;
+using GarviRex.Common.Unified.TestData.VehicleRegistrations;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -125,6 +126,10 @@ namespace ApiServer
         public static bool IsRenewalPending(User user, TestLicenseBase license)
             => user.Orders.Any(o => o.Kind == "renewal" && o.ReferenceId == license.DriversLicenseNumber && o.PurchasedUtc != null);
 
+        /// <summary>Whether a paid renewal of this registration has been recorded.</summary>
+        public static bool IsRenewalPending(User user, TestVehicleRegistrationBase registration)
+            => user.Orders.Any(o => o.Kind == "registration" && o.ReferenceId == registration.ReferenceId.ToString() && o.PurchasedUtc != null);
+
         /// <summary>
         /// Opens an order and answers the URL of the payment page for it.
         /// </summary>
@@ -223,7 +228,7 @@ namespace ApiServer
             var expires = registration.ExpirationDate?.Date ?? DateTime.Today;
             var daysLeft = VehicleRegistrationValidation.GetDaysUntilExpiration(expires);
             result.IsEligible = VehicleRegistrationValidation.IsEligibleForRenewal(registration.Description?.Weight, registration.Flags)
-                && daysLeft <= VehicleRegistrationValidationRules.DaysFromExpiration;
+                && daysLeft <= VehicleRegistrationValidationRules.DaysFromExpiration && !IsRenewalPending(user, registration);
             if (!result.IsEligible)
                 return result;
 

@@ -117,6 +117,18 @@ namespace GarviRex.Tests
             device.Settle();
             var recorded = Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null);
             Assert.Equal(("registration", TestVehicleRegistrationHelper.Expired.ReferenceId.ToString()), (recorded.Kind, recorded.ReferenceId));
+            // pending now, and its renewal reaches no second checkout
+            device.Tap("Dismiss");
+            device.WaitFor("[tap] 2");
+            TapTile(device, 1);
+            // the list is searched again after a renewal
+            device.Tap("Dismiss");
+            device.WaitFor("Pending Renewal");
+            device.Tap("View Details");
+            device.WaitFor("View Certificate");
+            device.Tap("Renew Now");
+            device.Tap("Confirm");
+            device.WaitFor("no longer eligible for renewal");
         }
 
         [Fact]
