@@ -19,9 +19,15 @@ namespace ApiServer
         static Store Store => Envelope.Store;
 
         public const string NoLicenseFound = "No License Found.";
+        public const string NeedsUpdatedLicense = "Needs Updated License.";
 
         public static void Map(RouteGroupBuilder api)
         {
+            // The cards that recorded duplicates issued keep their audit numbers.
+            foreach (var order in Store.Users.SelectMany(u => u.Orders).Where(o => o.AuditNumber != null).OrderBy(o => o.PurchasedUtc))
+                if (TestLicenseHelper.Get(order.ReferenceId) is { } license)
+                    license.AuditNumber = order.AuditNumber;
+
             api.MapPost("/license", Envelope.Handle(c => AddLicense(c, c.Read<LicenseContract>())));
             api.MapGet("/license", Envelope.Handle(c => GetLicense(c)));
             api.MapPost("/license/details", Envelope.Handle(c => GetLicenseDetails(c)));
@@ -52,6 +58,25 @@ namespace ApiServer
 
         public static TestLicenseBase LinkedLicense(User user)
             => user?.DriverLicenseNumber == null ? null : TestLicenseHelper.Get(user.DriverLicenseNumber);
+
+        /// <summary>
+        /// A recorded duplicate issues a new card: the licence's record takes a new audit number,
+        /// "mailed" (printed) to the holder.
+        /// </summary>
+        public static void IssueCard(User user, Order order)
+        {
+            var license = TestLicenseHelper.Get(order.ReferenceId);
+            do
+                order.AuditNumber = RandomNumberGenerator.GetInt32(0, 10000).ToString("D4");
+            while (order.AuditNumber == license.AuditNumber);
+            license.AuditNumber = order.AuditNumber;
+            Store.Save();
+            Store.Mail(user.Email, $"A new card of your licence {license.DriversLicenseNumber} was issued, with the audit number {license.AuditNumber}.");
+        }
+
+        /// <summary>Whether a recorded duplicate issued the licence a new card after the account linked it.</summary>
+        static bool HoldsAnOldCard(User user, TestLicenseBase license)
+            => user.Orders.Any(o => o.Kind == "duplicate" && o.ReferenceId == license.DriversLicenseNumber && o.PurchasedUtc > user.LicenseLinkedUtc);
 
         static LicenseContract ToContract(TestLicenseBase license, User user) => new LicenseContract
         {
@@ -105,6 +130,8 @@ namespace ApiServer
             var license = LinkedLicense(user);
             if (license == null)
                 return Account.Fail<LicenseContract>(null, NoLicenseFound);
+            if (HoldsAnOldCard(user, license))
+                return Account.Fail<LicenseContract>(null, NeedsUpdatedLicense);
             return Account.Ok(ToContract(license, user));
         }
 

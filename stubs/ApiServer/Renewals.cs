@@ -206,8 +206,11 @@ namespace ApiServer
 
         static object Purchase(Call call)
         {
-            if (RecordPaidOrder(call, o => o.Kind != "registration") == null)
+            var order = RecordPaidOrder(call, o => o.Kind != "registration");
+            if (order == null)
                 return Account.Fail(null, NotPaid);
+            if (order.Kind == "duplicate")
+                Licenses.IssueCard(Store.UserOf(call.Session), order);
             return new CommandResultBase();
         }
 

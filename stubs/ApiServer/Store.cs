@@ -53,6 +53,8 @@ namespace ApiServer
         public DateTime CreatedUtc { get; set; }
         /// <summary>When the app reported the purchase of the paid order and it was recorded.</summary>
         public DateTime? PurchasedUtc { get; set; }
+        /// <summary>For a recorded duplicate: the audit number of the new card it issued.</summary>
+        public string AuditNumber { get; set; }
 
         /// <summary>
         /// Whether the order was paid. The payment stand-in page declines every payment: this

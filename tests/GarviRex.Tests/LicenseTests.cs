@@ -231,6 +231,7 @@ namespace GarviRex.Tests
             // the duplicate only to a licence it does not offer the renewal
             var license = Backend.Shared.TakeLicense();
             license.LicenseDocument.ExpirationDate = DateTime.Today.AddYears(3);
+            var auditNumber = license.AuditNumber;
             using var device = new Device(Backend.Shared);
             var email = device.Register();
             device.LinkLicense(license);
@@ -257,6 +258,15 @@ namespace GarviRex.Tests
             device.WaitFor("Thank you for ordering a duplicate");
             device.Settle();
             Assert.Equal("duplicate", Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null).Kind);
+            // a new card: the server's record of the licence (this one) has a new audit number;
+            // the app opened again offers the update, and the licence is linked again with it
+            Assert.NotEqual(auditNumber, license.AuditNumber);
+            device.Dispose();
+            using var restarted = new Device(Backend.Shared, device.DataFolder);
+            restarted.EnterPin("Enter your PIN");
+            restarted.WaitFor("Do you want to update your digital license?");
+            restarted.Tap("Update");
+            restarted.LinkLicense(license);
         }
     }
 }
