@@ -119,6 +119,7 @@ namespace GarviRex.Tests
             var details = device.WaitFor("PAGE License Details");
             Assert.Contains($"[label] {license.LicenseDocument.ExpirationDate:MMM d, yyyy}", details);
             Assert.Contains("[button] Renew Now", details);
+            Assert.Contains("[button] Purchase Duplicate", details);
             device.Tap("(Image FullScreenCommand)");
             device.WaitFor("PAGE License (LicenseFullScreenPage)");
         }
@@ -226,9 +227,11 @@ namespace GarviRex.Tests
         [Fact]
         public void ADuplicateOfALicenceFarFromExpiryIsCancelledThenPaidByTheTest()
         {
-            // a licence of the test's own in the server's seeds, far from expiry
+            // a licence of the test's own in the server's seeds, far from expiry: the Menu offers
+            // the duplicate only to a licence it does not offer the renewal
             var license = Backend.Shared.TakeLicense();
             license.LicenseDocument.ExpirationDate = DateTime.Today.AddYears(3);
+            var auditNumber = license.AuditNumber;
             using var device = new Device(Backend.Shared);
             var email = device.Register();
             device.LinkLicense(license);
@@ -255,6 +258,15 @@ namespace GarviRex.Tests
             device.WaitFor("Thank you for ordering a duplicate");
             device.Settle();
             Assert.Equal("duplicate", Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null).Kind);
+            // a new card: the server's record of the licence (this one) has a new audit number;
+            // the app opened again offers the update, and the licence is linked again with it
+            Assert.NotEqual(auditNumber, license.AuditNumber);
+            device.Dispose();
+            using var restarted = new Device(Backend.Shared, device.DataFolder);
+            restarted.EnterPin("Enter your PIN");
+            restarted.WaitFor("Do you want to update your digital license?");
+            restarted.Tap("Update");
+            restarted.LinkLicense(license);
         }
     }
 }
