@@ -256,8 +256,10 @@ namespace GarviRex.Tests
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Thank you for ordering a duplicate");
-            device.Settle();
-            Assert.Equal("duplicate", Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null).Kind);
+            // the app reports the purchase without waiting for it
+            var orders = Backend.Shared.Store.FindUser(email).Orders;
+            SpinWait.SpinUntil(() => orders.Any(order => order.PurchasedUtc != null), TimeSpan.FromSeconds(60));
+            Assert.Equal("duplicate", orders.Single(order => order.PurchasedUtc != null).Kind);
             // a new card: the server's record of the licence (this one) has a new audit number;
             // the app opened again offers the update, and the licence is linked again with it
             Assert.NotEqual(auditNumber, license.AuditNumber);

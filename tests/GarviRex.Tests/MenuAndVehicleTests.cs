@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using ApiServer;
 using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Common.Unified.TestData;
@@ -114,13 +116,15 @@ namespace GarviRex.Tests
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Payment Approved");
-            device.Settle();
-            var recorded = Backend.Shared.Store.FindUser(email).Orders.Single(order => order.PurchasedUtc != null);
+            // the app reports the purchase without waiting for it
+            var orders = Backend.Shared.Store.FindUser(email).Orders;
+            SpinWait.SpinUntil(() => orders.Any(order => order.PurchasedUtc != null), TimeSpan.FromSeconds(60));
+            var recorded = orders.Single(order => order.PurchasedUtc != null);
             Assert.Equal(("registration", TestVehicleRegistrationHelper.Expired.ReferenceId.ToString()), (recorded.Kind, recorded.ReferenceId));
             // pending now, and its renewal reaches no second checkout
             device.Tap("Dismiss");
             device.WaitFor("[tap] 2");
-            TapTile(device, 1);
+            TapTile(device, 2);
             // the list is searched again after a renewal
             device.Tap("Dismiss");
             device.WaitFor("Pending Renewal");
