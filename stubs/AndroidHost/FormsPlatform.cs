@@ -2,7 +2,7 @@
 // platform (Device.PlatformServices, Device.Info, the idiom, the system styles through an
 // ISystemResourcesProvider, a Ticker for animations), with the host's MainLoop as the main thread,
 // and for the modal stack that its activity's LoadApplication gives each main page.
-// There are no renderers: nothing is drawn or laid out; Screen shows the elements as text.
+// There are no renderers: nothing is drawn; Screen lays the pages on top out and shows the elements as text.
 using System;
 using System.Collections.Generic;
 using System.IO;

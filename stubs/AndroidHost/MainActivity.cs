@@ -4,7 +4,7 @@
 // in for the user's touches and the OS's lifecycle calls.
 //
 // Run: dotnet run --project stubs/AndroidHost -- [--data DIR] [--assets DIR] [--face FILE] [--photo FILE]
-//        [--location LAT,LON] [--biometric yes|no] [--nfc-port N] [LINK]
+//        [--location LAT,LON] [--biometric yes|no] [--nfc-port N] [--deny-permissions] [LINK]
 //   --data DIR    the device's storage (Xamarin.Essentials' Preferences, SecureStorage, files); default ./hostdata
 //   --assets DIR  the app's packaged files (an APK's assets); default Assets beside the program
 //   --face FILE   the image the FaceTec stand-in answers a liveness check with
@@ -12,6 +12,7 @@
 //   --location LAT,LON  the phone's location fix (Geolocation); without it the phone has no fix
 //   --biometric yes|no  a biometric sensor whose prompt the user passes (yes) or cancels (no); without it, no sensor
 //   --nfc-port N  the loopback port of the NFC field (default 18013); both hosts of one presentation use the same
+//   --deny-permissions  the user answers every permission prompt with Deny (without it, Allow)
 //   LINK          a link the app is opened with (the launching intent's data)
 // Commands: tap N | type N TEXT | back | scan FILE | bg | fg | link URL | push [open] KEY=VALUE... | show | quit
 using System;
@@ -57,7 +58,9 @@ namespace GarviRex.AndroidHost
             string link = null;
             for (var index = 0; index < args.Length; index++)
             {
-                if (args[index].StartsWith("--") && index + 1 < args.Length)
+                if (args[index] == "--deny-permissions")
+                    options["deny-permissions"] = "";
+                else if (args[index].StartsWith("--") && index + 1 < args.Length)
                     options[args[index].Substring(2)] = args[++index];
                 else
                     link ??= args[index];
@@ -114,6 +117,7 @@ namespace GarviRex.AndroidHost
             FaceTecService.FaceImagePath = Option("face");
             if (Option("location")?.Split(',') is [var latitude, var longitude])
                 Xamarin.Essentials.Platform.Location = new Xamarin.Essentials.Location(double.Parse(latitude, CultureInfo.InvariantCulture), double.Parse(longitude, CultureInfo.InvariantCulture));
+            Xamarin.Essentials.Platform.DenyPermissions = Option("deny-permissions") != null;
             BiometricService.UserPasses = Option("biometric") switch { "yes" => true, "no" => false, _ => null };
             if (Option("nfc-port") != null)
                 Loopback.NfcPort = int.Parse(Option("nfc-port"));
@@ -260,7 +264,11 @@ namespace GarviRex.AndroidHost
                         Foreground();
                     break;
                 case "link" when parts.Length >= 2:
-                    OnNewIntent(line.Substring(4).Trim());
+                    // Tapped in another app: the activity goes behind it (when it was in front), and on
+                    // a later turn of the main loop gets the new intent and comes back to the front.
+                    if (!inBackground)
+                        Background();
+                    MainLoop.Current.Post(() => Foreground(() => OnNewIntent(line.Substring(4).Trim())));
                     break;
                 case "push" when parts.Length >= 2:
                     error = Push(line.Substring(4).Trim());

@@ -4,8 +4,8 @@
 // runs), and typed commands touch those numbered items.
 // Images the app makes (barcodes, drawn canvases) are written to files under the data folder's
 // "screen" folder (one file per image view, kept up to date), so another host's camera can scan
-// them. Like the renderers, it tells pages when
-// they appear and disappear.
+// them; pictures from files show by their file name. Like the renderers, it lays the pages on top
+// out at the screen's size and tells pages when they appear and disappear.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -165,12 +165,40 @@ namespace GarviRex.AndroidHost
 
         Item Find(int number) => number >= 1 && number <= items.Count ? items[number - 1] : null;
 
+        /// <summary>
+        /// As the phone's layout pass does, the page on top (the main page or its top modal) and
+        /// each popup are laid out at the screen's size (App.ScreenWidth x App.ScreenHeight). Their
+        /// elements are made platform-enabled first, as their renderers make them, without which
+        /// Forms lays nothing out; when some are new (a page pushed, a view added), the layouts are
+        /// laid out again from the page down.
+        /// </summary>
+        void LayOut(IEnumerable<Page> pages)
+        {
+            var bounds = new Rectangle(0, 0, GarviRex.Forms.Configuration.App.ScreenWidth, GarviRex.Forms.Configuration.App.ScreenHeight);
+            foreach (var page in pages)
+            {
+                var elements = page.Descendants().Prepend(page).OfType<VisualElement>().ToList();
+                var added = elements.Where(element => !element.IsPlatformEnabled).ToList();
+                added.ForEach(element => element.IsPlatformEnabled = true);
+                page.Layout(bounds);
+                if (added.Count > 0)
+                {
+                    foreach (var element in elements)
+                    {
+                        (element as Page)?.ForceLayout();
+                        (element as Layout)?.ForceLayout();
+                    }
+                }
+            }
+        }
+
         string Render()
         {
             items.Clear();
             var sb = new StringBuilder();
             sb.AppendLine(new string('-', 60));
             var popups = PopupNavigation.Instance.PopupStack;
+            LayOut(shownPages.Take(1).Concat(popups));
             var dialog = PendingDialog.Current;
             var onTop = popups.Count == 0 && dialog == null;
 
@@ -249,7 +277,11 @@ namespace GarviRex.AndroidHost
 
         void Toolbar(StringBuilder sb, Page page)
         {
-            // A page's toolbar items and title view show in the navigation bar of its NavigationPage.
+            // A page's toolbar items and title view show in the navigation bar of its NavigationPage,
+            // and on a page that is not the root, the up arrow, whose tap pops the page without asking
+            // its OnBackButtonPressed, as Forms' NavigationPageRenderer does.
+            if (page.Parent is NavigationPage navigation && navigation.RootPage != page && NavigationPage.GetHasNavigationBar(page) && NavigationPage.GetHasBackButton(page))
+                Line(sb, 1, "toolbar", "(Navigate up)", new Item { Tap = () => navigation.PopAsync() });
             foreach (var toolbarItem in page.ToolbarItems)
             {
                 var menuItem = toolbarItem;
@@ -319,6 +351,10 @@ namespace GarviRex.AndroidHost
                     return;
                 case Image image when image.Source is StreamImageSource streamSource:
                     Line(sb, depth, "image", SaveImage(image, streamSource), new Item { Tap = tap });
+                    return;
+                case Image image when image.Source is FileImageSource fileSource:
+                    // a picture from a file or the app's resources, by its file name
+                    Line(sb, depth, "image", fileSource.File, new Item { Tap = tap });
                     return;
                 case GarviRex.Forms.Features.Pin.PinButton pinButton:
                     // Drawn by the Android head's PinButtonViewRenderer, which runs the key's command on a tap.
@@ -518,14 +554,19 @@ namespace GarviRex.AndroidHost
             return shown.Path;
         }
 
-        /// <summary>A canvas drawn as the platform draws it (SKCanvasView paints at its size, or 300 when it has none), as its view's PNG file.</summary>
+        /// <summary>
+        /// A canvas drawn as the platform draws it (SKCanvasView paints at its size in pixels, or 300
+        /// when it has none), as its view's PNG file, with a white border: a camera pointed at the
+        /// screen sees the page around the view (a code drawn to the canvas's edges has its quiet zone).
+        /// </summary>
         string SaveCanvas(SKCanvasView canvas)
         {
+            const int border = 24;
             canvas.InvalidateSurface();
             // the view's white background shows through where the canvas is not painted
-            using var surface = SKSurface.Create(new SKImageInfo(canvas.LastImage.Width, canvas.LastImage.Height));
+            using var surface = SKSurface.Create(new SKImageInfo(canvas.LastImage.Width + 2 * border, canvas.LastImage.Height + 2 * border));
             surface.Canvas.Clear(SKColors.White);
-            surface.Canvas.DrawImage(canvas.LastImage, 0, 0);
+            surface.Canvas.DrawImage(canvas.LastImage, border, border);
             using var image = surface.Snapshot();
             using var png = image.Encode(SKEncodedImageFormat.Png, 100);
             var shown = imageFiles.GetValue(canvas, _ => new ImageFile());

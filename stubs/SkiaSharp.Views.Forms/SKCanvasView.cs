@@ -1,7 +1,8 @@
 // Stand-in for the SkiaSharp.Views.Forms package's SKCanvasView: with no native view to draw on,
-// each paint creates a raster SKSurface of the view's size (one pixel per layout unit) and raises
-// PaintSurface on it. It paints when laid out with a new size and on InvalidateSurface; a view not
-// laid out yet paints at its WidthRequest/HeightRequest, else at DefaultSize.
+// each paint creates a raster SKSurface of the view's size in the screen's pixels (layout units times
+// the device's scaling factor, as Android's SKCanvasView paints) and raises PaintSurface on it. It
+// paints when laid out with a new size and on InvalidateSurface; a view not laid out yet paints at
+// its WidthRequest/HeightRequest, else at DefaultSize.
 using System;
 using Xamarin.Forms;
 
@@ -76,8 +77,8 @@ namespace SkiaSharp.Views.Forms
 
         private static int PixelSize(double size, double request)
         {
-            if (size > 0) return (int)Math.Ceiling(size);
-            if (request > 0) return (int)Math.Ceiling(request);
+            if (size > 0) return (int)Math.Ceiling(size * Device.Info.ScalingFactor);
+            if (request > 0) return (int)Math.Ceiling(request * Device.Info.ScalingFactor);
             return DefaultSize;
         }
     }

@@ -1,5 +1,7 @@
-// Stand-in for the Xamarin.Essentials package's Permissions: the host grants every permission the
-// app asks for (its camera, location and storage stand-ins need no OS consent).
+// Stand-in for the Xamarin.Essentials package's Permissions, as on a new phone: each permission
+// starts not granted (Denied, as Android reports a permission it has not granted); a request of one
+// not granted is answered as the user answers the OS's prompt (Deny when Platform.DenyPermissions,
+// else Allow), and a grant is kept in Platform.DataFolder/permissions.json, as the OS keeps it.
 using System;
 using System.Threading.Tasks;
 
@@ -31,9 +33,21 @@ namespace Xamarin.Essentials
 
         public class BasePlatformPermission : BasePermission
         {
-            public override Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
+            static readonly FileStore Grants = new FileStore("permissions.json");
 
-            public override Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
+            public override Task<PermissionStatus> CheckStatusAsync() =>
+                Task.FromResult(Grants.ContainsKey(GetType().Name) ? PermissionStatus.Granted : PermissionStatus.Denied);
+
+            public override Task<PermissionStatus> RequestAsync()
+            {
+                if (!Grants.ContainsKey(GetType().Name))
+                {
+                    if (Platform.DenyPermissions)
+                        return Task.FromResult(PermissionStatus.Denied);
+                    Grants.Set(GetType().Name, "granted");
+                }
+                return Task.FromResult(PermissionStatus.Granted);
+            }
         }
 
         public class Camera : BasePlatformPermission

@@ -1,7 +1,8 @@
 // Stand-in for the Xamarin.Essentials package's Platform class. With no device behind it, this is
 // where the host sets what a device would supply: the folder that holds the app's preferences,
-// secure storage and files, the display, the location fix and the network state. What the app asks
-// of the outside world (open a link, share, text, dial, vibrate) is recorded in Requests.
+// secure storage, files and permissions, the display, the location fix, the user's answer to
+// permission prompts and the network state. What the app asks of the outside world (open a link,
+// share, text, dial, vibrate) is recorded in Requests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,9 @@ namespace Xamarin.Essentials
 
         /// <summary>What Geolocation returns; null means no fix.</summary>
         public static Location Location { get; set; }
+
+        /// <summary>Whether the user answers the OS's permission prompts with Deny (else Allow).</summary>
+        public static bool DenyPermissions { get; set; }
 
         /// <summary>Each request the app made of the outside world, e.g. "Launcher.OpenAsync https://...".</summary>
         public static List<string> Requests { get; } = new List<string>();

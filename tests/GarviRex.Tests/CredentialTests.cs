@@ -36,6 +36,7 @@ namespace GarviRex.Tests
             var qrCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
             device.Tap("Dismiss");
             device.Tap("Scan");
+            device.Tap("Accept");
             device.WaitFor("PAGE Scan VerifyYou Code");
             device.Settle();
             device.Send($"scan {qrCode}");
@@ -53,7 +54,7 @@ namespace GarviRex.Tests
             device.Type("Last Name", "DOE");
             device.Tap("Add Dependent");
             // one dot a card under the title menu's icon; the second is the dependent's
-            device.Send($"tap {Nth(device.WaitFor("7 [tap] (Frame)"), "[tap] (Frame)", 2)}");
+            device.Send($"tap {Nth(device.WaitFor("9 [tap] (Frame)"), "[tap] (Frame)", 2)}");
             device.WaitFor("AVA DOE");
             device.Send($"tap {Nth(device.Screen, "[tap] (Frame)", 1)}");
             device.WaitFor("Primary");
@@ -120,11 +121,14 @@ namespace GarviRex.Tests
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);
             Assert.Contains(license.LastName, permitShown);
+            // a removal declined keeps the permit and the page, and so does back; the up arrow leaves it
             device.Tap("Remove");
             device.WaitFor("DIALOG Remove Permit?");
-            device.Tap("Remove");
+            device.Tap("Cancel");
+            device.Send("back");
+            device.Tap("(Navigate up)");
             device.WaitFor("PAGE (HomePage)");
-            Assert.DoesNotContain(Backend.Shared.Store.FindUser(email).Credentials, c => !c.Removed);
+            Assert.Contains(Backend.Shared.Store.FindUser(email).Credentials, c => !c.Removed);
         }
 
         [Fact]

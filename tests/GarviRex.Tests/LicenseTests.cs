@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Json;
+using System.Text.RegularExpressions;
 using System.Threading;
 using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Common.Unified.Features.Aamva;
@@ -34,7 +35,7 @@ namespace GarviRex.Tests
         }
 
         /// <summary>The text of the barcode in an image file.</summary>
-        static string Decode(string path)
+        internal static string Decode(string path)
         {
             using var bitmap = SKBitmap.Decode(path).Copy(SKColorType.Bgra8888);
             var reader = new BarcodeReaderGeneric { Options = { TryHarder = true } };
@@ -65,6 +66,7 @@ namespace GarviRex.Tests
             device.WaitFor("Scan License Barcode");
             device.Settle();
             device.Tap("Scan License Barcode");
+            device.Tap("Accept");
             device.WaitFor("Scan the back of your license");
             device.Send($"scan {file}");
             device.WaitFor("[entry] " + license.DriversLicenseNumber);
@@ -119,8 +121,17 @@ namespace GarviRex.Tests
             var details = device.WaitFor("PAGE License Details");
             Assert.Contains($"[label] {license.LicenseDocument.ExpirationDate:MMM d, yyyy}", details);
             Assert.Contains("[button] Renew Now", details);
-            device.Tap("(Image FullScreenCommand)");
-            device.WaitFor("PAGE License (LicenseFullScreenPage)");
+            // the back's PDF417, drawn at the page's width, verifies on another phone's Scan tab
+            device.Settle();
+            using (var verifier = VerifierTests.Verifier())
+            {
+                verifier.Send("scan " + Regex.Match(details, @"\[image\] (\S+/screen/\S+)").Groups[1].Value);
+                Assert.Contains($"{license.LastName}, {license.FirstName}", verifier.WaitFor("VALID License"));
+            }
+            // the licence's picture, which opens full screen
+            var picture = Path.Combine(device.DataFolder, "files", "license-rendering.png");
+            device.Tap(picture);
+            Assert.Contains("[image] " + picture, device.WaitFor("PAGE License (LicenseFullScreenPage)"));
         }
 
         [Fact]

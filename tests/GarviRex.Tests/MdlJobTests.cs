@@ -32,11 +32,29 @@ namespace GarviRex.Tests
                 blank.Erase(SKColors.White);
                 File.WriteAllBytes(face, blank.Encode(SKEncodedImageFormat.Png, 100).ToArray());
             }
-            using var phone = new Device(Backend.Shared, null, "--face", face);
-            var email = phone.Register();
-            phone.LinkLicense(license);
+            // The user first denies the camera, and the app sends them to the settings; on a restart the
+            // user allows the camera and the location step's Bluetooth permission (so the Bluetooth step,
+            // which asks for the same, is skipped).
+            string email, data;
+            using (var denying = new Device(Backend.Shared, null, "--deny-permissions"))
+            {
+                email = denying.Register();
+                denying.LinkLicense(license);
+                denying.Tap("(Frame MdlCommand)");
+                denying.Tap("Next");
+                denying.Tap("Accept");
+                denying.WaitFor("you'll need to enable this permission through your device settings");
+                data = denying.DataFolder;
+            }
+            using var phone = new Device(Backend.Shared, data, "--face", face);
+            phone.EnterPin("Enter your PIN");
+            phone.WaitFor("Purchase License");
             phone.Tap("(Frame MdlCommand)");
             phone.Tap("Next");
+            phone.WaitFor("Camera Permission");
+            phone.Tap("Accept");
+            phone.WaitFor("Location Permission");
+            phone.Tap("Accept");
             phone.Tap("Begin");
             phone.WaitFor("There was an issue with your facial scan");
             phone.Tap("Dismiss");
@@ -76,6 +94,7 @@ namespace GarviRex.Tests
             // A new user without a licence is asked for one first (on the Home tab, whose Add
             // License page has a "Scan License Barcode" button): the reader taps the Scan tab.
             reader.Send("tap " + Regex.Match(reader.WaitFor("PAGE Add License"), @"(\d+)\. Scan ").Groups[1].Value);
+            reader.Tap("Accept");
             reader.WaitFor("Scanning will happen automatically");
             return reader;
         }

@@ -65,6 +65,9 @@ namespace GarviRex.Tests
             Assert.Contains("ABC00000000000002", details);
             Assert.Contains("PENALTY FEE", details);
             Assert.Contains("$53.50", details);
+            // its barcode, drawn at the page's width, reads back once the page is laid out
+            device.Settle();
+            Assert.Contains("ABC00000000000002", LicenseTests.Decode(Regex.Match(details, @"\[image\] (\S+/screen/\S+)").Groups[1].Value));
             device.Tap("View Certificate");
             Assert.Matches(@"\[image\] .*\.png", device.WaitFor("PAGE Registration Certificate"));
             device.Send("back");

@@ -33,13 +33,14 @@ namespace GarviRex.Tests
     public class VerifierTests
     {
         /// <summary>A new account on the Scan tab (it has no licence, so Home has gone on to Add License).</summary>
-        static Device Verifier()
+        internal static Device Verifier()
         {
             var verifier = new Device(Backend.Shared);
             verifier.Register();
             verifier.WaitFor("PAGE Add License");
-            // the Scan tab ("Scan License Barcode" on Add License also shows "Scan")
+            // the Scan tab ("Scan License Barcode" on Add License also shows "Scan"), whose camera the user allows
             verifier.Send("tap 3");
+            verifier.Tap("Accept");
             verifier.WaitFor("Scanning will happen automatically");
             return verifier;
         }
@@ -96,7 +97,8 @@ namespace GarviRex.Tests
             Backend.Shared.MarkPurchased(holder.Register());
             holder.LinkLicense(license, purchased: true);
             holder.Tap("Share");
-            var share = holder.WaitFor("LICENSE NUMBER");
+            // the help shows once the code is painted for the purchased licence, and the switches keep their numbers from then on
+            var share = holder.WaitFor("To use Verify You");
             // the holder keeps the age and licence number and turns the name off
             holder.Send("tap " + Regex.Match(share, @"\] NAME\n.*\n\s*(\d+) \[switch\] on").Groups[1].Value);
             var shown = holder.WaitFor("[switch] off");
@@ -188,6 +190,7 @@ namespace GarviRex.Tests
             holder.Register();
             holder.LinkLicense(license);
             holder.Send("tap 3");
+            holder.Tap("Accept");
             holder.WaitFor("Scanning will happen automatically");
             var approved = await Link();
             holder.Send("scan " + QrCode(approved));
@@ -271,7 +274,11 @@ namespace GarviRex.Tests
             scanner.CodeFor = (purpose, email) => server.Line($"E-MAIL to {email}: Your activation code ({purpose})").Split(' ').Last();
             var email = scanner.Register();
             scanner.Send("tap 3");
+            scanner.Tap("Accept");
             scanner.Type("Personal Use", "Acme Bar");
+            // a company's scans need the location, which the user allows after its disclosure
+            scanner.WaitFor("DIALOG Location Access");
+            scanner.Tap("Accept");
             scanner.WaitFor("Currently Scanning For: Acme Bar");
 
             var license = TestLicenseHelper.TestLicenses.OfType<Offender>().Single();
@@ -300,11 +307,13 @@ namespace GarviRex.Tests
                 ("wildlife", "PAGE RALDEVIA Licenses (WildLifePage)")
             })
             {
-                device.Send("bg");
+                // tapped in another app
                 device.Send("link garvirex://credential/" + link);
-                device.Send("fg");
                 device.EnterPin("Enter your PIN");
                 device.WaitFor(page);
+                // the scanner's camera is allowed
+                if (link == "verify-you-pro")
+                    device.Tap("Accept");
                 device.Send("back");
                 device.Settle();
             }

@@ -1,7 +1,8 @@
 // Stands in for the Android head's NotificationService (010 registers it; its source is not in the
 // tree): push notifications through the Plugin.FirebasePushNotification stand-in, with this service
 // as the handler of what arrives. There is no OS notification setting on this host: notifications
-// count as enabled and opening the app's settings does nothing.
+// count as enabled and opening the app's settings is only shown.
+using System;
 using GarviRex.Forms.Notifications;
 using Plugin.FirebasePushNotification;
 
@@ -17,8 +18,6 @@ namespace GarviRex.AndroidHost.Services
 
         public override bool NotificationsEnabled() => true;
 
-        public override void OpenAppSettings()
-        {
-        }
+        public override void OpenAppSettings() => Console.WriteLine("[device] notification settings opened");
     }
 }

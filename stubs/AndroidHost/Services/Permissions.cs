@@ -1,7 +1,8 @@
 // Stands in for the Android head's BluetoothPermission (its source is not in the tree), 010's
 // Features/Bluetooth/FineLocationPermission and ObsoleteMdlPermissionService: runtime permissions.
-// As the Xamarin.Essentials stand-in does, the host grants what is asked, and publishes the answer
-// where 010's MainActivity.OnRequestPermissionsResult takes the OS's answer.
+// As the Xamarin.Essentials stand-in does, each starts not granted and a request is answered as the
+// user answers the OS's prompt (--deny-permissions: Deny), and the answer is published where 010's
+// MainActivity.OnRequestPermissionsResult takes the OS's answer.
 using System.Threading.Tasks;
 using GarviRex.Forms.Features.Permission.Services;
 using GarviRex.Forms.Infrastructure.MessageBus;
@@ -25,7 +26,8 @@ namespace GarviRex.AndroidHost.Services
     public class ObsoleteMdlPermissionService : IObsoleteMdlPermissionService
 #pragma warning restore CS0618
     {
-        public Task<bool> RequestMdlPermissions() => Task.FromResult(PermissionResult.Received(true));
+        // 010's asks for the Bluetooth permissions (the answer is published by BluetoothPermission).
+        public async Task<bool> RequestMdlPermissions() => await new BluetoothPermission().RequestAsync() == PermissionStatus.Granted;
     }
 
     static class PermissionResult
