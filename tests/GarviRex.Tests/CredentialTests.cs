@@ -37,6 +37,7 @@ namespace GarviRex.Tests
             var qrCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
             device.Tap("Dismiss");
             device.Tap("Scan");
+            device.Tap("Accept");
             device.WaitFor("PAGE Scan VerifyYou Code");
             device.Settle();
             device.Send($"scan {qrCode}");
@@ -54,17 +55,13 @@ namespace GarviRex.Tests
             device.Type("Last Name", "DOE");
             device.Tap("Add Dependent");
             // one dot a card under the title menu's icon; the second is the dependent's
-            device.Send($"tap {Nth(device.WaitFor("7 [tap] (Frame)"), "[tap] (Frame)", 2)}");
+            device.Send($"tap {Nth(device.WaitFor("9 [tap] (Frame)"), "[tap] (Frame)", 2)}");
             device.WaitFor("AVA DOE");
             // the dependent's card, scanned on another phone
             device.Tap("(ExpandQRCommand)");
             var dependentCode = Regex.Match(device.WaitFor("ExpandQrPopup"), @"\[image\] (\S+)").Groups[1].Value;
-            using (var verifier = new Device(Backend.Shared))
+            using (var verifier = VerifierTests.Verifier())
             {
-                verifier.Register();
-                verifier.WaitFor("PAGE Add License");
-                verifier.Send("tap 3");
-                verifier.WaitFor("Scanning will happen automatically");
                 verifier.Send($"scan {dependentCode}");
                 var result = verifier.WaitFor("Health Card Status");
                 Assert.Contains("Verified", result);
@@ -129,6 +126,11 @@ namespace GarviRex.Tests
             device.Tap("Add My Permit");
             var permitShown = device.WaitFor(ConcealedCarryPermitSample.GetSample(license.DriversLicenseNumber).PermitNumber);
             Assert.Contains(license.LastName, permitShown);
+            // the page keeps back to itself; the up arrow leaves it
+            device.Tap("(Navigate up)");
+            device.WaitFor("PAGE (HomePage)");
+            device.Settle();
+            device.Tap("btnConcealedCarryPermitCard");
             device.Tap("Remove");
             device.WaitFor("DIALOG Remove Permit?");
             device.Tap("Remove");
