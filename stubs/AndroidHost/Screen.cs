@@ -11,9 +11,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Net;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -645,7 +647,10 @@ namespace GarviRex.AndroidHost
         static string LabelText(Label label) =>
             label.FormattedText != null
                 ? string.Concat(label.FormattedText.Spans.Select(span => span.Text))
-                : label.Text;
+                : label.TextType == TextType.Html
+                    // as Android's TextView shows HTML: line breaks kept, tags dropped
+                    ? WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(label.Text ?? "", @"<br\s*/?>", "\n"), "<[^>]*>", ""))
+                    : label.Text;
 
         /// <summary>A container's one-line heading: its texts, else what it is.</summary>
         static string Heading(Element element)
