@@ -128,8 +128,9 @@ namespace GarviRex.Tests
             Assert.Contains(license.LastName, permitShown);
             // the page keeps back to itself; the up arrow leaves it
             device.Tap("(Navigate up)");
-            device.WaitFor("PAGE (HomePage)");
-            device.Settle();
+            // Home, appearing again, loads the credentials again (the permit with them)
+            device.WaitFor("(loading:");
+            Assert.Contains("PAGE (HomePage)", device.Settle());
             device.Tap("btnConcealedCarryPermitCard");
             device.Tap("Remove");
             device.WaitFor("DIALOG Remove Permit?");
