@@ -157,14 +157,16 @@ namespace ApiServer
             Add(Keys.MedicaidCCN, ccn);
             Add(Keys.IsHeadOfHousehold, headOfHousehold.ToString(), CredentialDataElementType.Boolean);
             Add("ParentReferenceId", Given("ParentReferenceId"));
-            Add(Keys.MedicaidIdCardFront, Convert.ToBase64String(Licenses.Card(SKColors.White, "LOUISIANA MEDICAID", 44, 62, 30, null,
+            string Side(params (string Label, string Value)[] lines)
+                => Convert.ToBase64String(Licenses.Card(SKColors.White, "LOUISIANA MEDICAID", 44, 62, 30, null, lines));
+            Add(Keys.MedicaidIdCardFront, Side(
                 ("NAME", $"{Given(Keys.LastName)}, {Given(Keys.FirstName)}"),
                 ("DATE OF BIRTH", dateOfBirth.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)),
-                ("CARD CONTROL NUMBER (CCN)", ccn))));
-            Add(Keys.MedicaidIdCardBack, Convert.ToBase64String(Licenses.Card(SKColors.White, "LOUISIANA MEDICAID", 44, 62, 30, null,
+                ("CARD CONTROL NUMBER (CCN)", ccn)));
+            Add(Keys.MedicaidIdCardBack, Side(
                 ("CCN", ccn),
                 ("HOUSEHOLD", headOfHousehold ? "HEAD OF HOUSEHOLD" : "HOUSEHOLD MEMBER"),
-                ("ISSUED", DateTime.UtcNow.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))));
+                ("ISSUED", DateTime.UtcNow.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))));
             credential.DetailDisplayGroups.Add(new CredentialDetailDisplayGroupDto
             {
                 GroupTitle = Keys.MedicaidCCNGroupName,

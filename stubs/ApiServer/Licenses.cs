@@ -70,7 +70,6 @@ namespace ApiServer
                 order.AuditNumber = RandomNumberGenerator.GetInt32(0, 10000).ToString("D4");
             while (order.AuditNumber == license.AuditNumber);
             license.AuditNumber = order.AuditNumber;
-            Store.Save();
             Store.Mail(user.Email, $"A new card of your licence {license.DriversLicenseNumber} was issued, with the audit number {license.AuditNumber}.");
         }
 

@@ -187,7 +187,7 @@ namespace ApiServer
         /// Records the user's paid order of the kind, the latest one not yet recorded; null when
         /// there is none.
         /// </summary>
-        static Order RecordPaidOrder(Call call, Func<Order, bool> kind)
+        static Order RecordPaidOrder(Call call, Func<Order, bool> kind, Action<User, Order> recording = null)
         {
             var user = Store.UserOf(call.Session);
             Order order;
@@ -198,6 +198,7 @@ namespace ApiServer
                 Console.WriteLine($"Purchase reported by {call.Session.Email}: no payment on file");
                 return null;
             }
+            recording?.Invoke(user, order);
             order.PurchasedUtc = DateTime.UtcNow;
             Store.Save();
             Console.WriteLine($"Recorded the paid order {order.Token} ({order.Kind} {order.ReferenceId}) of {call.Session.Email}");
@@ -206,11 +207,9 @@ namespace ApiServer
 
         static object Purchase(Call call)
         {
-            var order = RecordPaidOrder(call, o => o.Kind != "registration");
-            if (order == null)
+            // a duplicate's new card is issued as its purchase is recorded
+            if (RecordPaidOrder(call, o => o.Kind != "registration", (user, order) => { if (order.Kind == "duplicate") Licenses.IssueCard(user, order); }) == null)
                 return Account.Fail(null, NotPaid);
-            if (order.Kind == "duplicate")
-                Licenses.IssueCard(Store.UserOf(call.Session), order);
             return new CommandResultBase();
         }
 

@@ -231,9 +231,7 @@ namespace GarviRex.Tests
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Payment Approved");
-            // the app reports the purchase without waiting for it
-            var order = Backend.Shared.Store.FindUser(email).Orders.Last();
-            Assert.True(SpinWait.SpinUntil(() => order.PurchasedUtc != null, TimeSpan.FromSeconds(60)));
+            Assert.NotNull(Backend.Shared.RecordedPurchase(email));
         }
 
         [Fact]
@@ -268,10 +266,7 @@ namespace GarviRex.Tests
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Thank you for ordering a duplicate");
-            // the app reports the purchase without waiting for it, and the server records it, then issues the card
-            var orders = Backend.Shared.Store.FindUser(email).Orders;
-            SpinWait.SpinUntil(() => orders.Any(order => order.PurchasedUtc != null) && license.AuditNumber != auditNumber, TimeSpan.FromSeconds(60));
-            Assert.Equal("duplicate", orders.Single(order => order.PurchasedUtc != null).Kind);
+            Assert.Equal("duplicate", Backend.Shared.RecordedPurchase(email).Kind);
             // a new card: the server's record of the licence (this one) has a new audit number;
             // the app opened again offers the update, and the licence is linked again with it
             Assert.NotEqual(auditNumber, license.AuditNumber);

@@ -1,8 +1,6 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using ApiServer;
 using GarviRex.Common.Rendering.PDF417;
 using GarviRex.Common.Unified.TestData;
@@ -119,10 +117,7 @@ namespace GarviRex.Tests
             Backend.Shared.MarkOrderPaid(email);
             device.Tap("/payment/");
             device.WaitFor("Payment Approved");
-            // the app reports the purchase without waiting for it
-            var orders = Backend.Shared.Store.FindUser(email).Orders;
-            SpinWait.SpinUntil(() => orders.Any(order => order.PurchasedUtc != null), TimeSpan.FromSeconds(60));
-            var recorded = orders.Single(order => order.PurchasedUtc != null);
+            var recorded = Backend.Shared.RecordedPurchase(email);
             Assert.Equal(("registration", TestVehicleRegistrationHelper.Expired.ReferenceId.ToString()), (recorded.Kind, recorded.ReferenceId));
             // pending now, and its renewal reaches no second checkout
             device.Tap("Dismiss");

@@ -51,6 +51,17 @@ namespace GarviRex.Tests.Helpers
         public void MarkOrderPaid(string email) => Store.FindUser(email).Orders.Last().IsPaid = true;
 
         /// <summary>
+        /// The account's order whose purchase the server recorded, once the app has reported it (the app
+        /// reports a paid order without waiting for the answer), or null when none is within a minute.
+        /// </summary>
+        public Order RecordedPurchase(string email)
+        {
+            var orders = Store.FindUser(email).Orders;
+            SpinWait.SpinUntil(() => orders.Any(order => order.PurchasedUtc != null), TimeSpan.FromSeconds(60));
+            return orders.SingleOrDefault(order => order.PurchasedUtc != null);
+        }
+
+        /// <summary>
         /// A licence for a test that no other test links (a licence links to one account only): a
         /// fresh one of the tests' own, added to the server's seeds, when it fits (or the test asks
         /// for no kind), else the first of 009's samples that fits.
