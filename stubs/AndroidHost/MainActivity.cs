@@ -297,13 +297,15 @@ namespace GarviRex.AndroidHost
         }
 
         /// <summary>
-        /// The camera sees the image file. What it decodes goes to the scanner the app set up, or,
-        /// when none was set up, to the scanner page on screen.
+        /// The camera sees the image file, once the Camera permission is granted. What it decodes goes
+        /// to the scanner the app set up, or, when none was set up, to the scanner page on screen.
         /// </summary>
         async Task<string> Scan(string path)
         {
             if (!File.Exists(path))
                 return $"no file {path}";
+            if (await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.Camera>() != Xamarin.Essentials.PermissionStatus.Granted)
+                return "the camera reads nothing: the Camera permission is not granted";
             var service = Forms.Configuration.App.Resolve<IBarcodeScanningService>() as BarcodeScanningService;
             Func<BarcodeScanResult, Task> consumer;
             ScannerSymbology[] symbologies;

@@ -186,7 +186,7 @@ namespace ApiServer
             {
                 if (!Same(Given("GuardianDriversLicenseNumber"), license.DriversLicenseNumber) || !Same(Given("GuardianFirstName"), license.FirstName) || !Same(Given("GuardianLastName"), license.LastName))
                     return Credentials.Encrypted(call, Result(dto, SearchHealthCardResponseType.GuardianNotFound, HealthCardErrorMessages.GuardianNotFound));
-                if (Given("FirstName") == "" || Given("LastName") == "" || !KeptCredentials.TryParseDate(Given("DateOfBirth"), out dateOfBirth))
+                if (records.Length == 0 || Given("FirstName") == "" || Given("LastName") == "" || !KeptCredentials.TryParseDate(Given("DateOfBirth"), out dateOfBirth))
                     return Credentials.Encrypted(call, Result(dto, SearchHealthCardResponseType.NotFound, HealthCardErrorMessages.DependentNotFound));
                 (firstName, middleName, lastName) = (Given("FirstName"), null, Given("LastName"));
             }

@@ -44,6 +44,8 @@ namespace GarviRex.Tests
                 denying.Tap("Next");
                 denying.Tap("Accept");
                 denying.WaitFor("you'll need to enable this permission through your device settings");
+                denying.Send($"scan {face}");
+                denying.WaitForOutput("the camera reads nothing: the Camera permission is not granted");
                 data = denying.DataFolder;
             }
             using var phone = new Device(Backend.Shared, data, "--face", face);
