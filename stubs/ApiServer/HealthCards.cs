@@ -177,8 +177,7 @@ namespace ApiServer
             {
                 if (!Same(Given("AuditNumber"), license.AuditNumber) || !Same(Given("FirstName"), license.FirstName) || !Same(Given("LastName"), license.LastName))
                     return Credentials.Encrypted(call, Result(dto, SearchHealthCardResponseType.NotFound, HealthCardErrorMessages.NotFound));
-                records = Records(license.DriversLicenseNumber);
-                if (records == null)
+                if (records.Length == 0)
                     return Credentials.Encrypted(call, Result(dto, SearchHealthCardResponseType.NotFound, HealthCardErrorMessages.NotFound));
                 (firstName, middleName, lastName, dateOfBirth) = (license.FirstName, license.MiddleName, license.LastName, license.DateOfBirth);
             }
