@@ -154,14 +154,13 @@ namespace GarviRex.Tests
             device.Tap("Submit");
             device.WaitFor("You must include an image of the vehicle registration");
             device.Tap("Dismiss");
-            // The photo's Camera Access grants the camera that the scan page then uses.
-            device.Tap("Take Photo");
-            device.Tap("Accept");
-            device.WaitFor("Retake Photo");
             device.Tap("Scan Registration");
+            device.Tap("Accept");
             device.Settle();
             device.Send("scan " + barcode);
             device.WaitFor("ABC00000000000001");
+            device.Tap("Take Photo");
+            device.WaitFor("Retake Photo");
             device.Tap("Submit");
             device.WaitFor("Your information has been submitted");
         }

@@ -46,10 +46,11 @@ namespace GarviRex.Forms.Features.Scanner
 		public override async System.Threading.Tasks.Task OnTabAppearing()
 		{
 			await base.OnTabAppearing();
-			if (hasAppeared)
+			if (!hasAppeared)
 			{
 				ViewModel.InitializeScanner = Initialize;
 				await ViewModel.OnAppearing();
+				hasAppeared = true;
 			}
 		}
 
