@@ -68,9 +68,9 @@ namespace Common.Cbor.Helpers
                         throw new Exception($"Null OrderValue {discriminatingConfig}");
                     if (entityCborConfiguration.CompositionType == CborCompositionType.Map && discriminatingConfig.KeyValue == null)
                         throw new Exception($"Null key {discriminatingConfig}");
-                    // This uses KeyValue even for array compositions, where the key can be null;
-                    // Dictionary throws ArgumentNullException on a null key.
-                    entityCborConfiguration.MapDictionary[discriminatingConfig.KeyValue] = discriminatingConfig;
+                    // Array compositions may leave the key null; only a non-null key is indexed.
+                    if (discriminatingConfig.KeyValue != null)
+                        entityCborConfiguration.MapDictionary[discriminatingConfig.KeyValue] = discriminatingConfig;
                 }
                 else
                 {
