@@ -5,6 +5,7 @@ using Dahomey.Cbor.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Common.Cbor.Serialization
@@ -159,7 +160,7 @@ namespace Common.Cbor.Serialization
                     // whole seconds, so milliseconds are dropped: 12:00:00.750+02:00 becomes
                     // "…T10:00:00Z".
                     writer.WriteSemanticTag(0);
-                    var formatD = dt.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
+                    var formatD = dt.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
                     writer.WriteString(formatD);
                     break;
                 case Iso18013DateOnly dt:
