@@ -35,6 +35,7 @@ namespace Common.Crypto
 							using (var sha256 = SHA256.Create())
 							{
 								var messageHashBase64 = sha256.ComputeHash(content);
+								content.Position = 0;
 								// The digest is written with a length prefix so its bytes cannot
 								// run together with the header fields before it.
 								writer.Write(messageHashBase64.Length);
