@@ -71,10 +71,11 @@ namespace Common.Crypto
 				if (certCollection.Count == 0)
 					throw new Exception("No cert found");
 
-				// A certificate whose private key is not an RSACryptoServiceProvider gives null
-				// here, and the call then throws a NullReferenceException.
+				// The RSA private key is read through GetRSAPrivateKey, which serves both legacy CSP
+				// and CNG providers.
 				using (var certificate = certCollection[0])
-					return (certificate.PrivateKey as RSACryptoServiceProvider).SignHash(hashToSign, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+				using (var rsa = certificate.GetRSAPrivateKey())
+					return rsa.SignHash(hashToSign, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
 			}
 		}
 
@@ -102,9 +103,7 @@ namespace Common.Crypto
 
 				using (var certificate = certCollection[0])
 				{
-#pragma warning disable CA1416 // This call site is reachable on all platforms. 'X509Certificate2.PrivateKey' is unsupported on: 'ios', 'maccatalyst', 'tvos'
-					var rsa = certificate.PrivateKey as RSACryptoServiceProvider;
-#pragma warning restore CA1416 // This call site is reachable on all platforms. 'X509Certificate2.PrivateKey' is unsupported on: 'ios', 'maccatalyst', 'tvos'
+					using var rsa = certificate.GetRSAPrivateKey();
 					return EncryptWithRsa(data, rsa);
 				}
 			}
@@ -152,9 +151,7 @@ namespace Common.Crypto
 
 				using (var certificate = certCollection[0])
 				{
-#pragma warning disable CA1416 // This call site is reachable on all platforms. 'X509Certificate2.PrivateKey' is unsupported on: 'ios', 'maccatalyst', 'tvos'
-					var rsa = certificate.PrivateKey as RSACryptoServiceProvider;
-#pragma warning restore CA1416 // This call site is reachable on all platforms. 'X509Certificate2.PrivateKey' is unsupported on: 'ios', 'maccatalyst', 'tvos'
+					using var rsa = certificate.GetRSAPrivateKey();
 					return DecryptWithRsa(data, rsa);
 				}
 			}
@@ -297,6 +294,9 @@ namespace Common.Crypto
 			// AES CYPHERTEXT                Array                            AesBlockSize - (IntegerByteSize % AesBlockSize) 		The User's data encrypted with AES in CBC mode.
 			//
 			// HMAC                          Array                            HmacLength = 256 / 8                                 The HMAC of the User's data.
+
+			if (rsa.KeySize != RsaKeySize)
+				throw new Exception("Invalid RSA key size");
 
 			var dataLengthInBytes = IntegerByteSize + data.Length;
 			// This always adds 1 to 16 bytes, matching PKCS7, which adds a full block when the
