@@ -85,6 +85,14 @@ namespace Common.Iso18013.Certificates
                 {
                     // Get private key
                     privateKey = keyEntry.Key;
+
+                    // The key alias may also carry its certificate
+                    var keyCertEntry = keyStore.GetCertificate(alias);
+
+                    if (keyCertEntry != null)
+                    {
+                        bcCertificate = keyCertEntry.Certificate;
+                    }
                 }
                 else
                 {
