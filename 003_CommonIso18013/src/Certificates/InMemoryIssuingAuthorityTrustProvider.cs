@@ -133,7 +133,7 @@ public sealed class InMemoryIssuingAuthorityTrustProvider : IIssuingAuthorityTru
         // Check issuer is in the list of trusted
         var issuerDn = bcCert.IssuerDN;
         var extendedKeyUsages = bcCert.GetExtendedKeyUsage();
-        if (!extendedKeyUsages.Contains(allowedUsage))
+        if (extendedKeyUsages == null || !extendedKeyUsages.Contains(allowedUsage))
         {
             Trace.WriteLine("CA is not in the trust list " + authorityKeyIdentifier);
             result.TrustError = TrustError.Invalid;
