@@ -214,10 +214,12 @@ namespace Common . Iso18013 . OfflineRetrieval . Mso
 			for ( var i = 0 ; i < signedItems . Count ; i ++ )
 			{
 				var item = signedItems [ i ] ;
+				// SignedItemBytes holds the inner bytes, as a received document does; the digest
+				// covers them wrapped in tag 24.
+				var innerBytes = cborSerializer . Serialize ( item ) ;
 				var itemBytes = cborSerializer . Serialize (
-						new DoubleEncodedCborBytes ( cborSerializer
-							. Serialize ( item ) ) ) ;
-				issuerSigned . SignedItemBytes . Add ( itemBytes ) ;
+						new DoubleEncodedCborBytes ( innerBytes ) ) ;
+				issuerSigned . SignedItemBytes . Add ( innerBytes ) ;
 				using ( var hasher = SHA256 . Create () )
 				{
 					var digest = hasher . ComputeHash ( itemBytes ) ;
