@@ -61,6 +61,21 @@ namespace GarviRex.Tests
         }
 
         [Fact]
+        public void SessionKeyAgreementKeepsALeadingZeroByte()
+        {
+            // about one shared secret in 256 begins with a zero byte; the peer counts it
+            var holder = CertGeneration.GenerateRandom(KnownCurves.P256);
+            for (var tries = 0; tries < 10000; tries++)
+            {
+                var secret = holder.CalculateAgreementWith(CertGeneration.GenerateRandom(KnownCurves.P256));
+                Assert.Equal(32, secret.Length);
+                if (secret[0] == 0)
+                    return;
+            }
+            Assert.Fail("no shared secret began with a zero byte");
+        }
+
+        [Fact]
         public void HandoverSelectMessageIsByteExactAndParsesBack()
         {
             Assert.Equal(

@@ -11,6 +11,7 @@ using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Math.EC;
 using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Security;
+using Org.BouncyCastle.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -288,9 +289,8 @@ namespace Common.Iso18013.Crypto
                     var ecdh = new ECDHBasicAgreement();
                     ecdh.Init(privateKey);
                     var z = ecdh.CalculateAgreement(otherPartyPublicKey.BcPublic);
-                    // ToByteArrayUnsigned drops leading zero bytes, so the shared secret can be
-                    // shorter than the field size.
-                    return z.ToByteArrayUnsigned();
+                    // The shared secret is left-padded with zero bytes to the full field size.
+                    return BigIntegers.AsUnsignedByteArray(ecdh.GetFieldSize(), z);
                 case X25519PrivateKeyParameters _:
                     var x25519 = new X25519Agreement();
                     x25519.Init(privateKey);
