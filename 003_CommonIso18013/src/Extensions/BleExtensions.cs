@@ -13,7 +13,7 @@ namespace Common.Iso18013.Extensions
         {
             Trace.WriteLine($"IsoChunkedWriteAsync {characteristic} MTU={bleClient.Mtu}");
 
-            var mtu = Math.Max(bleClient.Mtu, 515) - 3; // The Mtu that is specified for Iso Protocol
+            var mtu = Math.Min(bleClient.Mtu, 515) - 3; // The Mtu that is specified for Iso Protocol
             var dataSize = mtu - 1; // 1 byte for control flag
             var totalChunks = (int)System.Math.Ceiling((double)data.Length / (double)dataSize);
 
@@ -45,7 +45,7 @@ namespace Common.Iso18013.Extensions
         {
             Trace.WriteLine($"IsoChunkedWriteAsync {characteristic} MTU={bleServer.Mtu}");
 
-            var mtu = Math.Max(bleServer.Mtu, 515) - 3; // The Mtu that is specified for Iso Protocol
+            var mtu = Math.Min(bleServer.Mtu, 515) - 3; // The Mtu that is specified for Iso Protocol
             var dataSize = mtu - 1; // 1 byte for control flag
             var totalChunks = (int)System.Math.Ceiling((double)data.Length / (double)dataSize);
 
