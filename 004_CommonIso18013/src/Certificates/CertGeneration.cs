@@ -185,8 +185,8 @@ namespace Common.Iso18013.Certificates
             x509Gen.SetNotBefore(request.NotBeforeUtc);
             x509Gen.SetNotAfter(request.NotAfterUtc);
             x509Gen.SetPublicKey(iacaKey.BcPublic);
-            // The issuer name comes from the witness certificate's issuer, not its subject.
-            x509Gen.SetIssuerDN(iacaCert.IssuerDN);
+            // The issuer name comes from the witness certificate's subject, matching the signer.
+            x509Gen.SetIssuerDN(iacaCert.SubjectDN);
             x509Gen.SetSubjectDN(new X509Name(false, request.SubjectName));
             // Basic constraints mark this certificate as not a CA, and no key usage extension is
             // added.
