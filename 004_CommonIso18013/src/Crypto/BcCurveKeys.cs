@@ -310,9 +310,9 @@ namespace Common.Iso18013.Crypto
                 var agreement = new ECDHBasicAgreement();
                 agreement.Init(privateKey);
                 var agreedBytes = agreement.CalculateAgreement(otherPartyPublicKey.BcPublic);
-                // The unsigned form drops leading zero bytes, so the secret can come out shorter
-                // than the field size, e.g. under 32 bytes for P-256 about 1 time in 256.
-                return agreedBytes.ToByteArrayUnsigned();
+                // The unsigned form drops leading zero bytes, so it is left-padded to the field
+                // size, e.g. always 32 bytes for P-256.
+                return Org.BouncyCastle.Utilities.BigIntegers.AsUnsignedByteArray(agreement.GetFieldSize(), agreedBytes);
             }
 
             if (privateKey is X25519PrivateKeyParameters x25519Private)
