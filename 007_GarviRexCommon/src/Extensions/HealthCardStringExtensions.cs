@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace GarviRex.Common.Extensions
 {
@@ -32,10 +33,10 @@ namespace GarviRex.Common.Extensions
 
         public static DateTimeOffset ToCentralDateTimeOffset(this string target)
         {
-            DateTime.TryParse(target, out DateTime result);
+            DateTime.TryParse(target, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out DateTime result);
             // The parsed value is read as UTC and shifted to Central time. An unparseable string
             // leaves result at DateTime.MinValue and comes back as DateTimeOffset.MinValue.
-            return result == DateTimeOffset.MinValue ? DateTimeOffset.MinValue : new DateTimeOffset(TimeZoneInfo.ConvertTimeFromUtc(result, TimeZoneInfo.FindSystemTimeZoneById("Central Standard Time")));
+            return result == DateTimeOffset.MinValue ? DateTimeOffset.MinValue : TimeZoneInfo.ConvertTime(new DateTimeOffset(result, TimeSpan.Zero), TimeZoneInfo.FindSystemTimeZoneById("Central Standard Time"));
         }
 
     }
