@@ -93,12 +93,12 @@ namespace GarviRex.Common.Extensions
                 VaccinationStatus = VaccinationStatus.NotVaccinated
             };
             // Doses are counted per vaccine name, not summed across types: two doses of A and one
-            // of B give counts 2 and 1. Every Date must parse, or DateTime.Parse throws.
+            // of B give counts 2 and 1. Doses without a Date are left out of the last occurrence.
             var vaccinationOccurrences = dto.Vaccines.GroupBy(x => x.Name).Select(x => new VaccinationSummaryDto
             {
                 VaccineCode = x.Key,
                 DoseCount = x.Count(),
-                LastOccurrence = x.Select(z => DateTime.Parse(z.Date)).OrderByDescending(z => z).First()
+                LastOccurrence = x.Where(z => z.Date != null).Select(z => DateTime.Parse(z.Date)).OrderByDescending(z => z).FirstOrDefault()
             }).ToList();
 
             return GetVaccinationStatusFromOccurrences(vaccinationOccurrences);
