@@ -33,12 +33,12 @@ namespace GarviRex.Common.Extensions
             }
 
             var immunizations =
-            payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource.resourceType == "Immunization")
+            payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource?.resourceType == "Immunization")
             .Select(x => (Features.HealthCards.Fhir.Immunizations.ImmunizationResource) x.resource).ToList();
 
             var tests =
             payload.vc.credentialSubject.fhirBundle.entry
-            .Where(x => x.resource.resourceType == "Observation").Select(x => new TestResultDto
+            .Where(x => x.resource?.resourceType == "Observation").Select(x => new TestResultDto
             {
                 Location = ((ObservationResource) x.resource).performer.FirstOrDefault()?.display,
                 EffectiveDate = ((ObservationResource) x.resource)?.effectiveDateTime.ToInternationalDateTime(),

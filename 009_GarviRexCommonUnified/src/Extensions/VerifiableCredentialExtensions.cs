@@ -29,8 +29,8 @@ namespace GarviRex.Common.Unified.Extensions
             }
 
             // Every entry typed Immunization must be an ImmunizationResource, or Cast throws.
-            var immunizations = payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource.resourceType == "Immunization").Select(x => x.resource).Cast<ImmunizationResource>().ToList();
-            var lastTests = payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource.resourceType == "Observation").Select(x => new TestResultDto
+            var immunizations = payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource?.resourceType == "Immunization").Select(x => x.resource).Cast<ImmunizationResource>().ToList();
+            var lastTests = payload.vc.credentialSubject.fhirBundle.entry.Where(x => x.resource?.resourceType == "Observation").Select(x => new TestResultDto
             {
                 Location = (x.resource as ObservationResource)?.performer?.FirstOrDefault()?.display,
                 EffectiveDate = (x.resource as ObservationResource)?.effectiveDateTime.ToInternationalDateTime(),

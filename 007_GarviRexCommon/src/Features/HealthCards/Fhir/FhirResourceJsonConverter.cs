@@ -45,6 +45,10 @@ namespace GarviRex.Common.Features.HealthCards.Fhir
                     resource = new ImmunizationResource();
                     break;
             }
+            if (resource == null)
+            {
+                return null;
+            }
             // Populate fills the chosen instance from a fresh reader over the loaded object.
             serializer.Populate(jsonObject.CreateReader(), resource);
             return resource;

@@ -50,6 +50,10 @@ namespace GarviRex.Common.Unified.Features.HealthCards.Fhir
                     target = new ImmunizationResource();
                     break;
             }
+            if (target == null)
+            {
+                return null!;
+            }
             // Reads again from the loaded object to fill the chosen instance.
             serializer.Populate(jsonObject.CreateReader(), target);
             return target!;
