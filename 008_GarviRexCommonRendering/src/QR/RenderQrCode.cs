@@ -183,8 +183,14 @@ namespace GarviRex.Common.Rendering.QR
 		/// </summary>
 		private void InitBackgroundImage(float backgroundImageSize)
 		{
-			if (init || profileImage == null)
+			if (init)
 				return;
+			if (profileImage == null)
+			{
+				image?.Dispose();
+				image = null;
+				return;
+			}
 			init = true;
 
 			var backgroundImageInfo = new SKImageInfo((int)backgroundImageSize, (int)backgroundImageSize);
@@ -334,6 +340,7 @@ namespace GarviRex.Common.Rendering.QR
 		public void Dispose()
 		{
 			this.image?.Dispose();
+			this.image = null;
 			ProfileImage = null;
 			init = false;
 		}
