@@ -37,8 +37,8 @@ namespace GarviRex.Common.Unified.Extensions
 
         public static string ToHealthCardDateTimeFormat(this DateTimeOffset dateTimeOffset)
         {
-            // "hh" is a 12-hour clock with no AM/PM marker, so 14:05 and 02:05 come out the same.
-            return dateTimeOffset.ToString("yyyy-MM-dd'T'hh:mm:ss%K");
+            // "HH" is a 24-hour clock, so 14:05 and 02:05 come out distinct.
+            return dateTimeOffset.ToString("yyyy-MM-dd'T'HH:mm:ss%K");
         }
 
         public static DateTimeOffset ToCentralDateTimeOffset(this string target)
@@ -48,7 +48,7 @@ namespace GarviRex.Common.Unified.Extensions
             DateTime.TryParse(target, out DateTime value);
             if (value != DateTimeOffset.MinValue)
             {
-                return new DateTimeOffset(TimeZoneInfo.ConvertTimeFromUtc(value, TimeZoneInfo.FindSystemTimeZoneById("Central Standard Time")));
+                return TimeZoneInfo.ConvertTime(new DateTimeOffset(DateTime.SpecifyKind(value, DateTimeKind.Utc)), TimeZoneInfo.FindSystemTimeZoneById("Central Standard Time"));
             }
 
             return DateTimeOffset.MinValue;
