@@ -17,7 +17,7 @@ namespace GarviRex.Common.Unified.Features.Shared
         /// </summary>
         public static TimeSpan FindBanLevel(DateTime[] bannableActions, Dictionary<int, TimeSpan> lockoutPeriodsAndNumberOfFailures)
         {
-            return FindBanLevel(bannableActions.Select(x => new DateTimeOffset(x, TimeSpan.Zero)).ToArray(), lockoutPeriodsAndNumberOfFailures);
+            return FindBanLevel(bannableActions.Select(x => new DateTimeOffset(DateTime.SpecifyKind(x, DateTimeKind.Utc), TimeSpan.Zero)).ToArray(), lockoutPeriodsAndNumberOfFailures);
         }
 
         /// <summary>
