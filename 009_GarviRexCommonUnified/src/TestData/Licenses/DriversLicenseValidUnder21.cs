@@ -4,13 +4,13 @@ using System;
 namespace GarviRex.Common.Unified.TestData.Licenses
 {
     /// <summary>
-    /// A fixed birth date is used, so the holder's age increases as the clock advances.
+    /// The birth date is set relative to today, so the holder always stays under 21.
     /// </summary>
     public class DriversLicenseValidUnder21 : TestLicenseBase
     {
         public DriversLicenseValidUnder21() : base()
         {
-            DateOfBirth = new DateTime(2004, 10, 12);
+            DateOfBirth = DateTime.Today.AddYears(-20);
         }
 
         public override string EmailAddress => "dl.valid.under21@wallet-test.example";
