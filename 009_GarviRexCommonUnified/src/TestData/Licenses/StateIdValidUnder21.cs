@@ -4,15 +4,15 @@ using System;
 namespace GarviRex.Common.Unified.TestData.Licenses
 {
     /// <summary>
-    /// This is a state ID with a fixed birth date, so the holder's age increases as the clock
-    /// advances.
+    /// This is a state ID with a birth date set relative to today, so the holder stays under 21
+    /// as the clock advances.
     /// </summary>
     public class StateIdValidUnder21 : TestLicenseBase
     {
         public StateIdValidUnder21() : base()
         {
             LicenseClass = "I";
-            DateOfBirth = new DateTime(2004, 10, 12);
+            DateOfBirth = DateTime.Today.AddYears(-21).AddDays(1);
         }
 
         public override string EmailAddress => "id.valid.under21@wallet-test.example";
