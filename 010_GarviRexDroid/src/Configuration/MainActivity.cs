@@ -61,7 +61,7 @@ namespace GarviRex.Droid.Configuration
     [IntentFilter(new [] { Android.Content.Intent.ActionView },
     DataScheme = "https",
     DataHost = "dev-app.mobile-credential.example",
-    DataPathPrefix = "/*",
+    DataPathPrefix = "/",
     Categories = new[] {
     Android.Content.Intent.CategoryDefault,
     Android.Content.Intent.CategoryBrowsable })]
