@@ -21,16 +21,16 @@ namespace GarviRex.Droid.Features.Bluetooth
         {
             Log.Debug("AndroidBleAdvertiseCallback - OnStartSuccess");
             base.OnStartSuccess(settingsInEffect);
-            // SetResult throws if the task is already complete, for example after it was cancelled
+            // TrySetResult leaves the task as it is if it is already complete, for example after it was cancelled
             // by a close.
-            this.taskCompletionSource.SetResult(true);
+            this.taskCompletionSource.TrySetResult(true);
         }
 
         public override void OnStartFailure(AdvertiseFailure errorCode)
         {
             Log.Debug("AndroidBleAdvertiseCallback - OnStartFailure");
             base.OnStartFailure(errorCode);
-            this.taskCompletionSource.SetException(new Exception("Failed to start advertising: " + errorCode.ToString("G")));
+            this.taskCompletionSource.TrySetException(new Exception("Failed to start advertising: " + errorCode.ToString("G")));
         }
     }
 }
