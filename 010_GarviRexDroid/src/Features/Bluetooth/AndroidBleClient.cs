@@ -27,6 +27,8 @@ namespace GarviRex.Droid.Features.Bluetooth
         private GattClientConfiguration? clientConfiguration;
         private  BluetoothLeScanner? scanner;
         private AndroidBleScannerCallback? scannerCallback;
+        private IList<ScanFilter>? lastScanFilters;
+        private ScanSettings? lastScanSettings;
         private BluetoothGatt? nativeGattServer;
         private AndroidBleGattCallback? gattServerCallback;
         private int? currentMtu;
@@ -102,6 +104,8 @@ namespace GarviRex.Droid.Features.Bluetooth
                         // Both flags are set before StartScan, so the first scan result can
                         // already lead to a connection.
                         canTryConnect = true;
+                        lastScanFilters = scanFilters;
+                        lastScanSettings = settings;
                         scanner.StartScan(scanFilters, settings, scannerCallback);
                         // The result is set only after StartScan returns, so an exception from the
                         // scanner reaches the caller through the awaited task.
@@ -490,10 +494,9 @@ namespace GarviRex.Droid.Features.Bluetooth
             {
                 // It isn't explicitly safe to do this from any thread, we have to trust Android did something fucky
                 canTryConnect = true;
-                // This restart uses no filters or settings, so it does not reuse the service UUID
-                // filter and low latency mode set up in ConnectToServiceAsync; results are still
-                // passed to FoundDevice.
-                scanner.StartScan(scannerCallback);
+                // This restart reuses the service UUID filter and low latency mode set up in
+                // ConnectToServiceAsync; results are still passed to FoundDevice.
+                scanner.StartScan(lastScanFilters, lastScanSettings, scannerCallback);
             }
         }
 
