@@ -417,12 +417,13 @@ namespace GarviRex.Droid.Features.Bluetooth
             }
 
             // MTU updates for any device other than the tracked one are ignored.
-            if (targetDevice.Address != this.device.BluetoothDevice.Address)
+            var trackedDevice = this.device;
+            if (trackedDevice == null || targetDevice.Address != trackedDevice.BluetoothDevice?.Address)
             {
                 return;
             }
 
-            this.device.Mtu = mtu;
+            trackedDevice.Mtu = mtu;
         }
 
         internal class ConnectedBluetoothDevice
