@@ -66,9 +66,10 @@ public class ObsoleteMdlPermissionService : IObsoleteMdlPermissionService
     {
         var activity = Platform.CurrentActivity;
         var result = new TaskCompletionSource<bool>();
-        // The result is set synchronously below, so registering it here has no lasting effect
-        // beyond replacing any pending request.
-        MainActivity.OutstandingPermissionChecks[PermissionRequestCode] = result;
+        // The result is set synchronously below, so it is registered only when no request is
+        // already held under this code.
+        if (!MainActivity.OutstandingPermissionChecks.ContainsKey(PermissionRequestCode))
+            MainActivity.OutstandingPermissionChecks[PermissionRequestCode] = result;
                             
         if (IsNewerSdkBuild())
         {
@@ -85,12 +86,12 @@ public class ObsoleteMdlPermissionService : IObsoleteMdlPermissionService
     private bool IsNewerSdkBuild() => (int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.S;
 
     /// <summary>
-    /// Returns true if any one of the four permissions is granted, not all of them.
+    /// Returns true only if all four permissions are granted.
     /// </summary>
     private bool HasRequiredPermissions(Activity activity) => 
-        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothConnect) == Permission.Granted ||
-        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothAdvertise) == Permission.Granted ||
-        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothScan) == Permission.Granted ||
+        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothConnect) == Permission.Granted &&
+        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothAdvertise) == Permission.Granted &&
+        ContextCompat.CheckSelfPermission(activity, Manifest.Permission.BluetoothScan) == Permission.Granted &&
         ContextCompat.CheckSelfPermission(activity, Manifest.Permission.AccessFineLocation) == Permission.Granted;
     
     private bool HasSimpleBluetoothPermission(Activity activity) =>
