@@ -82,6 +82,7 @@ namespace GarviRex.Droid.Features.FaceTec.Services
 
         public void ProcessSessionWhileFaceTecSDKWaits(FaceTecSessionResult result, IFaceTecFaceScanResultCallback callback)
         {
+            var answered = false;
             try
             {
                 var res = new FaceTecScanResult()
@@ -97,6 +98,7 @@ namespace GarviRex.Droid.Features.FaceTec.Services
                 // once.
                 tcs.SetResult(res);
 
+                answered = true;
                 if (res.Status == FaceTecScanSessionStatus.Success)
                 {
                     callback.Succeed();
@@ -108,9 +110,12 @@ namespace GarviRex.Droid.Features.FaceTec.Services
 
             }catch(Exception ex)
             {
-                // If mapping fails, the caller's task faults. The SDK callback is then neither
-                // succeeded nor cancelled.
-                tcs.SetException(ex);
+                // If mapping fails, the caller's task faults and the SDK callback is cancelled.
+                tcs.TrySetException(ex);
+                if (!answered)
+                {
+                    callback.Cancel();
+                }
 
             }
         }
