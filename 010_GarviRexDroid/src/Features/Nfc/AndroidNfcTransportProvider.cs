@@ -361,10 +361,19 @@ namespace GarviRex.Droid.Features.Nfc
 
                 Log.Debug("ReaderCallback - Retrieved ndef record");
                 // Connect is called and the NDEF message read, but the connection is never closed.
-                ndef.Connect();
-                Log.Debug("ReaderCallback - Connected");
+                byte[] data;
+                try
+                {
+                    ndef.Connect();
+                    Log.Debug("ReaderCallback - Connected");
 
-                var data = ndef.NdefMessage?.ToByteArray() ?? System.Array.Empty<byte>();
+                    data = ndef.NdefMessage?.ToByteArray() ?? System.Array.Empty<byte>();
+                }
+                catch (Java.IO.IOException ex)
+                {
+                    Log.Debug("ReaderCallback - Failed to read ndef record " + ex);
+                    return;
+                }
                 this.transport.OnTagFound(data);
             }
         }
