@@ -19,13 +19,10 @@ namespace GarviRex.Droid.PlatformServices
 
         public DeviceOrientations GetOrientation()
         {
-            // Rotation is relative to the display's natural orientation, so a tablet whose natural
-            // orientation is landscape reports Rotation0 while held sideways.
-            SurfaceOrientation surfaceOrientation = Application.Context.GetSystemService("window").JavaCast<IWindowManager>().DefaultDisplay.Rotation;
-
-            // Rotation0 and Rotation180 map to Portrait; Rotation90 and Rotation270 map to
-            // Landscape.
-            return surfaceOrientation == SurfaceOrientation.Rotation0 || surfaceOrientation == SurfaceOrientation.Rotation180 ? DeviceOrientations.Portrait : DeviceOrientations.Landscape;
+            // The configuration orientation already accounts for the display's natural orientation,
+            // so it is used to tell Landscape from Portrait.
+            Android.Content.Res.Orientation configOrientation = Application.Context.Resources.Configuration.Orientation;
+            return configOrientation == Android.Content.Res.Orientation.Landscape ? DeviceOrientations.Landscape : DeviceOrientations.Portrait;
         }
     }
 }
