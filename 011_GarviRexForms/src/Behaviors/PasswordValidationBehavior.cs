@@ -54,16 +54,16 @@ namespace GarviRex.Forms.Behaviors
         private static void OnEntryTextChanged(object sender, TextChangedEventArgs args)
         {
             // Trimming means leading and trailing spaces do not count toward the length.
-            bool isMatch = Regex.IsMatch(args.NewTextValue.Trim(), passwordRegex, RegexOptions.None, System.TimeSpan.FromMilliseconds(250));
+            bool isMatch = Regex.IsMatch((args.NewTextValue ?? string.Empty).Trim(), passwordRegex, RegexOptions.None, System.TimeSpan.FromMilliseconds(250));
 
             ((Entry)sender).TextColor = isMatch ? Colors.Charcoal : Colors.Red;
         }
 
         public static bool ValidateBehavior(string password)
         {
-            // With IgnoreCase, one letter of either case satisfies both the lowercase and the
-            // uppercase lookahead, unlike the live colouring.
-            bool isMatch = Regex.IsMatch(password.Trim(), passwordRegex, RegexOptions.IgnoreCase, System.TimeSpan.FromMilliseconds(250));
+            // Matched case-sensitively, like the live colouring, so both the lowercase and the
+            // uppercase lookahead must be satisfied.
+            bool isMatch = Regex.IsMatch(password.Trim(), passwordRegex, RegexOptions.None, System.TimeSpan.FromMilliseconds(250));
 
             if (isMatch)
                 return true;
