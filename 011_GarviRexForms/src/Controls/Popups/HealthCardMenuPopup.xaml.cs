@@ -38,7 +38,7 @@ namespace GarviRex.Forms.Controls.Popups
             // not stop this push.
             if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
-                if (PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1] is Popup activePopup)
+                if (PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1] is BasePopupPage activePopup)
                 {
                     // Pop-ups count as duplicates when their AutomationId values match, so
                     // different pop-ups that share an id also suppress each other.
@@ -121,6 +121,7 @@ namespace GarviRex.Forms.Controls.Popups
             {
                 if (!btnIsPressed)
                 {
+                    btnIsPressed = true;
                     // The pop-up closes before the action runs, so the action starts after it has
                     // left the stack.
                     if (autoDismiss)
@@ -128,7 +129,6 @@ namespace GarviRex.Forms.Controls.Popups
                         await Dismiss();
                     }
 
-                    btnIsPressed = true;
 
                     await action();
 

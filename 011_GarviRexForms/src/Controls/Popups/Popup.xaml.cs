@@ -224,13 +224,13 @@ namespace GarviRex.Forms.Controls.Popups
             {
                 if (!btnIsPressed)
                 {
-                    // The popup is popped before the action runs. The flag is raised only around
-                    // the action, not while the dismiss is awaited.
+                    // The popup is popped before the action runs. The flag is raised while the
+                    // dismiss is awaited too.
+                    btnIsPressed = true;
                     if (autoDismiss)
                     {
                         await Dismiss();
                     }
-                    btnIsPressed = true;
                     action();
                     btnIsPressed = false;
                 }
@@ -244,11 +244,11 @@ namespace GarviRex.Forms.Controls.Popups
             {
                 if (!btnIsPressed)
                 {
+                    btnIsPressed = true;
                     if (autoDismiss)
                     {
                         await Dismiss();
                     }
-                    btnIsPressed = true;
                     await action();
                     btnIsPressed = false;
                 }

@@ -35,7 +35,7 @@ namespace GarviRex.Forms.Controls.Popups.MedicaidCards
             // Only the top of the popup stack is checked: if another popup with the same
             // AutomationId sits lower in the stack, this one is still pushed.
             if(PopupNavigation.Instance.PopupStack.Count > 0){
-                if(PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count-1] is Popup oldPopupPage){
+                if(PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count-1] is BasePopupPage oldPopupPage){
                     // AutomationId identifies the popup kind, so showing it again while the same
                     // kind is on top does nothing.
                     if(oldPopupPage.AutomationId == AutomationId){
@@ -112,12 +112,12 @@ namespace GarviRex.Forms.Controls.Popups.MedicaidCards
             {
                 if (!btnIsPressed)
                 {
+                    // The flag is set before the auto-dismiss, so a second tap during the
+                    // dismiss animation is ignored.
+                    btnIsPressed = true;
                     if (autoDismiss)
                         await Dismiss();
 
-                    // The flag is set only after the auto-dismiss, so a second tap during the
-                    // dismiss animation can still start the action twice.
-                    btnIsPressed = true;
                     // With autoDismiss the action runs after the popup has been popped, so it must
                     // not expect the popup to be visible.
                     await action();

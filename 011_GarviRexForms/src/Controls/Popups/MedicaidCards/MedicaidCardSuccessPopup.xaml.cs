@@ -30,7 +30,7 @@ namespace GarviRex.Forms.Controls.Popups.MedicaidCards
             // Nothing is pushed when the top popup has the same AutomationId, so repeated Show
             // calls don't stack duplicates.
             if(PopupNavigation.Instance.PopupStack.Count > 0 &&
-                PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1] is Popup currentPopup &&
+                PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1] is BasePopupPage currentPopup &&
                 currentPopup.AutomationId == this.AutomationId)
             {
                 return;

@@ -28,10 +28,10 @@ namespace GarviRex.Forms.Controls.Popups.VehicleRegistrations
         public async Task Show(bool animated = true)
         {
             // Skips the push when the top popup already has this AutomationId, so a repeated Show
-            // does not stack a second copy. Only a top popup of type Popup is checked.
+            // does not stack a second copy.
             if (PopupNavigation.Instance.PopupStack.Count > 0)
             {
-                var existingPopup = PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1] as Popup;
+                var existingPopup = PopupNavigation.Instance.PopupStack[PopupNavigation.Instance.PopupStack.Count - 1];
                 if (existingPopup != null && existingPopup.AutomationId == AutomationId)
                 {
                     return;
@@ -107,13 +107,13 @@ namespace GarviRex.Forms.Controls.Popups.VehicleRegistrations
             {
                 if (!btnIsPressed)
                 {
-                    // With autoDismiss the popup is closed before the guard flag is set, so a
-                    // second tap during the close animation can still get through.
+                    // The guard flag is set before the popup is closed, so a second tap during
+                    // the close animation is ignored.
+                    btnIsPressed = true;
                     if (autoDismiss)
                     {
                         await Dismiss();
                     }
-                    btnIsPressed = true;
                     // If the action throws, the flag stays true and every button on this popup
                     // stops responding.
                     await action();
