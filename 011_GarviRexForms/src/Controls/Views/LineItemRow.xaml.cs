@@ -21,11 +21,15 @@ namespace GarviRex.Forms.Controls.Views
 
         private static void HandleDataChanged(BindableObject bindable, object oldvalue, object newValue)
         {
-            // Null, empty and whitespace-only values all show "N/A". Non-empty values reach
-            // lblData only through its XAML binding to Data.
+            // Null, empty and whitespace-only values all show "N/A". Non-empty values are
+            // shown in lblData as given.
             if (string.IsNullOrWhiteSpace(newValue as string))
             {
                 ((LineItemRow)bindable).lblData.Text = "N/A";
+            }
+            else
+            {
+                ((LineItemRow)bindable).lblData.Text = (string)newValue;
             }
         }
 
