@@ -69,13 +69,11 @@ namespace GarviRex.Forms.Credentials.Domain
         }
 
         /// <summary>
-        /// async void: the close is not awaited by callers, and an exception here is not observed
-        /// by them. The connection is shared, so closing it also affects other repositories.
+        /// The shared connection is owned by the SQLite service and is used by the
+        /// other repositories, so it is left open here.
         /// </summary>
-        public async void Dispose()
+        public void Dispose()
         {
-            var db = await sqliteService.GetDatabase();
-            await db.CloseAsync().ConfigureAwait(false);
         }
     }
 }

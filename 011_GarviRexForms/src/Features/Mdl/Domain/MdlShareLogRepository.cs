@@ -50,13 +50,11 @@ namespace GarviRex.Forms.Features.Mdl.Domain
         }
 
         /// <summary>
-        /// async void: callers cannot await it, and closing the shared connection also affects the
-        /// other repositories.
+        /// The shared connection is owned by the SQLite service and is used by the
+        /// other repositories, so it is left open here.
         /// </summary>
-        public async void Dispose()
+        public void Dispose()
         {
-            var db = await sqliteService.GetDatabase();
-            await db.CloseAsync().ConfigureAwait(false);
         }
     }
 }
