@@ -279,9 +279,6 @@ namespace GarviRex.Forms.Credentials.Services
 
             var request = BuildSignedRequest(nameof(ProvisionAllCredentialsDto), dto);
             var response = await ExecuteSignedCommand<List<CredentialDto>>(x => x.ProvisionAll(request), config);
-            // The cached credentials of this type are cleared before the response is examined. A
-            // null or errored response therefore still leaves the cache empty for dto.Type.
-            await DeleteCachedCredentialsByType(dto.Type);
             
             if (response == null)
             {
@@ -306,6 +303,10 @@ namespace GarviRex.Forms.Credentials.Services
                 HideLoading(config);
                 return null;
             }
+
+            // The cached credentials of this type are cleared only once a usable response has
+            // arrived, so a null or errored response leaves the cache for dto.Type as it was.
+            await DeleteCachedCredentialsByType(dto.Type);
 
             List<CredentialCacheModel> results = new List<CredentialCacheModel>();
 
@@ -379,8 +380,8 @@ namespace GarviRex.Forms.Credentials.Services
                 };
             }
 
-            // Guid.Empty marks a search result that has not been provisioned. It is not cached,
-            // and the loading dialog is not hidden on this path.
+            // Guid.Empty marks a search result that has not been provisioned. It is not cached.
+            HideLoading(config);
             return new CredentialCacheModel
             {
                 ReferenceId = Guid.Empty,
@@ -450,7 +451,7 @@ namespace GarviRex.Forms.Credentials.Services
 
             var statuses = response.Result?.ClearText;
 
-            // From here on, early returns leave the loading dialog shown. Callers that pass a
+            // From here on, early returns with a null result leave the loading dialog shown. Callers that pass a
             // loading config must hide it themselves on a null result.
             if (statuses == null || !statuses.Any())
             {
@@ -481,6 +482,7 @@ namespace GarviRex.Forms.Credentials.Services
             if (action == CredentialAction.Disassociate)
             {
                 await this.Delete(RequestConfig.Cached, referenceId, type);
+                HideLoading(config);
                 return new CredentialStatusResult
                 {
                     Action = action,
