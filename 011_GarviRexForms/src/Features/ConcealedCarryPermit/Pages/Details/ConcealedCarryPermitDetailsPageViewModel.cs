@@ -107,6 +107,8 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Details
                 return;
             }
 
+            State = ConcealedCarryPageState.Okay;
+
             if (RequiresProvision)
             {
                 // The refresh runs only when the permit was last updated at least 15 minutes ago.
