@@ -72,9 +72,8 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Services
         {
             var permits = await credentialService.FetchCredentialList(config, CredentialType.LAConcealedCarryPermit);
 
-            // A null list makes this comparison false, so a null result reaches the Select below.
-            // An empty list returns a new empty list.
-            if (permits?.Count <= 0)
+            // A null or empty list returns a new empty list.
+            if (permits == null || permits.Count <= 0)
             {
                 return new List<ConcealedCarryPermitModel>();
             }
