@@ -95,6 +95,10 @@ namespace GarviRex.Forms.Features.Dashboard
                 // to 2, so health card assistance lands back at index 3. It must change if rows
                 // are added above it.
                 tblSection.Insert(3, tblCellHealthCardAssistance);
+                if (!tblSection.Contains(tblOrganDonorStatus))
+                {
+                    tblSection.Insert(tblSection.IndexOf(tblOrganDonor) + 1, tblOrganDonorStatus);
+                }
             }
 
             SetOrganDonorStatus();
@@ -149,6 +153,7 @@ namespace GarviRex.Forms.Features.Dashboard
                 // menu consistent without waiting for the next appearance.
                 tblSection.Remove(tblCellUnlink);
                 tblSection.Remove(tblCellHealthCardAssistance);
+                tblSection.Remove(tblOrganDonorStatus);
             });
 
             popup.AddDismiss(() => tblCellUnlink.IsEnabled = true);
