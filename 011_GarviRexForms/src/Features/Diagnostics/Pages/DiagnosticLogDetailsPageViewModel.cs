@@ -68,7 +68,7 @@ namespace GarviRex.Forms.Features.Diagnostics.Pages
 
             // Split on '[' drops the bracket itself and yields one row per piece; text before the
             // first '[' becomes its own row, which is an empty row when the log starts with '['.
-            items.AddRange(Model.Source.Details.Split('[').Select(x => new DiagnosticDetailsItemViewModel(x, false)));
+            items.AddRange((Model.Source.Details ?? string.Empty).Split('[').Select(x => new DiagnosticDetailsItemViewModel(x, false)));
 
             // Items is replaced only after the full list is built, so the bound view gets a single
             // change notification rather than one per row.
