@@ -218,6 +218,8 @@ namespace GarviRex.Forms.Features.Diagnostics.Pages
         private void SetError(bool error, string message = "")
         {
                DialogService.HideLoading();
+            this.isRefreshing = false;
+            this.OnPropertyChanged(nameof(this.IsRefreshing));
             this.HasErrors = error;
             this.ErrorMessage = message;
         }
