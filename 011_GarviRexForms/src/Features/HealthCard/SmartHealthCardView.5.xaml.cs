@@ -82,10 +82,9 @@ namespace GarviRex.Forms.Features.HealthCard
             if (model.Patient.TestResults != null && model.Patient.TestResults.Any())
             {
                 var testResultsToBeShown = model.Patient.TestResults.Where(item => !CovidVaccinationHelper.ShouldHideTest(item));
-                // Unlike the vaccine dates, each shown test's EffectiveDate is parsed outright, so
-                // one unparseable date throws here and stops the rest of Initialize, including the
-                // QR code.
-                foreach (var testResult in testResultsToBeShown.OrderByDescending(x => DateTime.Parse(x.EffectiveDate)))
+                // Each shown test's EffectiveDate is parsed for ordering; an unparseable date sorts
+                // last instead of stopping the rest of Initialize.
+                foreach (var testResult in testResultsToBeShown.OrderByDescending(x => ParseDateOrMin(x.EffectiveDate)))
                 {
                     TestResults.Add(new TestResultViewModel(testResult));
                 }
@@ -454,6 +453,11 @@ namespace GarviRex.Forms.Features.HealthCard
             SegmentGroups = new ObservableCollection<SegmentGroup>(segmentGroups);
         }
 
+        private static DateTime ParseDateOrMin(string value)
+        {
+            return DateTime.TryParse(value, out var date) ? date : DateTime.MinValue;
+        }
+
         private async Task ExecuteQRExpand()
         {
             var popup = new ExpandQrPopup("", SegmentGroups) { IsLargePopup = true };
@@ -543,13 +547,18 @@ namespace GarviRex.Forms.Features.HealthCard
         }
 
         /// <summary>
-        /// Unlike GetDate this parses without a check, so an invalid date throws from the
-        /// constructor. With "2021-03-05T14:30:00-05:00" the text is "02:30 PM (...)", where
+        /// Like GetDate this returns null for an unparseable date. With
+        /// "2021-03-05T14:30:00-05:00" the text is "02:30 PM (...)", where
         /// 12-hour hh keeps the leading zero.
         /// </summary>
         private string GetTime(string dateTime)
         {
-            return $"{DateTimeOffset.Parse(dateTime):hh:mm tt} ({ RelativeTime.TimeAgoOffset(DateTimeOffset.Parse(dateTime), true)})";
+            if (!DateTimeOffset.TryParse(dateTime, out var date))
+            {
+                return null;
+            }
+
+            return $"{date:hh:mm tt} ({ RelativeTime.TimeAgoOffset(date, true)})";
         }
     }
 }
