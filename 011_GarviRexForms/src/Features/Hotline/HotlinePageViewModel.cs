@@ -22,7 +22,14 @@ public class HotlinePageViewModel : BaseViewModel
         UpdateFilters("All Hotlines");
         TextCommand = new Command<string>(async number =>
         {
-            await Sms.ComposeAsync(new SmsMessage(string.Empty, number));
+            try
+            {
+                await Sms.ComposeAsync(new SmsMessage(string.Empty, number));
+            }
+            catch (Exception)
+            {
+                DialogService.ShowError("Phone number is invalid or messaging could not be accessed at this time.", "Oops", "Close", null, false);
+            }
         });
         CallCommand = new Command<string>(ExecuteCallCommand);
         VisitCommand = new Command<string>(ExecuteVisitCommand);
