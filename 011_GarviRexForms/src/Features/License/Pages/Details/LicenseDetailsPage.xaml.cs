@@ -27,7 +27,7 @@ namespace GarviRex.Forms.Features.License.Pages.Details
         private void HandleLicenseImageContainerSizeChanged(object sender, EventArgs e)
         {
             // Only portrait cards are scaled; both sizes must be positive before dividing.
-            if (_viewModel.Model.DornetoCredential.Orientation == Orientation.Portrait &&
+            if (_viewModel.Model?.DornetoCredential?.Orientation == Orientation.Portrait &&
                 LicenseImageContainer.Height > 0 &&
                 LicenseImage.Width > 0)
                 LicenseImage.Scale = LicenseImageContainer.Height / LicenseImage.Width;
