@@ -40,8 +40,12 @@ namespace GarviRex.Forms.Features.License.Pages.Share
             // 800, so the tab view gets 640.
             var height = DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density;
             slidingTabView.HeightRequest = height - (height / 5);
-            // Only the first tab is told it appears here, since the view opens on it.
-            await verifyYouCodeView.OnAppearing();
+            // Only the selected tab is told it appears here; the view opens on the first tab.
+            var selectedTab = slidingTabView.SelectedIndex + 1;
+            if (selectedTab != 1 && tabs.TryGetValue(selectedTab, out var selectedView))
+                selectedView.OnAppearing();
+            else
+                await verifyYouCodeView.OnAppearing();
         }
 
         protected override void OnDisappearing()
