@@ -31,8 +31,9 @@ namespace GarviRex.Forms.Features.License.Pages.Share
             var totalHeight = DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density;
             this.slidingTabView.HeightRequest = totalHeight - (totalHeight / 5);
 
-            // Only the first tab is activated here, since it is the one selected on first display.
-            await this.verifyYouCodeView.OnAppearing();
+            // The currently selected tab is activated here; the first tab is used when none is selected yet.
+            var selectedTab = this.tabs.TryGetValue(this.slidingTabView.SelectedIndex + 1, out var tab) ? tab : this.verifyYouCodeView;
+            await selectedTab.OnAppearing();
         }
 
         protected override void OnDisappearing()
