@@ -153,7 +153,7 @@ public class MdlApprovalPageViewModel : BasePageViewModel
                 AddRequestedItem(modelItems, item.Item1, item.Item2, item.Item3, item.Item4);
             }
 
-            RequestedItems = new ObservableCollection<MdlRequestedItemModel>(modelItems);
+            RequestedItems = new ObservableCollection<MdlRequestedItemModel>(modelItems.Where(x => x != null));
         }
     }
 
