@@ -36,7 +36,6 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
         private void MdlSharePage_Appearing(object sender, EventArgs e)
         {
-            shareCodeQr.Dispose();
         }
 
         protected override void Handle_ResourcesChanged(object sender, EventArgs e)
