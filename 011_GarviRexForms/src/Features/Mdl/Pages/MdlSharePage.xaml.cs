@@ -24,6 +24,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
 		~MdlSharePage()
 		{
+			if (vm == null) return;
 			vm.SharingEngagementStarted -= HandleSharingEngagementStarted;
 			vm.SharingEngagementEnded -= HandleSharingEngagementEnded;
 		}
