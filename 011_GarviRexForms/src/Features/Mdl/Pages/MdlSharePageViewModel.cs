@@ -214,6 +214,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
                 barcodeValue = value ?? empty;
 
                 OnPropertyChanged(nameof(BarcodeValue));
+                OnPropertyChanged(nameof(IsBarcodeVisible));
             }
         }
 
@@ -436,7 +437,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             IsLoading = true;
             IsRefreshing = true;
             DialogService.ShowLoading();
-            IsRefreshing = true;
+            IsRefreshing = false;
             try
             {
                 var server = await mdlDownloadService.Download(forceDownload: true);
