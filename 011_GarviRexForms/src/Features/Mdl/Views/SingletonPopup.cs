@@ -41,14 +41,23 @@ public static class SingletonPopup
 
             // The popup is created only after cleanup completes, and under the lock, so two racing
             // callers cannot both set currentPopup.
-            nextPopupTask = cleanupTask.ContinueWith((_) =>
+            var previousPopupTask = nextPopupTask ?? Task.FromResult<Popup>(null);
+            nextPopupTask = Task.WhenAll(cleanupTask, previousPopupTask).ContinueWith(async (_) =>
             {
+                Task dismissTask;
+                lock (Sync)
+                {
+                    dismissTask = currentPopup?.Dismiss() ?? Task.CompletedTask;
+                    currentPopup = null;
+                }
+
+                await dismissTask;
                 lock (Sync)
                 {
                     currentPopup = new Popup(automationId, headerText);
                     return currentPopup;
                 }
-            });
+            }).Unwrap();
         }
 
         return await nextPopupTask;
