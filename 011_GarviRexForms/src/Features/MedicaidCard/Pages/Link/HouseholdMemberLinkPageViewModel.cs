@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using GarviRex.Forms.Configuration;
@@ -54,7 +55,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.Link
                 Number = App.LicenseState.DriverLicenseNumber,
                 FirstName = FirstName,
                 LastName = LastName,
-                DateOfBirth = Convert.ToDateTime(DateOfBirth),
+                DateOfBirth = Convert.ToDateTime(DateOfBirth, CultureInfo.InvariantCulture),
                 SSN = SSN,
                 Ownership = Ownership.Dependent,
                 MedicaidCCN = MedicaidCardValidation.IsValidCCN(CCN) ? CCN : null,

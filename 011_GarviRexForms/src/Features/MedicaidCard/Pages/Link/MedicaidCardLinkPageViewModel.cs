@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using GarviRex.Common.Unified.Features.Credentials;
 using GarviRex.Common.Unified.Features.TelvaNex.Helpers;
@@ -31,7 +32,7 @@ public class MedicaidCardLinkPageViewModel : BaseLinkPageViewModel
             Number = App.LicenseState.DriverLicenseNumber,
             FirstName = FirstName,
             LastName = LastName,
-            DateOfBirth = Convert.ToDateTime(DateOfBirth),
+            DateOfBirth = Convert.ToDateTime(DateOfBirth, CultureInfo.InvariantCulture),
             SSN = MedicaidCardValidation.IsValidSSN(SSN) ? SSN : null,
             MedicaidCCN = MedicaidCardValidation.IsValidCCN(CCN) ? CCN : null,
         };
