@@ -35,7 +35,11 @@ namespace GarviRex.Forms.Features.Navigation
 
         public GradientHeaderNavigationPage()
         {
+            if (Device.RuntimePlatform == Device.iOS &&  DeviceInfo.Version.Major < 13) {
+                BarBackgroundColor = Colors.Blue;
+            }
 
+            InitializeComponent();
         }
 
         public GradientHeaderNavigationPage(Page page) : base(page)
