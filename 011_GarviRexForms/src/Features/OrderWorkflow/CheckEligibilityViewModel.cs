@@ -188,9 +188,9 @@ namespace GarviRex.Forms.Features.OrderWorkflow
                     {
                         foreach (ValidationError e in eligibility.Errors)
                         {
-                            // Dictionary.Add throws if two validation errors share a property name
-                            // or one repeats a metadata key.
-                            logData.Add(e.PropertyName, e.ErrorMessage);
+                            // A later validation error with the same property name or a repeated
+                            // metadata key replaces the earlier value.
+                            logData[e.PropertyName] = e.ErrorMessage;
                         }
                     }
                     
