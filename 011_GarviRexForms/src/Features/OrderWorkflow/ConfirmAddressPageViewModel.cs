@@ -90,7 +90,7 @@ namespace GarviRex.Forms.Features.OrderWorkflow
 
             if (paymentToken.HasErrors)
             {
-                App.Logger.LogError("Renewals|Duplicates - Payment token errors", paymentToken.Errors?.ToDictionary(x => x.PropertyName, x => x.ErrorMessage));
+                App.Logger.LogError("Renewals|Duplicates - Payment token errors", paymentToken.Errors?.GroupBy(x => x.PropertyName).ToDictionary(g => g.Key, g => string.Join(" • ", g.Select(x => x.ErrorMessage))));
                 // Error messages are joined with bullets, so two errors read "A • B".
                 await DialogService.ShowError(string.Join(" • ", paymentToken.Errors.Select(x => x.ErrorMessage)), "Oops", "Close", null, false);
                 return;
