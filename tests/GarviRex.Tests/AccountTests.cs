@@ -84,6 +84,9 @@ namespace GarviRex.Tests
             device.Send("bg");
             device.Send("fg");
             device.EnterPin("Enter your PIN", "9999");
+            // the back button does not get past the PIN
+            device.Send("back");
+            Assert.Contains("PAGE Pin Entry", device.Settle());
             device.EnterPin("Enter your PIN");
             device.WaitFor("tabs:");
             device.Send("bg");

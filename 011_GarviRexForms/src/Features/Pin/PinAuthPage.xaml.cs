@@ -118,7 +118,7 @@ namespace GarviRex.Forms.Features.Pin
         protected override bool OnBackButtonPressed()
         {
             // Getting into a bad state or two if this is pressed
-            return false;
+            return true;
         }
     }
 }
