@@ -47,6 +47,7 @@ public partial class ScannerPage : BaseContentPage, IBarcodeScannerInitialize
         await base.OnTabAppearing();
         if (Device.RuntimePlatform == "Android")
         {
+            ViewModel.InitializeScanner = Initialize;
             await ViewModel.OnAppearing();
             // Later page appearances restart scanning.
             hasAppeared = true;
