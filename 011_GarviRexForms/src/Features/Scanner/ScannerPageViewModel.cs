@@ -117,9 +117,9 @@ namespace GarviRex.Forms.Features.Scanner
         {
             var permission = await CheckPermissions(new Permissions.Camera());
 
-            // Unknown is let through here because the permission has not been asked yet. Only an
-            // explicit non-granted state starts the disclosure flow.
-            if (permission != PermissionStatus.Granted && permission != PermissionStatus.Unknown)
+            // Any non-granted state starts the flow. Unknown means the permission has not been
+            // asked yet, so the system prompt is shown.
+            if (permission != PermissionStatus.Granted)
             {
                 // On Android the prominent disclosure must be accepted before the system prompt is
                 // shown. Acceptance is stored so the dialog appears once per user state.
@@ -145,6 +145,16 @@ namespace GarviRex.Forms.Features.Scanner
                             // status read before the request.
                             return;
                         }
+                    }
+                }
+                else if (permission == PermissionStatus.Unknown)
+                {
+                    permission = await Permissions.RequestAsync<Permissions.Camera>(); // Prompt user to accept acesss to camera
+
+                    if (permission == PermissionStatus.Granted)
+                    {
+                        await StartScanner();
+                        return;
                     }
                 }
             }
