@@ -29,7 +29,7 @@ public abstract class RefreshPageViewModel : BaseViewModel
 
     /// <summary>
     /// The IsRefreshing check drops a refresh started while one is running. If
-    /// ExecuteRefreshCommand throws, IsRefreshing stays true and later refreshes are ignored.
+    /// ExecuteRefreshCommand throws, IsRefreshing is still reset so later refreshes run.
     /// </summary>
     private async void Execute()
     {
@@ -39,7 +39,18 @@ public abstract class RefreshPageViewModel : BaseViewModel
         }
 
         IsRefreshing = true;
-        await ExecuteRefreshCommand();
-        IsRefreshing = false;
+        try
+        {
+            await ExecuteRefreshCommand();
+        }
+        catch (System.Exception ex)
+        {
+            // A failed refresh keeps the current data; the user can pull again.
+            GarviRex.Forms.Configuration.App.Logger.LogException(ex);
+        }
+        finally
+        {
+            IsRefreshing = false;
+        }
     }
 }
