@@ -78,7 +78,7 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
 
                 if (result.HasErrors)
                 {
-                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.Errors.ToDictionary(x => x.PropertyName, x => x.ErrorMessage));
+                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.Errors.GroupBy(x => x.PropertyName ?? string.Empty).ToDictionary(g => g.Key, g => string.Join(" • ", g.Select(x => x.ErrorMessage))));
 
                     await DialogService.ShowError(string.Join(" • ", result.Errors.Select(x => x.ErrorMessage)));
                     return;
