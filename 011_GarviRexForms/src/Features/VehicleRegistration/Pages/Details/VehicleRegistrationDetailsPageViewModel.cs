@@ -129,7 +129,16 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
             VehicleRegistration.Street,
             string.Join(" ", VehicleRegistration.City, VehicleRegistration.State, VehicleRegistration.ZipCode)
         };
-        public bool IsRefreshing { get; set; }
+        private bool isRefreshing;
+        public bool IsRefreshing
+        {
+            get => isRefreshing;
+            set
+            {
+                isRefreshing = value;
+                OnPropertyChanged(nameof(IsRefreshing));
+            }
+        }
 
         /// <summary>
         /// Background request config, as opposed to the Default config used by pull-to-refresh.
