@@ -269,6 +269,8 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
 
             var list = await this.ProvisionAll();
 
+            SetIsLoading(false);
+
             // A null result from ProvisionAll is treated as "nothing linked": all three empty
             // flags are set so every tab shows its empty state, and the method returns before the
             // lists are split.
