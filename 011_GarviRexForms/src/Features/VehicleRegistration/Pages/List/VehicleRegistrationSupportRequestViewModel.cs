@@ -267,7 +267,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.List
 
         private async void ExecuteSubmit()
         {
-            if (this.ImageSource == null)
+            if (string.IsNullOrEmpty(this.ImageSource))
             {
                 await DialogService.ShowError("You must include an image of the vehicle registration you're requesting support for in order to continue.", "Oops", "Close");
                 return;
