@@ -124,6 +124,7 @@ public class VehicleRegistrationRenewalDetailsPageViewModel : BaseVehicleRegistr
             isFetchingPrice = value;
             OnPropertyChanged();
             OnPropertyChanged(nameof(IsPriceCalculated));
+            OnPropertyChanged(nameof(IsReadyForCheckout));
             OnPropertyChanged(nameof(CheckoutButtonText));
         }
     }
@@ -144,8 +145,8 @@ public class VehicleRegistrationRenewalDetailsPageViewModel : BaseVehicleRegistr
     /// </summary>
     public bool IsPriceCalculated => !IsFetchingPrice && !HasErrors;
     /// <summary>
-    /// The terms setter re-notifies this property, but the fetching and error setters do not. If
-    /// the terms are already accepted before the price arrives, the binding can keep an old value.
+    /// The terms, fetching and error setters all re-notify this property, so the binding follows
+    /// the price result even when the terms were accepted first.
     /// </summary>
     public bool IsReadyForCheckout => IsTermsOfServiceAccepted && IsPriceCalculated;
     public bool IsCheckingOut { get; set; }
@@ -158,6 +159,7 @@ public class VehicleRegistrationRenewalDetailsPageViewModel : BaseVehicleRegistr
             hasErrors = value;
             OnPropertyChanged();
             OnPropertyChanged(nameof(IsPriceCalculated));
+            OnPropertyChanged(nameof(IsReadyForCheckout));
             OnPropertyChanged(nameof(CheckoutButtonText));
         }
     }
