@@ -30,10 +30,11 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
 
     public async Task Show(VehicleRegistrationViewModel vm, Xamarin.Forms.INavigation navigation)
     {
-        // Checks the app's main navigation stack rather than the passed navigation, so a confirm
-        // page pushed elsewhere is only seen if it lands there.
+        // Checks the app's main navigation and modal stacks rather than the passed navigation, so a
+        // confirm page pushed elsewhere is only seen if it lands there.
         var page = Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack
-            .FirstOrDefault(x => x.AutomationId == "confirmAddress");
+            .Concat(Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack)
+            .FirstOrDefault(x => x != null && x.AutomationId == "confirmAddress");
 
         // A confirm page already on the stack means a flow is in progress; starting a second would
         // stack duplicate modals.
