@@ -97,7 +97,17 @@ namespace GarviRex.Forms.Features.VerifyYou.HealthCards
 
             var httpClient = new HttpClient();
             var url = $"{jwsPayloadDto.iss}/.well-known/jwks.json";
-            var response = await httpClient.GetAsync(url);
+            HttpResponseMessage response;
+
+            try
+            {
+                response = await httpClient.GetAsync(url);
+            }
+            catch (HttpRequestException ex)
+            {
+                Configuration.App.Logger.LogException(ex);
+                return null;
+            }
 
             if (!response.IsSuccessStatusCode)
             {
