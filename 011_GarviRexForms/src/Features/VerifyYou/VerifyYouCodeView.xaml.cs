@@ -146,7 +146,7 @@ namespace GarviRex.Forms.Features.VerifyYou
 				licenseInfoLayout.IsVisible = false;
 			}
 			
-			byte[] content = portraitProvider.Data;
+			byte[] content = portraitProvider?.Data;
 			render = new RenderQrCode
 			{
 				ProfileImage = content,
