@@ -181,7 +181,7 @@ namespace GarviRex.Forms.Features.WildLife
             {
                 // SystemPreferred lets the platform choose an in-app browser view where one is
                 // available.
-                await Browser.OpenAsync(url, BrowserLaunchMode.SystemPreferred);
+                await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() => Browser.OpenAsync(url, BrowserLaunchMode.SystemPreferred));
             }
             catch (Exception ex)
             {
