@@ -103,6 +103,7 @@ namespace GarviRex.Forms.Helpers
                 RenewalEligibilityRequirements = RenewalEligibilityRequirements,
                 RenewalCertifyConditions = RenewalCertifyConditions,
                 DuplicateEligibilityRequirements = DuplicateEligibilityRequirements,
+                DuplicateCertifyConditions = DuplicateCertifyConditions,
                 ConcealedCarryPermitPhoneNumber = ConcealedCarryPermitPhoneNumber,
                 ConcealedCarryPermitVerifyUrl = ConcealedCarryPermitVerifyUrl,
                 ConcealedCarryPermitRenewalUrl = ConcealedCarryPermitRenewalUrl,
