@@ -144,6 +144,7 @@ namespace GarviRex.Forms.Helpers
                 // Carries the local trusted-reader flags onto the incoming list, then rebuilds the
                 // trust store from the saved state.
                 AssignCertTrust(response.DigitalCertificateTrustContracts, configState.DigitalCertificateTrustContracts);
+                configState.DigitalCertificateTrustContracts = response.DigitalCertificateTrustContracts ?? configState.DigitalCertificateTrustContracts;
                 ApplyTrustedCerts(configState);
 
                 // Save App State
