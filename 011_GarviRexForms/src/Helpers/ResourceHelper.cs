@@ -18,12 +18,12 @@ namespace GarviRex.Forms.Helpers
                 Styles styles = new Styles();
                 styles.TryGetValue(resource, out var style);
 
-                return (T)style!;
+                return style == null ? default! : (T)style;
             }
 
             Application.Current.Resources.TryGetValue(resource, out var value);
 
-            return (T)value!;
+            return value == null ? default! : (T)value;
         }
     }
 }
