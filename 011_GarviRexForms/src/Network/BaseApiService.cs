@@ -98,7 +98,14 @@ namespace GarviRex.Forms.Network
 				}
 				else if (ex.StatusCode == System.Net.HttpStatusCode.UpgradeRequired)
 				{
-					var response = JsonConvert.DeserializeObject<UpgradeRequiredDto>(ex.Content);
+					UpgradeRequiredDto response = null;
+					try
+					{
+						response = JsonConvert.DeserializeObject<UpgradeRequiredDto>(ex.Content ?? string.Empty);
+					}
+					catch (JsonException)
+					{
+					}
 					// A missing or unparsable body gives a null response here, and that falls
 					// through to the key-auth logout below.
 					if (response?.Required == UpgradeRequired.Mobile)
