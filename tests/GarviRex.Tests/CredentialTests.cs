@@ -15,7 +15,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Credentials from Home's tiles (jobs 28, 30, 31) and the health card assistance form (job 29).
+    // Credentials from Home's tiles and the health card assistance form.
     public class CredentialTests
     {
         /// <summary>The number of the nth item of the screen printed as the given kind and text (1 is the first).</summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Job 28: a SMART Health Card is shown as one QR code of a byte segment and a numeric segment (008).
+    // A SMART Health Card is shown as one QR code of a byte segment and a numeric segment (008).
     public class HealthCardQrTests
     {
         [Fact]

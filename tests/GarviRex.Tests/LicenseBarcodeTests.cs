@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Job 13: linking a licence by scanning the back of the card (the app's BarcodeParser over AAMVA PDF417 text).
+    // Linking a licence by scanning the back of the card (the app's BarcodeParser over AAMVA PDF417 text).
     public class LicenseBarcodeTests
     {
         [Fact]

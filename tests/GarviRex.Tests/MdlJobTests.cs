@@ -13,12 +13,12 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // The mDL jobs 21-25 through the start: set up, present to a reader (a second host) by QR and by
+    // The mDL through the start: set up, present to a reader (a second host) by QR and by
     // NFC, share history, developer settings, trusted readers.
     public class MdlJobTests
     {
         // Only one sample licence is a REAL ID and a licence links to one account, so the holder's
-        // phone is set up once through the onboarding (job 21) and each test starts a copy of it.
+        // phone is set up once through the onboarding and each test starts a copy of it.
         static readonly Lazy<(TestLicenseBase License, string Email, string DataFolder)> holder = new(SetUpHolder);
 
         static (TestLicenseBase, string, string) SetUpHolder()
@@ -141,7 +141,7 @@ namespace GarviRex.Tests
         {
             var ports = FreePorts(2);
             using var phone = Holder("--nfc-port", ports[0].ToString());
-            // with diagnostic logging on, the share is kept as a log entry (job 40)
+            // with diagnostic logging on, the share is kept as a log entry
             phone.Tap("Menu");
             phone.Tap("Diagnostic Logging");
             phone.Tap("off");

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Jobs 21, 22 and 26: an mDL as issued, presented over an NFC handover, and checked by a reader (003).
+    // An mDL as issued, presented over an NFC handover, and checked by a reader (003).
     public class MdlTests
     {
         private static readonly ConfigurationScanner.CborMappers Models = Build();

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Jobs 32-40: vehicle registrations and their renewal, wildlife licences and the Menu's services.
+    // Vehicle registrations and their renewal, wildlife licences and the Menu's services.
     public class MenuAndVehicleTests
     {
         /// <summary>The seed registrations on file for the licence (its own number or listed by it).</summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // The start (stubs/AndroidHost as MainActivity) against the back end (stubs/ApiServer): jobs 1, 2 and 13.
+    // The start (stubs/AndroidHost as MainActivity) against the back end (stubs/ApiServer).
     public class StartTests
     {
         [Fact]

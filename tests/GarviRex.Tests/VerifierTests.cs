@@ -28,7 +28,7 @@ using ZXing.QrCode.Internal;
 
 namespace GarviRex.Tests
 {
-    // Jobs 26 and 27 (the Scan tab: VerifyYou codes, physical licences, SMART Health Cards, remote-verify
+    // The Scan tab (VerifyYou codes, physical licences, SMART Health Cards, remote-verify
     // links, VerifyYou Pro), the garvirex://credential links and the push notifications.
     public class VerifierTests
     {

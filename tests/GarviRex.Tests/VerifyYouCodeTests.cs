@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GarviRex.Tests
 {
-    // Jobs 17 and 26: the VerifyYou code a holder shows and a verifier checks (009 VerifyYouProvider).
+    // The VerifyYou code a holder shows and a verifier checks (009 VerifyYouProvider).
     public class VerifyYouCodeTests
     {
         private class SharedSecrets : ISharedSecretProvider
