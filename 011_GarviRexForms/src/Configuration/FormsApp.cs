@@ -315,9 +315,9 @@ namespace GarviRex.Forms.Configuration
 
                 if (dto.Result.SendLicenseReminderEmail.HasValue)
                 {
-                    var ccn = App.CurrentUserState;
-                    ccn.SendLicenseReminderEmails = dto.Result.SendLicenseReminderEmail.Value;
-                    App.CurrentUserState = ccn;
+                    var userState = App.CurrentUserState;
+                    userState.SendLicenseReminderEmails = dto.Result.SendLicenseReminderEmail.Value;
+                    App.CurrentUserState = userState;
                 }
 
                 App.IsAppUpdateAvailable = dto.Result.UpdateAvailable;

@@ -50,9 +50,7 @@ namespace GarviRex.Forms.Network
 			// The body is buffered so it can be hashed and then read again for decryption.
 			await response.Content.LoadIntoBufferAsync();
 
-			var finalResponse = await ParseEncryptedResponse(response, requestConfig);
-
-			return finalResponse;
+			return await ParseEncryptedResponse(response, requestConfig);
 		}
 
 		public static async Task<HttpResponseMessage> ParseEncryptedResponse(HttpResponseMessage response, RequestConfig requestConfig)
@@ -131,17 +129,16 @@ namespace GarviRex.Forms.Network
 			if (requestBuffer.Length != 0)
 			{
 				// The body is encrypted before hashing, so the signature covers the ciphertext.
-				var encodedResponseBody = RsaHelper.Encrypt(serverPublicKey, requestBuffer);
+				var encryptedRequestBody = RsaHelper.Encrypt(serverPublicKey, requestBuffer);
 
-				request.SetRequestBodytoBuffer(encodedResponseBody);
+				request.SetRequestBodytoBuffer(encryptedRequestBody);
 			}
 			var hash = await HashHelper.ComputeRequestHash(request);
-			var encodedResponseSignature = RsaHelper.SignHash(userDevicePrivateKey, hash);
+			var requestSignature = RsaHelper.SignHash(userDevicePrivateKey, hash);
 			// The signature is always encrypted with the default server key, even when the body
 			// used the server-issued key.
-			encodedResponseSignature = RsaHelper.Encrypt(defaultServerPublicKey, encodedResponseSignature);
-			var stringifySignature = Convert.ToBase64String(encodedResponseSignature);
-			request.Headers.Add("Signature", stringifySignature);
+			requestSignature = RsaHelper.Encrypt(defaultServerPublicKey, requestSignature);
+			request.Headers.Add("Signature", Convert.ToBase64String(requestSignature));
 			return new RequestConfig
 			{
 				ServerPublicKey = serverPublicKey,

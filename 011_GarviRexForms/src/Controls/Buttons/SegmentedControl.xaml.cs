@@ -106,8 +106,8 @@ namespace GarviRex.Forms.Controls.Buttons
         /// </summary>
         private static void HandleIsOptionOneSelectedChange(BindableObject bindable, object oldValue, object newValue)
         {
-            var segcmtrl = bindable as SegmentedControl;
-            if (segcmtrl == null) return;
+            var control = bindable as SegmentedControl;
+            if (control == null) return;
             if(newValue == null) return;
 
             bool selected;
@@ -117,23 +117,23 @@ namespace GarviRex.Forms.Controls.Buttons
 
             if (oldValue != null)
             {
-                bool result;
-                var canConvert = bool.TryParse(oldValue.ToString(), out result);
+                bool wasSelected;
+                var canConvert = bool.TryParse(oldValue.ToString(), out wasSelected);
 
                 // Leaves the colours untouched when the parsed state matches the previous one.
-                if (canConvert && (result == selected)) return;
+                if (canConvert && (wasSelected == selected)) return;
             }
 
-            segcmtrl.OptionOneLabel.TextColor = selected ? segcmtrl.SelectedTextColor : segcmtrl.UnselectedTextColor;
-            segcmtrl.OptionOneBackground.BackgroundColor = selected ? segcmtrl.SelectedBackgroundColor : segcmtrl.UnselectedBackgroundColor;
+            control.OptionOneLabel.TextColor = selected ? control.SelectedTextColor : control.UnselectedTextColor;
+            control.OptionOneBackground.BackgroundColor = selected ? control.SelectedBackgroundColor : control.UnselectedBackgroundColor;
             // The outer frame's padding (1 on iOS, 2 on Android) lets its background show around
             // the inner frame, so this colour acts as the segment border.
-            segcmtrl.OptionOneFrame.BackgroundColor = selected ? segcmtrl.SelectedBorderColor : segcmtrl.UnselectedBorderColor;
+            control.OptionOneFrame.BackgroundColor = selected ? control.SelectedBorderColor : control.UnselectedBorderColor;
 
             // Option two takes the opposite colours, so exactly one segment is highlighted.
-            segcmtrl.OptionTwoLabel.TextColor = selected ? segcmtrl.UnselectedTextColor : segcmtrl.SelectedTextColor;
-            segcmtrl.OptionTwoBackground.BackgroundColor = selected ? segcmtrl.UnselectedBackgroundColor : segcmtrl.SelectedBackgroundColor;
-            segcmtrl.OptionTwoFrame.BackgroundColor = selected ? segcmtrl.UnselectedBorderColor : segcmtrl.SelectedBorderColor;
+            control.OptionTwoLabel.TextColor = selected ? control.UnselectedTextColor : control.SelectedTextColor;
+            control.OptionTwoBackground.BackgroundColor = selected ? control.UnselectedBackgroundColor : control.SelectedBackgroundColor;
+            control.OptionTwoFrame.BackgroundColor = selected ? control.UnselectedBorderColor : control.SelectedBorderColor;
         }
 
         #endregion

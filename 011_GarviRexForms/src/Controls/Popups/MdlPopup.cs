@@ -163,19 +163,19 @@ namespace GarviRex.Forms.Controls.Popups
                 case "signature_usual_mark":
                     // Rows are added only when the value has the expected CLR type. Any other type
                     // is skipped without a row.
-                    if (dataElement.ElementValue is byte[] cast)
+                    if (dataElement.ElementValue is byte[] imageBytes)
                     {
                         AddView(new VerifyYouImageResultView
                         {
-                            ImageSource = ImageSource.FromStream(() => new System.IO.MemoryStream(cast))
+                            ImageSource = ImageSource.FromStream(() => new System.IO.MemoryStream(imageBytes))
                         });
                     }
                     break;
 
                 case "driving_privileges":
-                    if (dataElement.ElementValue is List<DrivingPrivilege> privilege)
+                    if (dataElement.ElementValue is List<DrivingPrivilege> privileges)
                     {
-                        foreach (var p in privilege)
+                        foreach (var p in privileges)
                         {
                             AddTextResult($"Class: {Environment.NewLine}{p.CategoryCode}");
                         }
@@ -185,25 +185,24 @@ namespace GarviRex.Forms.Controls.Popups
 
                 case "birth_date":
                     {
-                        string ca = null;
-                        if (dataElement.ElementValue is Iso18013DateOnly bd)
+                        string coarseAge = null;
+                        if (dataElement.ElementValue is Iso18013DateOnly birthDate)
                         {
-                            // The coarse age is computed from the UTC instant against the local
-                            // time zone, which can place the birthday a day early or late near
-                            // midnight.
-                            ca = bd.Date.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
+                            // A date-only value is UTC midnight, so its UTC date is the birth date
+                            // the coarse age is counted from in the local time zone.
+                            coarseAge = birthDate.Date.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
                         }
-                        else if (dataElement.ElementValue is DateTimeOffset dto)
+                        else if (dataElement.ElementValue is DateTimeOffset birthDateTime)
                         {
-                            ca = dto.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
+                            coarseAge = birthDateTime.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
                         }
 
                         // The raw date row comes first, so the coarse age band appears directly
                         // below it.
                         AddRawValue(dataElement, knownItem);
-                        if (!string.IsNullOrWhiteSpace(ca))
+                        if (!string.IsNullOrWhiteSpace(coarseAge))
                         {
-                            AddCourseAgeScope(ca);
+                            AddCoarseAgeScope(coarseAge);
                         }
 
                         break;
@@ -299,46 +298,46 @@ namespace GarviRex.Forms.Controls.Popups
         /// The age row is coloured by the overall verification state first. Only a clean result
         /// lets the age band itself choose the colour.
         /// </summary>
-        private void AddCourseAgeScope(string courseAgeString)
+        private void AddCoarseAgeScope(string coarseAge)
         {
-            var courseAge = new VerifyYouOptionResultView
+            var coarseAgeRow = new VerifyYouOptionResultView
             {
-                Text = courseAgeString
+                Text = coarseAge
             };
             if (failures.Any())
             {
-                courseAge.Icon = "verifyYouWarning";
-                courseAge.RowColor = Colors.VerifyYouWarning;
-                courseAge.TextColor = Colors.VerifyYouWarningText;
+                coarseAgeRow.Icon = "verifyYouWarning";
+                coarseAgeRow.RowColor = Colors.VerifyYouWarning;
+                coarseAgeRow.TextColor = Colors.VerifyYouWarningText;
             }
             else if (warnings.Any())
             {
-                courseAge.Icon = "verifyYouCaution";
-                courseAge.RowColor = Colors.VerifyYouCaution;
-                courseAge.TextColor = Colors.VerifyYouCautionText;
+                coarseAgeRow.Icon = "verifyYouCaution";
+                coarseAgeRow.RowColor = Colors.VerifyYouCaution;
+                coarseAgeRow.TextColor = Colors.VerifyYouCautionText;
             }
-            else if (courseAgeString == "Over 21" || courseAgeString == "Over 25")
+            else if (coarseAge == "Over 21" || coarseAge == "Over 25")
             {
-                courseAge.Icon = "verifyYouValid";
-                courseAge.RowColor = Colors.VerifyYouValid;
-                courseAge.TextColor = Colors.VerifyYouValidText;
+                coarseAgeRow.Icon = "verifyYouValid";
+                coarseAgeRow.RowColor = Colors.VerifyYouValid;
+                coarseAgeRow.TextColor = Colors.VerifyYouValidText;
             }
-            else if (courseAgeString == "Under 21")
+            else if (coarseAge == "Under 21")
             {
-                courseAge.Icon = "verifyYouCaution";
-                courseAge.RowColor = Colors.VerifyYouCaution;
-                courseAge.TextColor = Colors.VerifyYouCautionText;
+                coarseAgeRow.Icon = "verifyYouCaution";
+                coarseAgeRow.RowColor = Colors.VerifyYouCaution;
+                coarseAgeRow.TextColor = Colors.VerifyYouCautionText;
             }
-            else if (!string.IsNullOrEmpty(courseAgeString))
+            else if (!string.IsNullOrEmpty(coarseAge))
             {
-                courseAge.Icon = "verifyYouWarning";
-                courseAge.RowColor = Colors.VerifyYouWarning;
-                courseAge.TextColor = Colors.VerifyYouWarningText;
+                coarseAgeRow.Icon = "verifyYouWarning";
+                coarseAgeRow.RowColor = Colors.VerifyYouWarning;
+                coarseAgeRow.TextColor = Colors.VerifyYouWarningText;
             }
 
             // If the string matches none of the branches, the row is added without an icon or
             // colours.
-            AddView(courseAge);
+            AddView(coarseAgeRow);
         }
     }
 }

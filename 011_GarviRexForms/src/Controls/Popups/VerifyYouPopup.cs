@@ -79,7 +79,7 @@ namespace GarviRex.Forms.Controls.Popups
         }
 
         /// <summary>
-        /// Every row starts green with the valid icon; only the course-age scope can change that.
+        /// Every row starts green with the valid icon; only the coarse-age scope can change that.
         /// The credential type is passed in but not used here.
         /// </summary>
         VerifyYouOptionResultView CreateVerifyYouResultsRow(VerifyYouScopeData scopeData, DornetoCredentialType credentialType)
@@ -92,7 +92,7 @@ namespace GarviRex.Forms.Controls.Popups
 
             if (scopeData.Scope == VerifyYouDataScopes.CoarseAgeCheck)
             {
-                RenderCourseAgeScope(scopeData, resultView);
+                RenderCoarseAgeScope(scopeData, resultView);
             }
 
             else
@@ -144,7 +144,7 @@ namespace GarviRex.Forms.Controls.Popups
             };
         }
 
-        void RenderCourseAgeScope(VerifyYouScopeData scopeData, VerifyYouOptionResultView resultView)
+        void RenderCoarseAgeScope(VerifyYouScopeData scopeData, VerifyYouOptionResultView resultView)
         {
             resultView.Text = scopeData.ScopeData;
 

@@ -18,9 +18,9 @@ namespace GarviRex.Forms.Credentials.Configuration
         /// <summary>
         /// The argument is a file name, joined onto the local application data folder.
         /// </summary>
-        private static string  GetBasePath(string applicationId)
+        private static string  GetBasePath(string fileName)
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), applicationId);
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), fileName);
         }
     }
 }

@@ -70,13 +70,13 @@ public class RefreshLicenseAction : NotificationAction
         // The file write and refresh message can therefore finish after this method returns.
         var getLicenseFileTask = api.Execute(c => c.GetLicenseRendering(), false, false).ContinueWith(async responseTask =>
         {
-            var imageBytes = responseTask.Result;
+            var rendering = responseTask.Result;
 
-            if (imageBytes != null)
+            if (rendering != null)
             {
-                var content = await imageBytes.ReadAsByteArrayAsync();
+                var imageBytes = await rendering.ReadAsByteArrayAsync();
                 // The image file is overwritten before subscribers are told to reload it.
-                File.WriteAllBytes(LicenseFileHelper.GetLicenseFilePath(), content);
+                File.WriteAllBytes(LicenseFileHelper.GetLicenseFilePath(), imageBytes);
                 MessagingCenter.Send(App.MessageCenterSubscriber, "RefreshLicenseImage");
             }
             else

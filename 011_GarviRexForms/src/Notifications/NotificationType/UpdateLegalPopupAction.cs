@@ -11,11 +11,11 @@ public class UpdateLegalPopupAction : NotificationAction
     protected override Task ActionImplementation(string data)
     {
         // Missing or unparseable data gives false, so the flag is cleared.
-        bool.TryParse(data, out var popup);
+        bool.TryParse(data, out var hasShownLegalPopup);
 
         var state = App.CurrentUserState;
 
-        state.HasShownLegalPopup = popup;
+        state.HasShownLegalPopup = hasShownLegalPopup;
 
         // Writes the state back through the property setter.
         App.CurrentUserState = state;

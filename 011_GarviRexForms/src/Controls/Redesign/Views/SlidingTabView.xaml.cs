@@ -18,9 +18,9 @@ namespace GarviRex.Forms.Controls.Redesign.Views
             int tabCount = 2;
             // Pixels over density gives layout units, e.g. 1080 / 2.625 ≈ 411, so (411 − 24 − 4) /
             // 2 ≈ 191.
-            var displayDensity = DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density;
-            TabIndicatorView.WidthRequest = (displayDensity - (Margin.Left + Margin.Right) - 4) / tabCount;
-            TabStripBackgroundView.WidthRequest = (displayDensity - (Margin.Left + Margin.Right) -4) / tabCount;
+            var displayWidth = DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density;
+            TabIndicatorView.WidthRequest = (displayWidth - (Margin.Left + Margin.Right) - 4) / tabCount;
+            TabStripBackgroundView.WidthRequest = (displayWidth - (Margin.Left + Margin.Right) -4) / tabCount;
         }
     }
 }
