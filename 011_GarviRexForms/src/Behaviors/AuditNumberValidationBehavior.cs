@@ -71,7 +71,7 @@ namespace GarviRex.Forms.Behaviors
                 // Only exactly four characters shows charcoal. Empty or shorter text shows red.
                 var isMatch = (entry.Text ?? string.Empty).Length.Equals(4);
 
-                ((Entry)sender).TextColor = isMatch ? Colors.Charcoal : Colors.Red;
+                entry.TextColor = isMatch ? Colors.Charcoal : Colors.Red;
 
             }
         }

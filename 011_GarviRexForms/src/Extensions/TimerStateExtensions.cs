@@ -32,7 +32,7 @@ public static class TimerStateExtensions
         var remaining = timeSpan.ToString(MinutesSecondFormat);
         // Fraction of the timer left: 30000 of 120000 ms remaining gives 0.25. It goes negative
         // after the end, and the custom-format string shows no minus sign.
-        var progress = (double)timeSpan.TotalMilliseconds / state.LengthInMilliseconds;
+        var progress = timeSpan.TotalMilliseconds / state.LengthInMilliseconds;
         return (remaining, progress);
     }
 }

@@ -127,8 +127,7 @@ namespace GarviRex.Forms.Controls.Views
             var width = (int)(Width - barcodeCanvas.Margin.Left * 2);
             barcodeCanvas.WidthRequest= width;
 
-            var surface = e.Surface;
-            var canvas = surface?.Canvas;
+            var canvas = e.Surface?.Canvas;
 
             barcodeRender = new RenderPdf417Code()
             {
