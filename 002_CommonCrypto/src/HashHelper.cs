@@ -34,12 +34,12 @@ namespace Common.Crypto
 						{
 							using (var sha256 = SHA256.Create())
 							{
-								var messageHashBase64 = sha256.ComputeHash(content);
+								var contentHash = sha256.ComputeHash(content);
 								content.Position = 0;
 								// The digest is written with a length prefix so its bytes cannot
 								// run together with the header fields before it.
-								writer.Write(messageHashBase64.Length);
-								writer.Write(messageHashBase64);
+								writer.Write(contentHash.Length);
+								writer.Write(contentHash);
 							}
 						}
 					}
@@ -85,9 +85,9 @@ namespace Common.Crypto
 						{
 							using (var sha256 = SHA256.Create())
 							{
-								var messageHashBase64 = sha256.ComputeHash(content);
-								writer.Write(messageHashBase64.Length);
-								writer.Write(messageHashBase64);
+								var contentHash = sha256.ComputeHash(content);
+								writer.Write(contentHash.Length);
+								writer.Write(contentHash);
 							}
 						}
 					}

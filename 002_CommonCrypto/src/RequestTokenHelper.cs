@@ -82,9 +82,9 @@ namespace Common.Crypto
 				var apiKey = reader.ReadString();
 				var requestId = reader.ReadString();
 				var timestamp = reader.ReadInt64();
-				var udpk = reader.ReadString();
+				var userDevicePublicKey = reader.ReadString();
 
-				return new ParsedRequestToken(apiKey, requestId, timestamp, udpk);
+				return new ParsedRequestToken(apiKey, requestId, timestamp, userDevicePublicKey);
 			}
 		}
 	}

@@ -216,19 +216,18 @@ namespace Common.Crypto
 
 				var aesEncryptionKey = new byte[AesKeySizeInBytes];
 				var aesIv = new byte[AesBlockSize];
-				var hmacEncryptionIv = new byte[AesKeySizeInBytes];
+				var hmacKey = new byte[AesKeySizeInBytes];
 				var hmac = new byte[AesKeySizeInBytes];
 
 				Array.Copy(keyMaterial, 0, aesEncryptionKey, 0, AesKeySizeInBytes);
-				// The second 32 bytes are the HMAC key, despite the name.
-				Array.Copy(keyMaterial, AesKeySizeInBytes, hmacEncryptionIv, 0, AesKeySizeInBytes);
+				Array.Copy(keyMaterial, AesKeySizeInBytes, hmacKey, 0, AesKeySizeInBytes);
 
 				Array.Copy(data, RsaKeySizeInBytes, aesIv, 0, AesBlockSize);
 				Array.Copy(data, RsaKeySizeInBytes + aesCyphertextSize + AesBlockSize, hmac, 0, HmacLength);
 
 				byte[] hmacCalc;
 
-				using (var hmacCalculator = new HMACSHA256(hmacEncryptionIv))
+				using (var hmacCalculator = new HMACSHA256(hmacKey))
 				{
 					hmacCalc = hmacCalculator.ComputeHash(data, RsaKeySizeInBytes, AesBlockSize + aesCyphertextSize);
 					// Both MACs are hashed again under the same key before they are compared, so

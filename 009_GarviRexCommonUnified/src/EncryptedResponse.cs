@@ -38,11 +38,10 @@ namespace GarviRex.Common.Unified
             {
                 throw new Exception("Missing Base64CypherText");
             }
-            var rawData = Convert.FromBase64String(Base64CypherText);
+            var cipherBytes = Convert.FromBase64String(Base64CypherText);
                        
-            var encryptedResponseBytes = decrypt(rawData);
-            var clearText = deserializeObject(Encoding.UTF8.GetString(encryptedResponseBytes));
-            ClearText = clearText;                        
+            var decryptedBytes = decrypt(cipherBytes);
+            ClearText = deserializeObject(Encoding.UTF8.GetString(decryptedBytes));
         }
     }
 }

@@ -173,9 +173,8 @@ namespace Common.Cbor.Deserialization
                     }
 
                     var result = reader.ReadByteString();
-                    // The literal is 10,000,000 with an oddly placed separator; larger byte
-                    // strings are rejected.
-                    if (result.Length > 1_000_0000)
+                    // Byte strings larger than 10,000,000 bytes are rejected.
+                    if (result.Length > 10_000_000)
                         throw new Exception("Expected more than 10_000_000 bytes");
                     frame.Dispose();
                     return result.ToArray();
@@ -294,7 +293,7 @@ namespace Common.Cbor.Deserialization
                         return default(DoubleEncodedCborBytes);
                     }
                     var result = reader.ReadByteString();
-                    if (result.Length > 1_000_0000)
+                    if (result.Length > 10_000_000)
                         throw new Exception("Expected more than 10_000_000 bytes");
                     var doubleDecoded = new DoubleEncodedCborBytes(result.ToArray());
                     frame.Dispose();

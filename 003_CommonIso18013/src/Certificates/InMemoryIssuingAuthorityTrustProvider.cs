@@ -59,11 +59,10 @@ public sealed class InMemoryIssuingAuthorityTrustProvider : IIssuingAuthorityTru
 
         var authorityKeyData = AuthorityKeyIdentifier.GetInstance(authorityKeyIdentifierBytes);
         var identifier = HexUtil.BytesAsString(authorityKeyData.GetKeyIdentifier());
-        var thing = trustedCerts.TryGetValue(identifier, out var val);
-        if (!thing)
+        if (!trustedCerts.TryGetValue(identifier, out var issuerConfig))
             return;
 
-        var issuer = val!.Certificate;
+        var issuer = issuerConfig!.Certificate;
         crl.Verify(issuer.GetBcCertificate().GetPublicKey());
 
         lock (sync)

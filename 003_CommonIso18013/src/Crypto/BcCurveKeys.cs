@@ -242,16 +242,16 @@ namespace Common.Iso18013.Crypto
                 case X448PrivateKeyParameters _: throw new Exception("X448 cannot be used for signatures");
                 // Ed25519 and Ed448 sign the message itself and hash it internally, so
                 // signatureAlgorithm picks no digest here.
-                case Ed25519PrivateKeyParameters k448:
+                case Ed25519PrivateKeyParameters ed25519:
                     var signer = new Ed25519Signer();
-                    signer.Init(true, k448);
+                    signer.Init(true, ed25519);
                     signer.BlockUpdate(data, 0, data.Length);
                     return signer.GenerateSignature();
-                case Ed448PrivateKeyParameters k25519:
+                case Ed448PrivateKeyParameters ed448:
                     // The empty array is the Ed448 context. Signatures only verify with a signer
                     // that uses the same empty context.
                     var signer2 = new Ed448Signer(new byte[] { });
-                    signer2.Init(true, k25519);
+                    signer2.Init(true, ed448);
                     signer2.BlockUpdate(data, 0, data.Length);
                     return signer2.GenerateSignature();
             }
@@ -266,14 +266,14 @@ namespace Common.Iso18013.Crypto
                     return VerifyHash(hash, signature, signatureAlgorithm);
                 case X25519PublicKeyParameters _: throw new Exception("X25519 cannot be used for signatures");
                 case X448PublicKeyParameters _: throw new Exception("X448 cannot be used for signatures");
-                case Ed25519PublicKeyParameters k448:
+                case Ed25519PublicKeyParameters ed25519:
                     var signer = new Ed25519Signer();
-                    signer.Init(false, k448);
+                    signer.Init(false, ed25519);
                     signer.BlockUpdate(data, 0, data.Length);
                     return signer.VerifySignature(signature);
-                case Ed448PublicKeyParameters k25519:
+                case Ed448PublicKeyParameters ed448:
                     var signer2 = new Ed448Signer(new byte[] { });
-                    signer2.Init(false, k25519);
+                    signer2.Init(false, ed448);
                     signer2.BlockUpdate(data, 0, data.Length);
                     return signer2.VerifySignature(signature);
             }

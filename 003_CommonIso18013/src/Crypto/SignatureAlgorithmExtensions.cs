@@ -50,7 +50,7 @@ namespace Common.Iso18013.Crypto
         static SignatureAlgorithmExtensions()
         {
             var enumType = typeof(SignatureAlgorithm);
-            var algorithms = ((SignatureAlgorithm[]) Enum.GetValues(typeof(SignatureAlgorithm))).Cast<SignatureAlgorithm>();
+            var algorithms = (SignatureAlgorithm[]) Enum.GetValues(typeof(SignatureAlgorithm));
             foreach (var v in algorithms)
             {
                 // Aliased enum values share the first member name, so they get the same

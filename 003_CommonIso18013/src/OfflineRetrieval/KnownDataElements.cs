@@ -173,7 +173,7 @@ namespace Common.Iso18013.OfflineRetrieval
         public const string IssuingJurisdiction = "issuing_jurisdiction";
 
         [HasType(typeof(string))]
-        [HumanizedDescription("Nationality", 114)]
+        [HumanizedDescription("Nationality", PersonInformation + 14)]
         public const string Nationality = "nationality";
 
         [HasType(typeof(byte[]))]

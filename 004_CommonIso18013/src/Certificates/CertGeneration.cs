@@ -176,7 +176,7 @@ namespace Common.Iso18013.Certificates
 
             Log.Debug("Witness's certificate has the extended key use '1.0.18013.5.1.99'");
 
-            var iacaCert = request.WitnessCertificate.GetBcCertificate();
+            var witnessCert = request.WitnessCertificate.GetBcCertificate();
             var parentPublic = request.WitnessCertificate.CurveKeys.BcPublic;
 
             var x509Gen = new X509V3CertificateGenerator();
@@ -186,7 +186,7 @@ namespace Common.Iso18013.Certificates
             x509Gen.SetNotAfter(request.NotAfterUtc);
             x509Gen.SetPublicKey(iacaKey.BcPublic);
             // The issuer name comes from the witness certificate's subject, matching the signer.
-            x509Gen.SetIssuerDN(iacaCert.SubjectDN);
+            x509Gen.SetIssuerDN(witnessCert.SubjectDN);
             x509Gen.SetSubjectDN(new X509Name(false, request.SubjectName));
             // Basic constraints mark this certificate as not a CA, and no key usage extension is
             // added.

@@ -54,7 +54,7 @@ namespace Common.Iso18013.Crypto
             this.KeyAgreementAllowed = false; // Thismust be done inside mdoc, but doesn't need doing on device, when we are using device keys
             // Exactly one algorithm is allowed, fixed by the curve: P-256 gives ES256, P-384 gives
             // ES384, P-521 gives ES512.
-            this.SignatureAlgorithmsAllowed = new List<SignatureAlgorithm> { FromAzureSignatureAlgorithm(key.CurveName) };
+            this.SignatureAlgorithmsAllowed = new List<SignatureAlgorithm> { FromAzureCurveName(key.CurveName) };
         }
 
         private static readonly object JwtKeysSync = new object();
@@ -129,25 +129,25 @@ namespace Common.Iso18013.Crypto
         }
 
         /// <summary>
-        /// Despite the parameter name, this takes a curve name and maps it to its signature
+        /// This takes a curve name and maps it to its signature
         /// algorithm; any other curve throws.
         /// </summary>
-        private static SignatureAlgorithm FromAzureSignatureAlgorithm(KeyCurveName? signatureAlgorithm)
+        private static SignatureAlgorithm FromAzureCurveName(KeyCurveName? curveName)
         {
-            if (signatureAlgorithm == KeyCurveName.P256)
+            if (curveName == KeyCurveName.P256)
             {
                 return SignatureAlgorithm.ES256;
             }
-            if (signatureAlgorithm == KeyCurveName.P384)
+            if (curveName == KeyCurveName.P384)
             {
                 return SignatureAlgorithm.ES384;
             }
-            if (signatureAlgorithm == KeyCurveName.P521)
+            if (curveName == KeyCurveName.P521)
             {
                 return SignatureAlgorithm.ES512;
             }
 
-            throw new Exception($"could not find SignatureAlgorithm called {signatureAlgorithm}");
+            throw new Exception($"could not find SignatureAlgorithm called {curveName}");
         }
         
         protected override void ReleaseUnmanagedResources()

@@ -112,16 +112,16 @@ namespace GarviRex.Common.Rendering.QR
 				{
 					switch (matrix[x, y])
 					{
-						case 2:
-						case 3:
-						case 4:
+						case BytePos:
+						case ByteAgn:
+						case ByteTmg:
 							FillRectangle(canvas, colorDbg4,
 								margin + x * w, margin + y * h,
 								margin + (x + 1) * w, margin + (y + 1) * h
 							);
 							break;
 
-						case 1:
+						case ByteDta:
 							// The dot is centred in its cell with diameter DataDotScale times w.
 							// At scale 0.2 it spans 0.4 to 0.6 of the cell.
 							FillCircle(canvas, color1,
@@ -132,14 +132,14 @@ namespace GarviRex.Common.Rendering.QR
 							);
 							break;
 
-						case 5:
+						case BytePtc:
 							FillRectangle(canvas, colorDbg3,
 								margin + x * w, margin + y * h,
 								margin + (x + 1) * w, margin + (y + 1) * h
 							);
 							break;
 
-						case 0:
+						case ByteEpt:
 							FillCircle(canvas, color0,
 								margin + (x + 0.5f * (1f - DataDotScale)) * w,
 								margin + (y + 0.5f * (1f - DataDotScale)) * h,
@@ -165,10 +165,10 @@ namespace GarviRex.Common.Rendering.QR
 		public static void FillCircle(SKCanvas canvas, SKPaint color,
 			float left, float top, float right, float bottom)
 		{
-			var diams = (bottom - top) / 2;
-			var x = left + diams;
-			var y = top + diams;
-			canvas.DrawCircle(x, y, diams, color);
+			var radius = (bottom - top) / 2;
+			var x = left + radius;
+			var y = top + radius;
+			canvas.DrawCircle(x, y, radius, color);
 		}
 
 
@@ -245,21 +245,21 @@ namespace GarviRex.Common.Rendering.QR
 						// protected. Alignment is tested before position.
 						if (IsTypeAgn(x, y, agnCenter, true))
 						{
-							if (matrix[x, y] != 0)
+							if (matrix[x, y] != ByteEpt)
 								matrix.set(x, y, ByteAgn);
 							else
 								matrix.set(x, y, BytePtc);
 						}
 						else if (IsTypePos(x, y, len, true))
 						{
-							if (matrix[x, y] != 0)
+							if (matrix[x, y] != ByteEpt)
 								matrix.set(x, y, BytePos);
 							else
 								matrix.set(x, y, BytePtc);
 						}
 						else if (IsTypeTmg(x, y, len))
 						{
-							if (matrix[x, y] != 0)
+							if (matrix[x, y] != ByteEpt)
 								matrix.set(x, y, ByteTmg);
 							else
 								matrix.set(x, y, BytePtc);
@@ -270,7 +270,7 @@ namespace GarviRex.Common.Rendering.QR
 						// when aligned with corners, so completely enclose the white area
 						// of the corner assignment blocks including one ring.
 						//
-						if (IsTypePos(x, y, len, false) && matrix[x, y] == 0)
+						if (IsTypePos(x, y, len, false) && matrix[x, y] == ByteEpt)
 							matrix.set(x, y, BytePtc);
 					}
 				}

@@ -173,12 +173,11 @@ namespace Common.Iso18013.OfflineRetrieval.Response
             return result;
         }
 
-        private static byte[] GetEMacKey(byte[] zab, byte[] sessionTranscriptBytes)
+        private static byte[] GetEMacKey(byte[] zab, byte[] sessionTranscriptHash)
         {
             // The "EMacKey" info label gives a 32-byte key distinct from keys derived from the
             // same secret under other labels.
-            var readerGreetingHash = CryptoHelpers.ComputeHkdf(zab, sessionTranscriptBytes, System.Text.Encoding.UTF8.GetBytes("EMacKey"), 32);
-            return readerGreetingHash;
+            return CryptoHelpers.ComputeHkdf(zab, sessionTranscriptHash, System.Text.Encoding.UTF8.GetBytes("EMacKey"), 32);
         }
 
         private byte[] ComputeTagWithEMacKey(byte[] message, byte[] eMacKey)

@@ -89,12 +89,12 @@ namespace Common.Iso18013.SessionManagers.Present
 
             // The masks act on the swapped byte layout between the two CopyWithEndianSwap calls.
             // The result is swapped once more for the advertised UUID bytes.
-            var ios_handleResultsBytes = GuidUtility.CopyWithEndianSwap(Guid.NewGuid().ToByteArray());
-            ios_handleResultsBytes[7] = (byte) (0x4F & ios_handleResultsBytes[7]);
-            ios_handleResultsBytes[9] = (byte) (0xBF & ios_handleResultsBytes[9]);
-            Guid ios_handleResultsClientUuid = new Guid(GuidUtility.CopyWithEndianSwap(ios_handleResultsBytes));
+            var uuidBytes = GuidUtility.CopyWithEndianSwap(Guid.NewGuid().ToByteArray());
+            uuidBytes[7] = (byte) (0x4F & uuidBytes[7]);
+            uuidBytes[9] = (byte) (0xBF & uuidBytes[9]);
+            Guid peripheralModeUuid = new Guid(GuidUtility.CopyWithEndianSwap(uuidBytes));
 
-            byte[] peripheralModeUuidBytes = GuidUtility.CopyWithEndianSwap(ios_handleResultsClientUuid.ToByteArray());
+            byte[] peripheralModeUuidBytes = GuidUtility.CopyWithEndianSwap(peripheralModeUuid.ToByteArray());
 
             var deviceEngagement = new DeviceEngagement()
             {
@@ -328,14 +328,14 @@ namespace Common.Iso18013.SessionManagers.Present
             }
         }
 
-        private async Task HandleConnect(Task type, SourceType sourceType)
+        private async Task HandleConnect(Task connectTask, SourceType sourceType)
         {
             try
             {
                 if (disposeTask != null) return;
                 // Awaiting rethrows a connect fault or cancellation, so it reaches the catch
                 // blocks below.
-                await type;
+                await connectTask;
                 // The first transport to connect stops the NFC tag and tears down the other BLE
                 // mode. Only then is the caller told that the session started.
                 await nfcTransportProvider.StopPresentingTag();

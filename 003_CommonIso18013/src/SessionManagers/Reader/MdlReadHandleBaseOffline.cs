@@ -105,9 +105,9 @@ public abstract class MdlReadHandleBaseOffline : IMdlReadHandle, IAsyncDisposabl
     {
         try
         {
-            var sessionDataTask = await arg;
+            var sessionDataBytes = await arg;
 
-            var sessionData = deserializer.Deserialize<SessionData>(sessionDataTask);
+            var sessionData = deserializer.Deserialize<SessionData>(sessionDataBytes);
             // Any status means the holder ended the session. The waiting request completes as
             // closed, and any data is ignored.
             if (sessionData.Status != null)
@@ -116,9 +116,9 @@ public abstract class MdlReadHandleBaseOffline : IMdlReadHandle, IAsyncDisposabl
                 return;
             }
 
-            var decryptedRequest = encryptedChannel.DecryptWithSkDevice(sessionData.Data);
+            var decryptedResponse = encryptedChannel.DecryptWithSkDevice(sessionData.Data);
 
-            var response = deserializer.Deserialize<DeviceResponse>(decryptedRequest);
+            var response = deserializer.Deserialize<DeviceResponse>(decryptedResponse);
             // Every check runs for every document, and failures from all documents collect in one
             // list. An empty list means nothing failed.
             var authenticityFailures = new List<AuthenticityFailures>();

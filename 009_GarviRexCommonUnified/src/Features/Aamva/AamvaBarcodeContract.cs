@@ -141,19 +141,19 @@ namespace GarviRex.Common.Unified.Features.Aamva
             var issueDate = LicenseInfo.LicenseDocument?.IssueDate ?? DateTime.Now;
 
             // True when the holder turns 18 after the issue date, i.e. was still under 18 when
-            // issued, despite the name; born 2010-05-01 and issued 2025-01-01 gives 2028-05-01 >
+            // issued; born 2010-05-01 and issued 2025-01-01 gives 2028-05-01 >
             // 2025-01-01, so true.
-            var atLeast18 = LicenseInfo.DateOfBirth.AddYears(18) > issueDate;
+            var under18AtIssue = LicenseInfo.DateOfBirth.AddYears(18) > issueDate;
             // Same comparison at 21.
-            var atLeast21 = LicenseInfo.DateOfBirth.AddYears(21) > issueDate;
+            var under21AtIssue = LicenseInfo.DateOfBirth.AddYears(21) > issueDate;
 
-            if (atLeast18)
+            if (under18AtIssue)
             {
                 factory.Append(DataCodeType.DDH, true);
             }
 
         
-            if (atLeast21)
+            if (under21AtIssue)
             {
                 factory.Append(DataCodeType.DDJ, true);
             }

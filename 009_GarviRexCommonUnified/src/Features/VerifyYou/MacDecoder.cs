@@ -157,18 +157,18 @@ namespace GarviRex.Common.Unified.Features.VerifyYou
                 // For a 44-byte message the boundary is 12: bytes 0 to 11 are signed, bytes 12 to
                 // 43 are the provided tag.
                 var macBoundary = message.Length - macSizeInBytes;
-                var macMaterial = new byte[message.Length - macSizeInBytes];
+                var macMaterial = new byte[macBoundary];
                 Array.Copy(message, macMaterial, macMaterial.Length);
 
-                var providedMacFirstRound = hmac.ComputeHash(macMaterial);
-                var paddedMac = message.Skip(macBoundary).ToArray();
+                var computedMac = hmac.ComputeHash(macMaterial);
+                var providedMac = message.Skip(macBoundary).ToArray();
 
                 // Both tags are run through the HMAC again before comparing, as the comment above
                 // notes.
-                providedMacFirstRound = hmac.ComputeHash(providedMacFirstRound);
-                paddedMac = hmac.ComputeHash(paddedMac);
+                computedMac = hmac.ComputeHash(computedMac);
+                providedMac = hmac.ComputeHash(providedMac);
 
-                var macOk = providedMacFirstRound.SequenceEqual(paddedMac) && paddedMac.Length == providedMacFirstRound.Length;
+                var macOk = computedMac.SequenceEqual(providedMac) && providedMac.Length == computedMac.Length;
                 if (!macOk)
                 {
                     return Error(InternalVerifyYouErrorType.MessageTampered, "It appears this VerifyYou code has been tampered with.", deviceSecretId);
