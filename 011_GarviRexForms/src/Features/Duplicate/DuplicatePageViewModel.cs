@@ -56,17 +56,17 @@ namespace GarviRex.Forms.Features.Duplicate
             {
                 // A strictly greater than 90 day margin is required. Example: expiry 91 days out
                 // gives true, exactly 90 days gives false and blocks the order.
-                var withinRenewalEligibilityDays = (eligibility.Result.ExpirationDate.Value - DateTime.Today).TotalDays > 90;
+                var moreThan90DaysToExpiry = (eligibility.Result.ExpirationDate.Value - DateTime.Today).TotalDays > 90;
 
                 // Any server error message is kept; the renewal advice is only filled in when none
                 // was given.
-                if (!withinRenewalEligibilityDays && string.IsNullOrEmpty(eligibility.Result.ErrorMessage))
+                if (!moreThan90DaysToExpiry && string.IsNullOrEmpty(eligibility.Result.ErrorMessage))
                     eligibility.Result.ErrorMessage = "Your license is within 90 days of expiring, you must renew your license. You may be able to use GarviRex for online renewal. Check your eligibility in the settings menu.";
 
                 // This can only turn a base result of eligible into not eligible, never the
                 // reverse. A missing result or missing expiry date leaves the base result
                 // unchanged.
-                eligible &= withinRenewalEligibilityDays;
+                eligible &= moreThan90DaysToExpiry;
             }
 
             return eligible;

@@ -539,8 +539,8 @@ namespace GarviRex.Forms.Features.LINKS
 
             // The photo is read fully into memory once. The same bytes feed both the on-screen
             // preview and the resized copy that gets uploaded.
-            var resizeImage = Read(mediaFile.GetStreamWithImageRotatedForExternalStorage());
-            var ms = new MemoryStream(resizeImage);
+            var photoBytes = Read(mediaFile.GetStreamWithImageRotatedForExternalStorage());
+            var ms = new MemoryStream(photoBytes);
             // The preview lambda returns the same MemoryStream each time it is called, so the
             // stream must stay open after this method ends.
             Image = Xamarin.Forms.ImageSource.FromStream(() =>
@@ -549,8 +549,8 @@ namespace GarviRex.Forms.Features.LINKS
             });
             // Only the resized 800 x 600 bytes are encoded to Base64 and sent. Image is used for
             // display only.
-            var imageArray = imageResizer.ResizeImage(resizeImage, 800, 600);
-            ImageSource = Convert.ToBase64String(imageArray);
+            var resizedPhotoBytes = imageResizer.ResizeImage(photoBytes, 800, 600);
+            ImageSource = Convert.ToBase64String(resizedPhotoBytes);
             UploadText = "Retake Photo";
         }
 

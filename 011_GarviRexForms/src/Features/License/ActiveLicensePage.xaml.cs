@@ -43,13 +43,13 @@ namespace GarviRex.Forms.Features.License
                 var safeAreaInset = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SafeAreaInsets(On<Xamarin.Forms.PlatformConfiguration.iOS>());
                 if (safeAreaInset.Left > 0)
                 {
-                    var t1 = licenseInfo.Margin;
-                    var t2 = imgLicense.Margin;
+                    var infoMargin = licenseInfo.Margin;
+                    var imageMargin = imgLicense.Margin;
                     // The left safe-area inset replaces the XAML left margins so content clears
                     // the inset; for example, an inset of 44 gives the details 52 and the image
                     // 44.
-                    licenseInfo.Margin = new Thickness(safeAreaInset.Left + 8, t1.Top, t1.Right, t1.Bottom);
-                    imgLicense.Margin = new Thickness(safeAreaInset.Left, t2.Top, t2.Right, t2.Bottom);
+                    licenseInfo.Margin = new Thickness(safeAreaInset.Left + 8, infoMargin.Top, infoMargin.Right, infoMargin.Bottom);
+                    imgLicense.Margin = new Thickness(safeAreaInset.Left, imageMargin.Top, imageMargin.Right, imageMargin.Bottom);
             
                 }
             }

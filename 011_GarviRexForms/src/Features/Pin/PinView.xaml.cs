@@ -84,19 +84,19 @@ namespace GarviRex.Forms.Features.Pin {
         void SetPinLayout (PinViewModel vm) {
             var width = App.ScreenWidth;
             // On a 400-wide screen a circle is 30 across on a phone and 20 on a tablet.
-            double x = width * 0.075;
+            double circleSize = width * 0.075;
 
             if (Device.Idiom == TargetIdiom.Tablet) {
-                x = width * 0.05;
+                circleSize = width * 0.05;
             }
 
             for (int i = 0; i < vm.MaxPinLength; i++) {
                 circlesStackLayout.Children.Add (new Image {
                     Source = emptyCircle,
-                    HeightRequest = x,
-                    WidthRequest = x,
-                    MinimumWidthRequest = x,
-                    MinimumHeightRequest = x,
+                    HeightRequest = circleSize,
+                    WidthRequest = circleSize,
+                    MinimumWidthRequest = circleSize,
+                    MinimumHeightRequest = circleSize,
                     Margin = new Thickness (5, 0, 5, 0),
                 });
             }

@@ -187,8 +187,7 @@ namespace GarviRex.Forms.Features.Scanner
 
             popup.AddPositiveAction("Settings", () =>
             {
-                var openSettings = App.Resolve<ISettingsService>();
-                openSettings.OpenSettings();
+                App.Resolve<ISettingsService>().OpenSettings();
             });
 
             popup.AddDismiss();

@@ -196,8 +196,7 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 
 	private async Task<bool> CheckLocationPermissions()
 	{
-		bool hasComapnySelected = base.HasCompanySelected;
-		PermissionStatus permissionStatus = await this.CheckPermissions(new Permissions.LocationWhenInUse(), hasComapnySelected);
+		PermissionStatus permissionStatus = await this.CheckPermissions(new Permissions.LocationWhenInUse(), base.HasCompanySelected);
 		// On Android, before the system permission request, the user must first accept a prominent
 		// disclosure dialog; acceptance is stored so it appears only once.
 		if (permissionStatus != PermissionStatus.Granted && permissionStatus != PermissionStatus.Unknown && Device.RuntimePlatform == "Android" && !App.CurrentUserState.HasAcceptedLocationProminentDisclosure && await DialogService.ShowConfirm("Location Access", "GarviRex requires permission to access your device's precise location to use this feature. Your location is used to determine where a commercial scan occurs for compliance purposes.", "Accept", "Deny", null))
@@ -319,17 +318,17 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 
 	private async Task DisplayVerifyYouPopup(VerifyYouContract verifyYouContract)
 	{
-		VerifyYouPopup currentPage = new VerifyYouPopup("scanVerifyResultPopup", "VerifyYou™ Results", verifyYouContract)
+		VerifyYouPopup popup = new VerifyYouPopup("scanVerifyResultPopup", "VerifyYou™ Results", verifyYouContract)
 		{
 			SubHeaderText = ((verifyYouContract.CredentialType == DornetoCredentialType.DriverLicense) ? "Driver's License" : "Identification Card"),
 			IsLargePopup = true
 		};
-		currentPage.AddDismiss(async delegate
+		popup.AddDismiss(async delegate
 		{
 			SoundEffects.Dismiss();
 			await StartScanner();
 		});
-		await currentPage.Show();
+		await popup.Show();
 	}
 
 	private async Task<VerifyYouProContract> GetVerifyYouProContract()
@@ -357,24 +356,24 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 		{
 			return;
 		}
-		Popup currentPopup = new Popup("verifyYouProUpdatePopup", "Verify You Pro change")
+		Popup popup = new Popup("verifyYouProUpdatePopup", "Verify You Pro change")
 		{
 			IsLargePopup = true
 		};
 		// Only the alphabetically first new company is offered; dismissing the popup clears the
 		// whole delta, so any others are not offered.
 		VerifyYouProCompanyContract company = verifyYouProCompanyDelta.OrderBy((VerifyYouProCompanyContract x) => x.Name).First();
-		currentPopup.AddText(company.Name + " has added your GarviRex account as an official scanner for the VerifyYou™ Pro system. Would you like to switch from your personal scanner to the " + company.Name + " scanner? All scans under the business account will be documented in the VerifyYou™ Pro system. You can switch between your personal and VerifyYou™ Pro scanner at any time.", false);
-		currentPopup.AddPositiveAction("Yes", async delegate
+		popup.AddText(company.Name + " has added your GarviRex account as an official scanner for the VerifyYou™ Pro system. Would you like to switch from your personal scanner to the " + company.Name + " scanner? All scans under the business account will be documented in the VerifyYou™ Pro system. You can switch between your personal and VerifyYou™ Pro scanner at any time.", false);
+		popup.AddPositiveAction("Yes", async delegate
 		{
 			SelectedCompany = company;
 			await CompanyChanged();
 		});
-		currentPopup.AddDismiss(delegate
+		popup.AddDismiss(delegate
 		{
 			App.VerifyYouProCompanyDelta = null;
 		});
-		await currentPopup.Show();
+		await popup.Show();
 	}
 
 	private async Task HandleSmartHealthCardScan(BarcodeScanResult barcodeScanResult)
@@ -487,10 +486,10 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 
 	private async Task HandleLinkScan(BarcodeScanResult barcodeScanResult)
 	{
-		var (esValid, Uri) = appLinkProcessor.IsValidUri(barcodeScanResult.BarcodeData);
+		var (isValid, uri) = appLinkProcessor.IsValidUri(barcodeScanResult.BarcodeData);
 		// Only valid links whose host ends in ".garvirex.com" and contains "link" are processed;
 		// other https codes get the unsupported-code error.
-		if (!esValid || !Uri.Host.EndsWith(".garvirex.com", StringComparison.InvariantCultureIgnoreCase) || !Uri.Host.Contains("link"))
+		if (!isValid || !uri.Host.EndsWith(".garvirex.com", StringComparison.InvariantCultureIgnoreCase) || !uri.Host.Contains("link"))
 		{
 			await DialogService.ShowError("GarviRex only supports VerifyYou codes and SMART Health Cards. Please try a different code.", "Oops", "Close", null);
 			return;
@@ -682,19 +681,19 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				return;
 			}
 			await mdlConnection.SendCloseNotification();
-			MdlPopup newPayLoad = new MdlPopup("scanVerifyResultPopup", "mDL Scan Result", readResponse)
+			MdlPopup resultPopup = new MdlPopup("scanVerifyResultPopup", "mDL Scan Result", readResponse)
 			{
 				SubHeaderText = "Result",
 				IsLargePopup = true
 			};
-			currentPopup = newPayLoad;
+			currentPopup = resultPopup;
 			TaskCompletionSource<bool> done = new TaskCompletionSource<bool>();
-			newPayLoad.AddDismiss(delegate
+			resultPopup.AddDismiss(delegate
 			{
 				SoundEffects.Dismiss();
 				done.TrySetResult(result: true);
 			});
-			await newPayLoad.Show();
+			await resultPopup.Show();
 			await done.Task;
 		}
 		catch (TaskCanceledException)
@@ -715,15 +714,15 @@ public class ScanVerifyYouViewModel : ScannerPageViewModel
 				currentPopup = null;
 			}
 			await mdlConnection.SendCloseNotification();
-			Popup obj = new Popup(string.Empty, "Error");
-			obj.AddText("We were unable to complete this session.", false);
-			obj.AddText("Please try again, contact support if this continues.", false);
+			Popup errorPopup = new Popup(string.Empty, "Error");
+			errorPopup.AddText("We were unable to complete this session.", false);
+			errorPopup.AddText("Please try again, contact support if this continues.", false);
 			TaskCompletionSource<bool> confirmedError = new TaskCompletionSource<bool>();
-			obj.AddDismiss(delegate
+			errorPopup.AddDismiss(delegate
 			{
 				confirmedError.TrySetResult(result: true);
 			});
-			await obj.Show();
+			await errorPopup.Show();
 			await confirmedError.Task;
 		}
 	}

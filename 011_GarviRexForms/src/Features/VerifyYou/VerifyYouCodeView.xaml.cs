@@ -91,7 +91,7 @@ namespace GarviRex.Forms.Features.VerifyYou
 			var licenseDetailsState = App.LicenseDetailsState == null || !(App.LicenseState?.IsPurchased ?? false) ?
 				LicenseStateHelper.SampleLicenseDetailsState : App.LicenseDetailsState;
 			
-			var portraitProvider =
+			var portrait =
 				licenseDetailsState.LicenseMedia.FirstOrDefault(x => x.LicenseMediaType == "FrontPortrait");
 
 			// Status and Portrait are always shared, matching the footnote under the switches.
@@ -146,10 +146,9 @@ namespace GarviRex.Forms.Features.VerifyYou
 				licenseInfoLayout.IsVisible = false;
 			}
 			
-			byte[] content = portraitProvider?.Data;
 			render = new RenderQrCode
 			{
-				ProfileImage = content,
+				ProfileImage = portrait?.Data,
 				QrContents = stringToRender,
 				DarkColor = SKColors.Black,
 				LightColor = SKColors.White,
@@ -165,12 +164,12 @@ namespace GarviRex.Forms.Features.VerifyYou
 		private void SetOptionText()
 		{
 			var license = App.LicenseState;
-			var dens = App.LicenseDetailsState;
+			var licenseDetails = App.LicenseDetailsState;
 
-			if (license != null && dens != null)
+			if (license != null && licenseDetails != null)
 			{
 				statusLbl.Text = license.PersonalStatus.ToTitleCase();
-				ageLbl.Text = dens.DateOfBirth.GetCoarseAge(TimeZoneInfo.Local);
+				ageLbl.Text = licenseDetails.DateOfBirth.GetCoarseAge(TimeZoneInfo.Local);
 				nameLbl.Text = (license.FirstName + " " + license.MiddleName + " " + license.LastName + " " + license.Suffix).ToTitleCase();
 				licenseNumberLbl.Text = license.DriverLicenseNumber;
 				portraitLbl.Text = "Yes";

@@ -244,22 +244,22 @@ public class MdlApprovalPageViewModel : BasePageViewModel
 
                 break;
             case "birth_date":
-                var adultString = (string)null;
+                string coarseAge = null;
                 if (dataElement.ElementValue is Iso18013DateOnly date)
                 {
-                    adultString = date.Date.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
+                    coarseAge = date.Date.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
                 }
                 else if (dataElement.ElementValue is DateTimeOffset dto)
                 {
-                    adultString = dto.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
+                    coarseAge = dto.UtcDateTime.GetCoarseAge(TimeZoneInfo.Local);
                 }
 
                 // The raw date is always shown. The coarse age row is added only when the value is
                 // a recognised date type and GetCoarseAge returns text.
                 items.Add(GetFromRawValue(dataElement, knownItem, keep, key));
-                if (!string.IsNullOrWhiteSpace(adultString))
+                if (!string.IsNullOrWhiteSpace(coarseAge))
                 {
-                    items.Add(new MdlRequestedItemModel("COURSE AGE", adultString, keep, key));
+                    items.Add(new MdlRequestedItemModel("COURSE AGE", coarseAge, keep, key));
                 }
                 break;
             case "height":

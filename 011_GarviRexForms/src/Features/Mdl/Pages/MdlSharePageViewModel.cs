@@ -48,7 +48,6 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
         private bool isSharing;
         private string status;
-        private string empty = string.Empty;
         private string successText;
         private string failureText;
 
@@ -62,7 +61,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
         private double shareTimeRemainingProgress;
         private Timer shareTimer;
         private TimerState shareTimerState;
-        private ShareState shareViewLayout;
+        private ShareState currentShareState;
         private EncodingOptions barcodeOptions;
 
         private CancellationTokenSource shareCancellationTokenSource;
@@ -211,7 +210,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             {
                 // A null value is stored as empty, so IsBarcodeVisible can rely on an empty check
                 // alone.
-                barcodeValue = value ?? empty;
+                barcodeValue = value ?? string.Empty;
 
                 OnPropertyChanged(nameof(BarcodeValue));
                 OnPropertyChanged(nameof(IsBarcodeVisible));
@@ -255,10 +254,10 @@ namespace GarviRex.Forms.Features.Mdl.Pages
 
         public ShareState CurrentShareState
         {
-            get => shareViewLayout;
+            get => currentShareState;
             set
             {
-                shareViewLayout = value;
+                currentShareState = value;
 
                 OnPropertyChanged(nameof(CurrentShareState));
                 OnPropertyChanged(nameof(IsReady));
@@ -440,14 +439,14 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             IsRefreshing = false;
             try
             {
-                var server = await mdlDownloadService.Download(forceDownload: true);
+                var downloadResult = await mdlDownloadService.Download(forceDownload: true);
 
                 IsLoading = false;
                 DialogService.HideLoading();
 
                 // Only an explicit true result counts as success. A null response is treated as an
                 // error.
-                if (server is {Result: true})
+                if (downloadResult is {Result: true})
                 {
                     CurrentShareState = ShareState.Ready;
                     await DialogService.ShowSuccess("Your mDL has been updated", "Success");
@@ -552,7 +551,7 @@ namespace GarviRex.Forms.Features.Mdl.Pages
             }
             catch (PermissionException e)
             {
-                BarcodeValue = empty;
+                BarcodeValue = string.Empty;
 
                 // After a permission failure, this waits for the permission result message rather
                 // than retrying the share.

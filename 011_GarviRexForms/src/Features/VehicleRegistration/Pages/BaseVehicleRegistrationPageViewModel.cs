@@ -150,9 +150,9 @@ public class BaseVehicleRegistrationPageViewModel : BasePageViewModel
 
                 var checkoutPage = App.Resolve<VehicleRegistrationRenewalCheckoutPage>();
 
-                if (checkoutPage.BindingContext is VehicleRegistrationRenewalCheckoutViewModel viewModel1)
+                if (checkoutPage.BindingContext is VehicleRegistrationRenewalCheckoutViewModel checkoutViewModel)
                 {
-                    viewModel1.ReferenceId = vehicleRegistration.ReferenceId;
+                    checkoutViewModel.ReferenceId = vehicleRegistration.ReferenceId;
                 }
 
                 // The checkout page is pushed onto the page's own navigation stack with the token

@@ -45,18 +45,18 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
         }
 
         var viewModel = new ConfirmAddressPageViewModel(vm);
-        var page1 = new ConfirmAddressPage(viewModel);
+        var confirmAddressPage = new ConfirmAddressPage(viewModel);
         // The next step starts when the modal disappears, so closing it without confirming ends
         // the flow silently.
-        page1.Disappearing += async (sender, args) =>
+        confirmAddressPage.Disappearing += async (sender, args) =>
         {
             if (!viewModel.IsAddressConfirmed)
                 return;
 
             var detailsModel = new VehicleRegistrationRenewalDetailsPageViewModel(vehicleService, vm);
-            var page2 = new VehicleRegistrationRenewalDetailsPage(detailsModel);
+            var detailsPage = new VehicleRegistrationRenewalDetailsPage(detailsModel);
 
-            page2.Disappearing += async (a, c) =>
+            detailsPage.Disappearing += async (a, c) =>
             {
                 // Leaving the details page any way other than checkout ends the flow without
                 // requesting a token.
@@ -85,23 +85,23 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
                     return;
                 }
 
-                var page3 = App.Resolve<VehicleRegistrationRenewalCheckoutPage>();
+                var checkoutPage = App.Resolve<VehicleRegistrationRenewalCheckoutPage>();
 
                 // The reference id is only set when the resolved page's binding context is the
                 // checkout view model; otherwise the page opens without it.
-                if (page3.BindingContext is VehicleRegistrationRenewalCheckoutViewModel viewModel1)
+                if (checkoutPage.BindingContext is VehicleRegistrationRenewalCheckoutViewModel checkoutViewModel)
                 {
-                    viewModel1.ReferenceId = vm.ReferenceId;
+                    checkoutViewModel.ReferenceId = vm.ReferenceId;
                 }
 
                 // Pushes onto the navigation passed in by the caller, not the main page's stack
                 // that was checked at the start.
-                await navigation.PushAsync(page3.Initialize(result.Result.Url));
+                await navigation.PushAsync(checkoutPage.Initialize(result.Result.Url));
             };
 
-            await navigation.PushModalAsync(page2, false);
+            await navigation.PushModalAsync(detailsPage, false);
         };
 
-        await navigation.PushModalAsync(page1, false);
+        await navigation.PushModalAsync(confirmAddressPage, false);
     }
 }

@@ -137,12 +137,12 @@ namespace GarviRex.Forms.Features.HealthCard.Pages.HealthCards
             // read through Patient, so every card is expected to carry one.
             foreach (HealthCardModel healthCard in healthCards.OrderBy(x => x.Ownership).ThenBy(x => x.Patient.FirstName))
             {
-                SmartHealthCardViewModel selfViewModel = new SmartHealthCardViewModel();
-                selfViewModel.OptionsCommand = new Command(async () => await ExecuteOptionsCommand());
-                selfViewModel.RemoveCommand = new Command(async () => await ExecuteRemove());
-                selfViewModel.Initialize(healthCard, false);
-                selfViewModel.LastUpdatedText = $"Last updated: {RelativeTime.TimeAgo(healthCard.LastUpdatedDateUtc, false)}";
-                cards.Add(selfViewModel);
+                SmartHealthCardViewModel cardViewModel = new SmartHealthCardViewModel();
+                cardViewModel.OptionsCommand = new Command(async () => await ExecuteOptionsCommand());
+                cardViewModel.RemoveCommand = new Command(async () => await ExecuteRemove());
+                cardViewModel.Initialize(healthCard, false);
+                cardViewModel.LastUpdatedText = $"Last updated: {RelativeTime.TimeAgo(healthCard.LastUpdatedDateUtc, false)}";
+                cards.Add(cardViewModel);
             }
 
             // The whole collection is replaced rather than edited in place. The property setter

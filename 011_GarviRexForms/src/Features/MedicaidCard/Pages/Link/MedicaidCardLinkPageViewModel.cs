@@ -54,9 +54,9 @@ public class MedicaidCardLinkPageViewModel : BaseLinkPageViewModel
             // popped.
             if (this.Navigation.StackContains("medicaidCardDisclaimerPage"))
             {
-                MedicaidCardDetailsPageViewModel model1 = App.Resolve<MedicaidCardDetailsPageViewModel>();
-                model1.CardJustLinked = true;
-                await this.Navigation.PushOnRootAndClear(new MedicaidCardDetailsPage(model1), "homePage");
+                MedicaidCardDetailsPageViewModel detailsViewModel = App.Resolve<MedicaidCardDetailsPageViewModel>();
+                detailsViewModel.CardJustLinked = true;
+                await this.Navigation.PushOnRootAndClear(new MedicaidCardDetailsPage(detailsViewModel), "homePage");
             }
             else
             {

@@ -97,14 +97,14 @@ namespace GarviRex.Forms.Features.MedicaidCard.Pages.List
 			}
 			// When no valid card is left, the spinner is hidden before popping to root so the
 			// loading dialog does not stay over the root page.
-			var list2 = await DisassociateAndReturnValidCards(list);
-			if (!list2.Any())
+			var validCards = await DisassociateAndReturnValidCards(list);
+			if (!validCards.Any())
 			{
 				SetIsLoading(isLoading: false);
 				await base.Navigation.PopToRootAsync();
 				return;
 			}
-			SortList(list2);
+			SortList(validCards);
 			SetIsLoading(isLoading: false);
 		}
 

@@ -35,9 +35,9 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
             
             // Pixel height over layout height, e.g. 300 px / 100 units gives a 3.0 scale, so the
             // barcode is drawn in layout units.
-            var vh = (double) e.Info.Height / barcodeCanvas.Height;
+            var scale = (double) e.Info.Height / barcodeCanvas.Height;
             
-            canvas.Scale((float) vh);
+            canvas.Scale((float) scale);
 
             barcodeRender.OnPainting(canvas);
 

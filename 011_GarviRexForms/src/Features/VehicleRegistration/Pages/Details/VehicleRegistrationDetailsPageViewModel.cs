@@ -253,7 +253,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
             PopulateTaxes(taxesDictionary);
 
             var feesDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(VehicleRegistration.Fees);
-            SetupFeesAndGetTotal(feesDictionary);
+            PopulateFees(feesDictionary);
 
             TotalTaxesAndFees = VehicleRegistration?.TotalCharge;
             // If TotalCharge is null or does not parse, the value stays 0 and the section stays
@@ -289,7 +289,7 @@ namespace GarviRex.Forms.Features.VehicleRegistration.Pages.Details
             }
         }
         
-        private void SetupFeesAndGetTotal(Dictionary<string, string> fees)
+        private void PopulateFees(Dictionary<string, string> fees)
         {
             if (fees == null)
             {
