@@ -58,7 +58,7 @@ namespace Common.Iso18013.Crypto
             // ES384, P-521 gives ES512.
             SignatureAlgorithmsAllowed = new List<SignatureAlgorithm>
             {
-                FromAzureSignatureAlgorithm(key.CurveName),
+                FromAzureCurveName(key.CurveName),
             };
         }
 
@@ -111,25 +111,25 @@ namespace Common.Iso18013.Crypto
                 _ => throw new ArgumentOutOfRangeException(nameof(signatureAlgorithm), signatureAlgorithm, null)
             };
 
-        private static SignatureAlgorithm FromAzureSignatureAlgorithm(KeyCurveName? signatureAlgorithm)
+        private static SignatureAlgorithm FromAzureCurveName(KeyCurveName? curveName)
         {
-            if (signatureAlgorithm == KeyCurveName.P256)
+            if (curveName == KeyCurveName.P256)
             {
                 return SignatureAlgorithm.ES256;
             }
 
-            if (signatureAlgorithm == KeyCurveName.P384)
+            if (curveName == KeyCurveName.P384)
             {
                 return SignatureAlgorithm.ES384;
             }
 
-            if (signatureAlgorithm == KeyCurveName.P521)
+            if (curveName == KeyCurveName.P521)
             {
                 return SignatureAlgorithm.ES512;
             }
 
             // Any other curve, or none, is rejected while the instance is being built.
-            throw new Exception("could not find SignatureAlgorithm called " + signatureAlgorithm);
+            throw new Exception("could not find SignatureAlgorithm called " + curveName);
         }
 
         /// <summary>
