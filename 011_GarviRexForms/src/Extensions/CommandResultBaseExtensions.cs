@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GarviRex.Common.Unified.Compatibility;
 
@@ -11,5 +12,14 @@ public static class CommandResultBaseExtensions
     public static string GetErrorMessage(this CommandResultBase result)
     {
         return string.Join("\n", result.Errors);
+    }
+
+    /// <summary>
+    /// The errors for a log entry: one per property name (a missing name counts as empty), its
+    /// messages joined with bullets, so repeated or missing names don't throw.
+    /// </summary>
+    public static Dictionary<string, string> GetErrorsByProperty(this CommandResultBase result)
+    {
+        return result.Errors.GroupBy(x => x.PropertyName ?? string.Empty).ToDictionary(g => g.Key, g => string.Join(" • ", g.Select(x => x.ErrorMessage)));
     }
 }

@@ -1,6 +1,7 @@
 using GarviRex.Forms.Configuration;
 using GarviRex.Forms.Credentials.Network;
 using GarviRex.Forms.Features.Shared;
+using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Features.VehicleRegistration.Contracts;
 using GarviRex.Forms.Features.VehicleRegistration.Services;
 using GarviRex.Forms.Features.VehicleRegistration.ViewModels;
@@ -140,7 +141,7 @@ public class BaseVehicleRegistrationPageViewModel : BasePageViewModel
 
                 if (result.HasErrors)
                 {
-                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.Errors.GroupBy(x => x.PropertyName ?? string.Empty).ToDictionary(g => g.Key, g => string.Join(" • ", g.Select(x => x.ErrorMessage))));
+                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.GetErrorsByProperty());
 
                     // All server errors are joined into one dialog, separated by bullets.
                     await DialogService.ShowError(string.Join(" • ", result.Errors.Select(x => x.ErrorMessage)));

@@ -2,6 +2,7 @@ using GarviRex.Forms.Features.VehicleRegistration.Pages.Renewal;
 using GarviRex.Forms.Features.VehicleRegistration.Services;
 using GarviRex.Forms.Features.VehicleRegistration.ViewModels;
 using GarviRex.Forms.Helpers;
+using GarviRex.Forms.Extensions;
 using GarviRex.Forms.Network;
 using GarviRex.Forms.Resource.Helpers;
 using GarviRex.Common.Unified.Features.Credentials;
@@ -79,7 +80,7 @@ public class VehicleRenewalPopupService : IVehicleRenewalPopupService
 
                 if (result.HasErrors)
                 {
-                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.Errors.GroupBy(x => x.PropertyName ?? string.Empty).ToDictionary(g => g.Key, g => string.Join(" • ", g.Select(x => x.ErrorMessage))));
+                    App.Logger.LogError("Renewals|Duplicates - Payment token errors", result.GetErrorsByProperty());
 
                     await DialogService.ShowError(string.Join(" • ", result.Errors.Select(x => x.ErrorMessage)));
                     return;
