@@ -72,6 +72,8 @@ namespace GarviRex.Tests
             device.WaitFor("Primary");
 
             device.Tap("•••");
+            // the menu is headed by the card's name
+            Assert.Contains($"[label] {license.FirstName} {license.LastName}", device.WaitFor("[button] Export"));
             device.Tap("Export");
             device.WaitFor("[label] Primary");
             var primary = Backend.Shared.Store.FindUser(email).Credentials.Select(KeptCredentials.ToDto).Single(c => c.Ownership == Ownership.Self);

@@ -61,6 +61,13 @@ namespace GarviRex.Tests
         }
 
         [Fact]
+        public void CborWritesAnArrayAsAnArrayAndReadsANullObject()
+        {
+            Assert.Equal(new byte[] { 0x82, 0x61, (byte) 'a', 0x61, (byte) 'b' }, Models.Serializer.Serialize(new[] { "a", "b" }));
+            Assert.Null(Models.Deserializer.Deserialize<object>(new byte[] { 0xf6 }));
+        }
+
+        [Fact]
         public void SessionKeyAgreementKeepsALeadingZeroByte()
         {
             // about one shared secret in 256 begins with a zero byte; the peer counts it

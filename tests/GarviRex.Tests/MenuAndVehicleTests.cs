@@ -3,6 +3,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using ApiServer;
 using GarviRex.Common.Rendering.PDF417;
+using GarviRex.Common.Unified.Features.SelriVex.Constants;
+using GarviRex.Common.Unified.Features.SelriVex.Domain;
 using GarviRex.Common.Unified.TestData;
 using GarviRex.Common.Unified.TestData.Licenses;
 using GarviRex.Common.Unified.TestData.VehicleRegistrations;
@@ -193,13 +195,33 @@ namespace GarviRex.Tests
         [Fact]
         public void OrganDonorStatusAndRegistration()
         {
-            using var device = WithLicense(PlainLicense());
+            var license = PlainLicense();
+            using var device = WithLicense(license);
             device.Tap("Menu");
+            // unlinked on another phone meanwhile: the status comes back as an error without a result
+            User user;
+            lock (Backend.Shared.Store.Lock)
+            {
+                user = Backend.Shared.Store.Users.Single(u => u.DriverLicenseNumber == license.DriversLicenseNumber);
+                user.DriverLicenseNumber = null;
+            }
+            device.Tap("Organ Donor Status");
+            device.WaitFor("We were unable to locate an Organ Donor registration");
+            device.Tap("Dismiss");
+            lock (Backend.Shared.Store.Lock)
+                user.DriverLicenseNumber = license.DriversLicenseNumber;
             device.Tap("Organ Donor Status");
             device.WaitFor("We were unable to locate an Organ Donor registration");
             device.Tap("Click here to register");
             device.WaitForOutput("[device] Launcher.OpenAsync https://garvirex.example/organ-donor/register");
             Assert.Contains("Last checked", device.Settle());
+        }
+
+        [Fact]
+        public void AnImportNotFoundSearchResultReadsAsNotFound()
+        {
+            var registration = new VehicleRegistrationDto().SetSearchResult(SearchVehicleRegistrationResponseType.ImportNotFound);
+            Assert.Equal(SearchVehicleRegistrationResponseMessageHelper.NotFound, registration.SearchResponseMessage);
         }
 
         [Fact]

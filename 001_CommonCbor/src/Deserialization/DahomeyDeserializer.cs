@@ -787,7 +787,7 @@ namespace Common.Cbor.Deserialization
                     mapLabel = reader.ReadDouble();
                     break;
                 case CborDataItemType.Null:
-                    // The null item is not consumed here, so the reader still points at it.
+                    reader.ReadNull();
                     mapLabel = null;
                     break;
                 case CborDataItemType.Single:

@@ -93,13 +93,13 @@ namespace Common.Cbor.Serialization
                 return;
             }
 
-            // Only generic enumerables are written as arrays. A string is not generic, so it falls
-            // through to the primitive switch.
+            // Generic enumerables and arrays are written as arrays. A string is not generic and a
+            // byte[] is a byte string, so both fall through to the primitive switch.
             if (target is IEnumerable enumActual &&
                 actualTargetType != null &&
-                actualTargetType.IsGenericType)
+                (actualTargetType.IsGenericType || actualTargetType.IsArray && target is not byte[]))
             {
-                var targetType = actualTargetType.GetGenericArguments()[0];
+                var targetType = actualTargetType.IsArray ? actualTargetType.GetElementType() : actualTargetType.GetGenericArguments()[0];
                 using var enumFrame = simpleFrameStack.Push($"IEnumerable<{targetType.Name}>");
                 // The count is taken before the items are written, so a plain IEnumerable is
                 // enumerated twice and must give the same items both times.

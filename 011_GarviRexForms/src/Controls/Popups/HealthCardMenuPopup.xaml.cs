@@ -22,6 +22,8 @@ namespace GarviRex.Forms.Controls.Popups
             AutomationId = automationId;
 
             InitializeComponent();
+            lblHeader.Text = headerText;
+            lblHeader.IsVisible = !string.IsNullOrEmpty(headerText);
 
             // System padding is applied on Android only.
             HasSystemPadding = Device.RuntimePlatform == Device.Android;

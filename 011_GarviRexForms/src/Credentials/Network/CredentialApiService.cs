@@ -20,15 +20,15 @@ namespace GarviRex.Forms.Credentials.Network
         }
 
         /// <summary>
-        /// The expression is compiled on every call. RequestConfig is accepted but not read here.
-        /// Any thrown exception yields default(T), which is null for reference results, so callers
-        /// must null-check.
+        /// Runs through the base Execute, which shows a failure when requestConfig.ShowErrors is
+        /// set; loading is left to the caller. A failure yields default(T), which is null for
+        /// reference results, so callers must null-check.
         /// </summary>
         public async Task<T> Execute<T>(Expression<Func<ICredentialApiClient, Task<T>>> apiCall, RequestConfig requestConfig)
         {
             try
             {
-                return await apiCall.Compile().Invoke(apiClient.Value);
+                return await Execute(apiCall, false, requestConfig.ShowErrors);
             }
             catch (Exception)
             {

@@ -451,10 +451,9 @@ namespace GarviRex.Forms.Credentials.Services
 
             var statuses = response.Result?.ClearText;
 
-            // From here on, early returns with a null result leave the loading dialog shown. Callers that pass a
-            // loading config must hide it themselves on a null result.
             if (statuses == null || !statuses.Any())
             {
+                HideLoading(config);
                 return null;
             }
 
@@ -462,11 +461,13 @@ namespace GarviRex.Forms.Credentials.Services
 
             if (actionValue == null || string.IsNullOrEmpty(actionValue))
             {
+                HideLoading(config);
                 return null;
             }
 
             if (!Enum.TryParse(actionValue, true, out CredentialAction action))
             {
+                HideLoading(config);
                 return null;
             }
 
@@ -474,6 +475,7 @@ namespace GarviRex.Forms.Credentials.Services
 
             if (cache == null)
             {
+                HideLoading(config);
                 return null;
             }
 
@@ -500,6 +502,7 @@ namespace GarviRex.Forms.Credentials.Services
 
                 if (credential == null)
                 {
+                    HideLoading(config);
                     return null;
                 }
 

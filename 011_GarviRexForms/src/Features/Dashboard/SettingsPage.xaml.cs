@@ -227,9 +227,9 @@ namespace GarviRex.Forms.Features.Dashboard
                                 state,
                                 throttle);
 
-            // A null result leaves any earlier state unchanged. State is created only when there
-            // is data to fill it.
-            if (result is not null)
+            // A null or errored result leaves any earlier state unchanged. State is created only
+            // when there is data to fill it.
+            if (result?.Result is not null)
             {
                 state ??= new();
 

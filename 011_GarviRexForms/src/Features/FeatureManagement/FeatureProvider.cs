@@ -18,7 +18,7 @@ namespace GarviRex.Forms.Features.FeatureManagement
     }
 
     /// <summary>
-    /// A refresh runs only until one succeeds; afterwards the cached list is used.
+    /// A refresh runs until one succeeds; afterwards the cached list is used until a refresh fails.
     /// </summary>
     public async Task<bool> IsEnabled(FeatureFlagType flag)
     {
@@ -45,6 +45,7 @@ namespace GarviRex.Forms.Features.FeatureManagement
 
       //make a fresh start
       App.FeatureFlagState.AvailableFeatures.Clear();
+      App.FeatureFlagState.LastRefreshUtc = null;
 
       var response = await apiService.Execute(c => c.GetFeatures(), false, false, "Oops");
       if (response == null)

@@ -27,7 +27,8 @@ namespace GarviRex.Common.Unified.Features.SelriVex.Constants
         /// <summary>
         /// This field must stay below the message fields. Static initializers run in textual order,
         /// so placing it above them would store null for every non-const message. ItiError reuses
-        /// the ItiNotFound text, Provisionable reuses Found, and Disallowed uses ComingSoon.
+        /// the ItiNotFound text, Provisionable reuses Found, ImportNotFound reuses NotFound, and
+        /// Disallowed uses ComingSoon.
         /// </summary>
         private static Dictionary<SearchVehicleRegistrationResponseType, string> Responses = new Dictionary<SearchVehicleRegistrationResponseType, string>()
         {
@@ -43,6 +44,7 @@ namespace GarviRex.Common.Unified.Features.SelriVex.Constants
             { SearchVehicleRegistrationResponseType.ItiError, ItiNotFound },
             { SearchVehicleRegistrationResponseType.Disallowed, ComingSoon },
             { SearchVehicleRegistrationResponseType.Provisionable, Found },
+            { SearchVehicleRegistrationResponseType.ImportNotFound, NotFound },
             { SearchVehicleRegistrationResponseType.OMVIneligible, OMVIneligible },
         };
 

@@ -394,10 +394,10 @@ namespace GarviRex.Forms.Features.Dashboard.Settings
             var result = await apiService.ExecWithThrottle<ValidatedQueryResult<OrganDonorStatusContract>, OrganDonorConfigState>(
                 c => c.GetOrganDonorStatus(), organDonorState, shouldUseThrottle, false, false);
             
-            if (result != null)
+            if (result?.Result != null)
             {
-                // A first successful result creates the state. On a null result the previous
-                // state, or null, is kept and saved back unchanged.
+                // A first successful result creates the state. On a null or errored result the
+                // previous state, or null, is kept and saved back unchanged.
                 organDonorState ??= new OrganDonorConfigState();
                 organDonorState.IsFound = result.Result.IsFound;
                 organDonorState.IsClaimed = result.Result.IsClaimed;

@@ -97,8 +97,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Shared
                 return new List<MedicaidCardModel>();
             }
 
-            // Spouse cards are dropped for SystemNotAvailable, not for NotFound, which is the
-            // opposite of the head-of-household rule above.
+            // A spouse card that is NotFound is dropped on its own; the rest of the household stays.
             var spouses = cards.Where(x => !x.GetIsHeadOfHousehold()).ToList();
 
             // This flag makes the popup show at most once, however many spouse cards are removed.
@@ -106,7 +105,7 @@ namespace GarviRex.Forms.Features.MedicaidCard.Shared
 
             foreach (var card in spouses)
             {
-                if (card.SearchResponseType == CredentialSearchResultType.Unavailable)
+                if (card.SearchResponseType == CredentialSearchResultType.NotFound)
                 {
                     await medicaidCardService.Delete(RequestConfig.Cached, card.ReferenceId.GetValueOrDefault());
 

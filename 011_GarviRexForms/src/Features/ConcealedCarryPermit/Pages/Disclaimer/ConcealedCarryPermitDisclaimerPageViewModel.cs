@@ -30,7 +30,7 @@ namespace GarviRex.Forms.Features.ConcealedCarryPermit.Pages.Disclaimer
         {
             var response = await Provision(RequestConfig.Default);
 
-            // Provision can yield null, or a response other than Provisioned; either way the user
+            // Provision can yield null, or a response other than Found; either way the user
             // stays on this page and nothing further happens, so the button can simply be tapped
             // again.
             if (response is null || response.Response != ConcealedCarryPermitSearchResponseType.Found)
