@@ -11,12 +11,9 @@ namespace GarviRex.Forms.Credentials.Network
     /// </summary>
     public class CredentialApiService : BaseApiService<ICredentialApiClient>, ICredentialApiService<ICredentialApiClient>
     {
-        private readonly Lazy<ICredentialApiClient> apiClient;
-
         public CredentialApiService(Lazy<ICredentialApiClient> apiClient)
             : base(apiClient)
         {
-            this.apiClient = apiClient;
         }
 
         /// <summary>
@@ -24,16 +21,7 @@ namespace GarviRex.Forms.Credentials.Network
         /// set; loading is left to the caller. A failure yields default(T), which is null for
         /// reference results, so callers must null-check.
         /// </summary>
-        public async Task<T> Execute<T>(Expression<Func<ICredentialApiClient, Task<T>>> apiCall, RequestConfig requestConfig)
-        {
-            try
-            {
-                return await Execute(apiCall, false, requestConfig.ShowErrors);
-            }
-            catch (Exception)
-            {
-                return default;
-            }
-        }
+        public Task<T> Execute<T>(Expression<Func<ICredentialApiClient, Task<T>>> apiCall, RequestConfig requestConfig)
+            => Execute(apiCall, false, requestConfig.ShowErrors);
     }
 }
